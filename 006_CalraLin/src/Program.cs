@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Mivomex_IO_Functions;
 
 namespace CalraLin
 {
@@ -13,6 +14,7 @@ namespace CalraLin
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm(new MivomexIOCollection()));
         }
     }
 }

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Hameg_IO_Functions;
+using Mivomex_IO_Functions;
 
 namespace CalraLin
 {
@@ -22,15 +22,15 @@ namespace CalraLin
         private Label label1;
         private IContainer components = null;
 
-        HamegIOCollection Col;
+        MivomexIOCollection Col;
         DeviceType[] Devices;
         /// <summary>
         /// Holds only the listed devices, so its indexes match cList.Items and not the
         /// collection's.
         /// </summary>
-        HamegIOCollectionItem[] DevList;
+        MivomexIOCollectionItem[] DevList;
 
-        public SelectDeviceForm(HamegIOCollection collection, DeviceType[] devices)
+        public SelectDeviceForm(MivomexIOCollection collection, DeviceType[] devices)
         {
             InitializeComponent();
             Col = collection;
@@ -120,15 +120,15 @@ namespace CalraLin
         // Refresh content of Listcontrol
         private void RefreshList()
         {
-            HamegIOCollectionItem[] dev = Col.GetItems(Devices);
-            List<HamegIOCollectionItem> m_devices = new List<HamegIOCollectionItem>();
+            MivomexIOCollectionItem[] dev = Col.GetItems(Devices);
+            List<MivomexIOCollectionItem> m_devices = new List<MivomexIOCollectionItem>();
             // Busy devices are skipped. For example, with three devices where the second is busy,
             // combo entries 0 and 1 map to dev[0] and dev[2].
             for (int x = 0; x < dev.Length; ++x)
             {
-                if (!dev[x].HamegIO.IsBusy)
+                if (!dev[x].MivomexIO.IsBusy)
                 {
-                    cList.Items.Add(dev[x].HamegIO.Instrument + " - " + dev[x].HamegIO.Serialnumber);
+                    cList.Items.Add(dev[x].MivomexIO.Instrument + " - " + dev[x].MivomexIO.Serialnumber);
                     m_devices.Add(dev[x]);
                 }
             }
@@ -149,7 +149,7 @@ namespace CalraLin
 
         public DialogResult Result { get; set; }
 
-        public HamegIOCollectionItem SelectedItem {get; set; }
+        public MivomexIOCollectionItem SelectedItem {get; set; }
 
         public string Label_OK
         {
