@@ -46,10 +46,10 @@ namespace HMFilters
         }
 
         /// <summary>
-        /// Point i keeps its X and takes the mean of nummber Y values starting at i. For example, 5
-        /// points with nummber 3 give three full windows (i = 0..2) and two tail points (i = 3, 4),
-        /// so the count stays 5. With nummber 1 the first loop copies every Y and the tail loop is
-        /// empty.
+        /// Point i keeps its X and takes the mean of nummber Y values starting at i, or of the values
+        /// left at the tail. For example, 5 points with nummber 3 give three full windows (i = 0..2)
+        /// and two tail points (i = 3, 4) averaging the last 2 and 1 values, so the count stays 5.
+        /// With nummber 1 the first loop copies every Y and the tail loop is empty.
         /// </summary>
         public void AverageCurve(PointPairList Point, int nummber)
         {
@@ -68,12 +68,12 @@ namespace HMFilters
             {
                 for (int a = 0; a < nummber; a++)
                 {
-                    if (i + a < Point.Count - 1)
+                    if (i + a < Point.Count)
                     {
                         summe += Point[i + a].Y;
                     }
                 }
-                P.Add(Point[i].X, summe / nummber);
+                P.Add(Point[i].X, summe / (Point.Count - i));
                 summe = 0;
             }
             // Clearing and refilling keeps the caller's list object.

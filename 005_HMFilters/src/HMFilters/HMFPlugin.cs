@@ -6,7 +6,6 @@
  * whole-number X.
  */
 using System;
-using HMDevice;
 using ZedGraph;
 using System.Windows.Forms;
 using System.Drawing;
