@@ -263,8 +263,8 @@ namespace CalraLin
                 top += fonttexte.Height + 6;
                 string Name = "";
                 if (Main.measurement.FileName.Length > 23)
-                    Name = Main.measurement.FileName.Substring(Main.measurement.FileName.LastIndexOf(@"\")
-                                                         , Main.measurement.FileName.Length - Main.measurement.FileName.LastIndexOf(@"\"));
+                    Name = Main.measurement.FileName.Substring(Main.measurement.FileName.LastIndexOfAny(@"\/".ToCharArray())
+                                                         , Main.measurement.FileName.Length - Main.measurement.FileName.LastIndexOfAny(@"\/".ToCharArray()));
                 else Name = Main.measurement.FileName;
                 e.Graphics.DrawString(Name, fonttexte, Brushes.Black, right, top);
                 top += fonttexte.Height + 6;

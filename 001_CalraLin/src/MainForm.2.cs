@@ -13,7 +13,6 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 
-using HMDevice;
 using ZedGraph;
 using System.Globalization;
 using System.Diagnostics;
@@ -58,7 +57,7 @@ namespace CalraLin
             else
             {
                 toolStripMenuItem_Language_English.Checked = true;
-                resourcemanager = new System.Resources.ResourceManager("CalraLin.Language_en", typeof(MainForm).Assembly);
+                resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_en", typeof(MainForm).Assembly);
             }
 
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(Kennung);

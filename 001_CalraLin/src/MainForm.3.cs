@@ -437,9 +437,11 @@ namespace CalraLin
         {
             if (Langauge == "de-DE")
             {
+                Help.ShowHelp(this, "german.chm");
             }
             else
             {
+                Help.ShowHelp(this, "english.chm");
             }
         }
 

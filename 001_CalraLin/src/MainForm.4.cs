@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ZedGraph;
-using HMDevice;
 using System;
 
 namespace CalraLin

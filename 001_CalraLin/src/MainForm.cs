@@ -471,6 +471,7 @@ namespace CalraLin
                     if (ToolsMarker == ToolsPeakdetektor) splitContainerVertLower.SplitterDistance = ((splitContainerVertLower.Width - splitContainerVertLower.Bounds.Width) / 2);
 
                     Langauge                                = cf.getValue_String("0", "lang");
+                    SetLanguage(Langauge);
 
                     if (cf.getValue_String("0", "full_screen") == "Maximized")
                     {

@@ -184,6 +184,7 @@ namespace CalraLin
 						plotter.MoveMarker(blMarker[e.RowIndex].Index - 1, measurement.freqPool.Frequencies[i]);
 
 						CalcDeltaRefs();
+						CalcDeltaLimits();
 						break;
 					}
 			}
@@ -561,7 +562,7 @@ namespace CalraLin
 		{
 			if (dgv.SelectedRows.Count > 0)
 			{
-				dgv.Rows.RemoveAt(dgv.SelectedRows[0].Index);
+				blMarker.RemoveAt(dgv.SelectedRows[0].Index);
 			}
 		}
 

@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 using Calraro;
-using TalteVan;
 
 namespace CalraLin
 {
@@ -119,13 +118,13 @@ namespace CalraLin
             // Bei Nachmessung dürfen nur die CISPR Bandbreiten verwendet werden.
             switch (measurement.RBW2)
             {
-                case RBW.CISPR_200Hz:
+                case HMDeviceSpace.RBW.Cispr200:
                     comboBox_RBW2.Text = "CISPR 200Hz";
                     break;
-                case RBW.CISPR_9kHz:
+                case HMDeviceSpace.RBW.Cispr9K:
                     comboBox_RBW2.Text = "CISPR 9kHz";
                     break;
-                case RBW.CISPR_120kHz:
+                case HMDeviceSpace.RBW.Cispr120K:
                     comboBox_RBW2.Text = "CISPR 120kHz";
                     break;
                 default:
@@ -855,16 +854,16 @@ namespace CalraLin
                 switch (comboBox_RBW2.Text)
                 {
                     case "CISPR 200Hz":
-                        measurement.RBW2 = RBW.CISPR_200Hz;
+                        measurement.RBW2 = HMDeviceSpace.RBW.Cispr200;
                         break;
                     case "CISPR 9kHz":
-                        measurement.RBW2 = RBW.CISPR_9kHz;
+                        measurement.RBW2 = HMDeviceSpace.RBW.Cispr9K;
                         break;
                     case "CISPR 120kHz":
-                        measurement.RBW2 = RBW.CISPR_120kHz;
+                        measurement.RBW2 = HMDeviceSpace.RBW.Cispr120K;
                         break;
                     default:
-                        measurement.RBW2 = RBW.CISPR_9kHz;
+                        measurement.RBW2 = HMDeviceSpace.RBW.Cispr9K;
                         break;
                 }
 
@@ -880,6 +879,7 @@ namespace CalraLin
                                                                     Convert.ToDouble(Point2Comma(measurement.StepSize)));
                 measurement.spectrum.SetFreqpool(measurement.freqPool);
                 if (New) if (!measurement.spectrum.SetTransducer(measurement.Transducers[measurement.TransBS.Selected])) measDeviceMissingInCustumer += measurement.Transducers[measurement.TransBS.Selected].Name + '\n';
+                if (New) measurement.spectrum.LossGains.Clear();
                 if (New) //just set the L/G elements for new measurments
                 {
                     foreach (Measurement.LossGain LG in LGElems) if(!measurement.spectrum.AddLossGain(LG)) measDeviceMissingInCustumer += LG.Name + '\n'; 
@@ -1163,7 +1163,7 @@ namespace CalraLin
                         }
                         return values[0] + " dBm";
                     default:
-                        if (iValue > 140)
+                        if (iValue > 127)
                         {
                             MessageBox.Show(Message_RefLevel_OutOfRange);
                             values[0] = "127";

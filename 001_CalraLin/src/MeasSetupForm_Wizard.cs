@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Resources;
 using Calraro;
-using MsgBox;
 using System.Text;
 
 namespace CalraLin
@@ -884,13 +883,13 @@ namespace CalraLin
             }
             switch (measurement.RBW2)
             {
-                case HMDeviceSpace.RBW._200Hz:
+                case HMDeviceSpace.RBW.Cispr200:
                        comboBox_RBW2.Text = "CISPR 200Hz";
                        break;
-                case HMDeviceSpace.RBW._9kHz:
+                case HMDeviceSpace.RBW.Cispr9K:
                        comboBox_RBW2.Text = "CISPR 9kHz";
                        break;
-                case HMDeviceSpace.RBW._120kHz:
+                case HMDeviceSpace.RBW.Cispr120K:
                        comboBox_RBW2.Text = "CISPR 120kHz";
                        break;
                 default:
@@ -1395,7 +1394,7 @@ namespace CalraLin
         // format time for textbox
         private string FormatTime(string time)
         {            
-            return (Convert.ToDouble(time) * 1000).ToString() + " ms";
+            return (Convert.ToDouble(Point2Comma(time)) * 1000).ToString() + " ms";
         }
 
         // get numeric only info
@@ -1572,16 +1571,16 @@ namespace CalraLin
                 switch (comboBox_RBW2.Text)
                 {
                     case "CISPR 200Hz":
-                        measurement.RBW2 = HMDeviceSpace.RBW._200Hz;
+                        measurement.RBW2 = HMDeviceSpace.RBW.Cispr200;
                         break;
                     case "CISPR 9kHz":
-                        measurement.RBW2 = HMDeviceSpace.RBW._9kHz;
+                        measurement.RBW2 = HMDeviceSpace.RBW.Cispr9K;
                         break;
                     case "CISPR 120kHz":
-                        measurement.RBW2 = HMDeviceSpace.RBW._120kHz;
+                        measurement.RBW2 = HMDeviceSpace.RBW.Cispr120K;
                         break;
                     default:
-                        measurement.RBW2 = HMDeviceSpace.RBW._9kHz;
+                        measurement.RBW2 = HMDeviceSpace.RBW.Cispr9K;
                         break;
                 }
 
@@ -1597,6 +1596,7 @@ namespace CalraLin
                 measurement.spectrum.SetFreqpool(measurement.freqPool);
                 // wenn alles korrekt ist, dann zu measurement übertragen:
                 if (New) if (!measurement.spectrum.SetTransducer(measurement.Transducers[measurement.TransBS.Selected])) notDefinedForValues += measurement.Transducers[measurement.TransBS.Selected].Name + '\n';
+                if (New) measurement.spectrum.LossGains.Clear();
                 if (New) foreach (Measurement.LossGain lg in LGElems)
                         if (!measurement.spectrum.AddLossGain(lg)) notDefinedForValues += lg.Name + '\n';
                 // notDefinedForValues muss == 0 sein, damit OK weitergeht, ansonsten Fehlermeldung anzeigen und Eingabemaske offen lassen

@@ -1,39 +1,39 @@
 using System;
-using Hameg_IO_Functions;
+using Mivomex_IO_Functions;
 
 namespace CalraLin
 {
-    class SimulateHamegCollection : HamegIOCollection
+    class SimulateMivomexCollection : MivomexIOCollection
     {
         private MainForm Main;
 
-        public SimulateHamegCollection(MainForm m)
+        public SimulateMivomexCollection(MainForm m)
         {
             Main = m;
         }
 
-        public override HamegIO AddNewDevice()
+        public override MivomexIO AddNewDevice()
         {
             Main.device.GetConnectionOneDevice("HMS", true, true, null, (byte)0, Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Hameg Instruments\\HM PreCom EMC\\");
             return null;
         }
 
-        public override bool Contains(HamegIO io)
+        public override bool Contains(MivomexIO io)
         {
             return base.Contains(io);
         }
 
-        public override HamegIOCollectionItem[] GetItems(DeviceType[] OnlyThisDevices)
+        public override MivomexIOCollectionItem[] GetItems(DeviceType[] OnlyThisDevices)
         {
-            HamegIOCollectionItem[] hiocItems = new HamegIOCollectionItem[0];
+            MivomexIOCollectionItem[] hiocItems = new MivomexIOCollectionItem[0];
 
             if (Main.device != null)
             {
                 if (Main.device.Spectrumanalyzer != null)
                 {
-                    hiocItems = new HamegIOCollectionItem[1];
+                    hiocItems = new MivomexIOCollectionItem[1];
 
-                    hiocItems[0] = new HamegIOCollectionItem(Main.device.HamegIO);
+                    hiocItems[0] = new MivomexIOCollectionItem(Main.device.MivomexIO);
                 }
             }
             return hiocItems;
@@ -44,7 +44,7 @@ namespace CalraLin
             base.ScanForDevices();
         }
 
-        public override HamegIOCollectionItem[] GetItems()
+        public override MivomexIOCollectionItem[] GetItems()
         {
             return base.GetItems();
         }

@@ -151,9 +151,9 @@ namespace CalraLin
                     }
 
                     this.Refresh();
-                    LoadLanguage();
 
                 }
+                LoadLanguage();
             }
             catch (Exception e)
             {
@@ -706,7 +706,7 @@ namespace CalraLin
         private void button1_Click(object sender, EventArgs e)
         {
   
-            if (button1.Text != "Start" || checkedListBox1.CheckedIndices.Count < 1) return;
+            if (button1.Text != rm.GetString("Start") || checkedListBox1.CheckedIndices.Count < 1) return;
             if (on_off)
             {
 

@@ -9,7 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Hameg_IO_Functions;
+using Mivomex_IO_Functions;
 
 namespace CalraLin
 {
@@ -25,7 +25,7 @@ namespace CalraLin
 
 		private Label label1;
 
-		private HamegIOCollection Col;
+		private MivomexIOCollection Col;
 
 		private DeviceType[] Devices;
 
@@ -33,11 +33,11 @@ namespace CalraLin
 		/// Parallel to cList.Items, so index i in the combo box is DevList[i]; the two must be
 		/// filled together.
 		/// </summary>
-		private HamegIOCollectionItem[] DevList;
+		private MivomexIOCollectionItem[] DevList;
 
         private DialogResult result;
 
-        private HamegIOCollectionItem selectedItem;
+        private MivomexIOCollectionItem selectedItem;
 
         public DialogResult Result
         {
@@ -51,7 +51,7 @@ namespace CalraLin
             }
         }
 
-        public HamegIOCollectionItem SelectedItem
+        public MivomexIOCollectionItem SelectedItem
         {
             get
             {
@@ -87,7 +87,7 @@ namespace CalraLin
 			}
 		}
 		
-		public SelectDeviceForm(HamegIOCollection collection, DeviceType[] devices)
+		public SelectDeviceForm(MivomexIOCollection collection, DeviceType[] devices)
 		{
 			this.InitializeComponent();
 			this.Col = collection;
@@ -100,8 +100,8 @@ namespace CalraLin
 		
 		private void RefreshList()
 		{
-			HamegIOCollectionItem[] items = this.Col.GetItems(this.Devices);
-			List<HamegIOCollectionItem> list = new List<HamegIOCollectionItem>();
+			MivomexIOCollectionItem[] items = this.Col.GetItems(this.Devices);
+			List<MivomexIOCollectionItem> list = new List<MivomexIOCollectionItem>();
 			int num = 0;
             bool isBusy;
 			// Busy instruments are skipped: with three items where the second is busy, the combo
@@ -115,10 +115,10 @@ namespace CalraLin
 				{
 					break;
 				}
-                isBusy = items[num].HamegIO.IsBusy;
+                isBusy = items[num].MivomexIO.IsBusy;
 				if (!isBusy)
 				{
-					this.cList.Items.Add(items[num].HamegIO.Instrument + " - " + items[num].HamegIO.Serialnumber);
+					this.cList.Items.Add(items[num].MivomexIO.Instrument + " - " + items[num].MivomexIO.Serialnumber);
 					list.Add(items[num]);
 				}
 				num++;

@@ -290,5 +290,29 @@ namespace CalraLin
             GetMaxMin(p.Points, ref max, ref min);
             ScaleY(p.Points, ref ampl);
         }
+
+        /// <summary>
+        /// Prüfung, ob eine Kurve zum Funktionsgenerator (HMF) gesendet werden kann: höchstens
+        /// 256000 Punkte, alle Y-Werte zwischen -1 und 1.
+        /// </summary>
+        /// <param name="message">true: der Grund einer Ablehnung wird in einer MessageBox angezeigt.</param>
+        /// <returns>0: Kurve ist gültig, 1: zu viele Punkte, 2: Y-Wert außerhalb von -1 bis 1.</returns>
+        public static int TestCurveForHMF(bool message, IPointList CurveToTest)
+        {
+            int result = 0;
+            if (CurveToTest.Count > 256000) result = 1;
+            else
+                for (int ii = 0; ii < CurveToTest.Count; ii++)
+                {
+                    if (CurveToTest[ii].Y > 1 || CurveToTest[ii].Y < -1)
+                    {
+                        result = 2;
+                        break;
+                    }
+                }
+            if (message && result == 1) MessageBox.Show("The curve has more than 256000 points.");
+            if (message && result == 2) MessageBox.Show("The Y values of the curve must lie between -1 and 1.");
+            return result;
+        }
     }
 }

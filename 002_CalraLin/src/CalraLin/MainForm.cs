@@ -18,7 +18,6 @@ using System.Drawing.Imaging;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Ivi;
 using ZedGraph;
 using Mivomex_IO_Functions;
 using HMDeviceSpace;
@@ -197,8 +196,8 @@ namespace CalraLin
         /// </summary>
         public ResourceManager rm;
         /// <summary>
-        /// Device list shared with the host. Only the constructors that receive a collection set
-        /// it; the device drop-down and the add-device buttons read it.
+        /// Device list shared with the host. The constructors that receive a collection set it, the
+        /// stand-alone one makes its own; the device drop-down and the add-device buttons read it.
         /// </summary>
         MivomexIOCollection DevicesCollection;
 
@@ -259,7 +258,7 @@ namespace CalraLin
         }  
 
         /// <summary>
-        /// Creates the editor with no device and no device collection. The call order matters:
+        /// Creates the editor with no device and its own device collection. The call order matters:
         /// LoadSettings may change Language before LoadLanguage builds rm, CreateChart needs rm for
         /// the curve labels, and RefreshColor needs the curves CreateChart adds.
         /// </summary>
@@ -267,6 +266,7 @@ namespace CalraLin
         {
            
             InitializeComponent();
+            DevicesCollection = new MivomexIOCollection();
             LoadSettings();
             LoadLanguage();
             LoadFilters();
@@ -706,8 +706,8 @@ namespace CalraLin
             TStripButtonAction.Text = rm.GetString("Action");
             TStripHelp.Text = rm.GetString("Help");
             bStettings.Text = rm.GetString("Settings");
-            addPointsToolStripMenuItem1.Text = rm.GetString("AddPoints");
-            deletePointsToolStripMenuItem1.Text = rm.GetString("RemovePoinst");
+            addPointsToolStripMenuItem1.Text = rm.GetString("PointsAdd");
+            deletePointsToolStripMenuItem1.Text = rm.GetString("PoinstRemove");
             bPlugIn.Text = rm.GetString("PlugIn");
             bShowCurve.Text = rm.GetString("Show");
             bNameCurve.Text = rm.GetString("Name");
@@ -995,22 +995,26 @@ namespace CalraLin
             curve1 = (LineItem)ZGraph.GraphPane.CurveList[0];            
             curve1.Line.IsSmooth = true;
             curve1.Line.IsVisible  = true;
+            curve1.Line.StepType = StepType.NonStep;
             curve1.Line.SmoothTension = SmoothTension;
 
 
             curve2 = (LineItem)ZGraph.GraphPane.CurveList[1];            
             curve2.Line.IsSmooth = true;
             curve2.Line.IsVisible  = true;
+            curve2.Line.StepType = StepType.NonStep;
             curve2.Line.SmoothTension = SmoothTension;
 
             curve3 = (LineItem)ZGraph.GraphPane.CurveList[2];            
             curve3.Line.IsSmooth = true;
             curve3.Line.IsVisible  = true;
+            curve3.Line.StepType = StepType.NonStep;
             curve3.Line.SmoothTension = SmoothTension;
 
             curve4 = (LineItem)ZGraph.GraphPane.CurveList[3];           
             curve4.Line.IsSmooth = true;
             curve4.Line.IsVisible  = true;
+            curve4.Line.StepType = StepType.NonStep;
             curve4.Line.SmoothTension = SmoothTension;
 
             ZGraph.Refresh();
@@ -1263,6 +1267,25 @@ namespace CalraLin
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Asks every type in the DLL that has a static GetInformation(string) for its entries in
+        /// the current language and appends the type's full name to each, so that the last field
+        /// names the class the menu creates, e.g. 'HMFPlugin;Form;Test:Create curve for HMF;HMF'
+        /// becomes '...;HMF;HMFilters.HMFPlugin'.
+        /// </summary>
+        private string[] GetFiltersFomrDLL(string path)
+        {
+            List<string> filters = new List<string>();
+            Assembly MyAssembly = Assembly.LoadFile(path);
+            foreach (Type t in MyAssembly.GetTypes())
+            {
+                if (t.GetMethod("GetInformation", new Type[] { typeof(string) }) == null) continue;
+                foreach (string filter in LoadDllMethod(t.FullName, "GetInformation", MyAssembly, Language))
+                    filters.Add(filter + ";" + t.FullName);
+            }
+            return filters.ToArray();
         }
 
         /// <summary>
@@ -1844,8 +1867,8 @@ namespace CalraLin
             curve4ToolStripMenuItem3.Checked = curve4State;
             curve2State = true;
             TStripButtonCurveSelect.Text = this.curve2ToolStripMenuItem3.Text;
-            TStripButtonCurveSelect.BackColor = curve3ToolStripMenuItem3.BackColor;
-            TStripButtonCurveSelect.ForeColor = curve3ToolStripMenuItem3.ForeColor;
+            TStripButtonCurveSelect.BackColor = curve2ToolStripMenuItem3.BackColor;
+            TStripButtonCurveSelect.ForeColor = curve2ToolStripMenuItem3.ForeColor;
             TStripButtonCurveSelect.Image = curve2ToolStripMenuItem3.Image;
             ChangeWindowName(1);
         }
@@ -2124,8 +2147,8 @@ namespace CalraLin
         /// <param name="liste"></param>
         public IPointList Sort(IPointList liste)
         {
-            // Bubble sort by X in place: passes repeat until one makes no swap, and X and Y move
-            // together. E.g. X {3, 1, 2} becomes {1, 3, 2} and then {1, 2, 3} in the first pass,
+            // Bubble sort by X in place: passes repeat until one makes no swap, and X Y, Z and Tag
+            // move together. E.g. X {3, 1, 2} becomes {1, 3, 2} and then {1, 2, 3} in the first pass,
             // and the second pass finds nothing to swap. The same list object is returned.
             bool finished;
             do
@@ -2142,6 +2165,12 @@ namespace CalraLin
                         liste[i + 1].X = tempx;
                         liste[i].Y = liste[i + 1].Y;
                         liste[i + 1].Y = tempy;
+                        double tempz = liste[i].Z;
+                        object temptag = liste[i].Tag;
+                        liste[i].Z = liste[i + 1].Z;
+                        liste[i + 1].Z = tempz;
+                        liste[i].Tag = liste[i + 1].Tag;
+                        liste[i + 1].Tag = temptag;
                         finished = false;
                     }
                 }
@@ -2188,6 +2217,35 @@ namespace CalraLin
         private void curve4CSVExport_Click(object sender, EventArgs e)
         {
             SaveCSV(3);
+        }
+
+        /// <summary>
+        /// Saves the curve to a CSV file the user names: a header line, which OpenCSV skips, then
+        /// one 'x;y' line per point, or 'x;y;z' for curves tagged by an .hmpc import, with decimal
+        /// commas, e.g. '0,5;1,25'.
+        /// </summary>
+        private void SaveCSV(byte nr)
+        {
+            SaveFileDialog DlgSaveCSV = new SaveFileDialog();
+            DlgSaveCSV.Filter = "CSV Files (*.csv)|*.csv";
+            DlgSaveCSV.InitialDirectory = Curve;
+            DlgSaveCSV.FileName = GetNameCurve(nr);
+            DlgSaveCSV.RestoreDirectory = true;
+
+            if (DlgSaveCSV.ShowDialog() == DialogResult.OK)
+            {
+                bool withZ = myPane.CurveList[nr].Tag != null;
+                IPointList points = myPane.CurveList[nr].Points;
+                StreamWriter sw = new StreamWriter(DlgSaveCSV.FileName);
+                sw.WriteLine(withZ ? "x;y;z" : "x;y");
+                for (int i = 0; i < points.Count; i++)
+                {
+                    string line = Point2Comma(points[i].X.ToString("R", System.Globalization.CultureInfo.InvariantCulture)) + ";" + Point2Comma(points[i].Y.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
+                    if (withZ) line += ";" + Point2Comma(points[i].Z.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
+                    sw.WriteLine(line);
+                }
+                sw.Close();
+            }
         }
         #endregion
 
@@ -2264,7 +2322,7 @@ namespace CalraLin
                 }
 
                 
-                if (value > myPane.CurveList[nr].Points.Count - 1)
+                if (value > myPane.CurveList[nr].Points.Count)
                 {
                     double step = 1;
                     if (myPane.CurveList[nr].Points.Count > 2)
@@ -2274,7 +2332,7 @@ namespace CalraLin
                         step = myPane.CurveList[nr].Points[1].X - myPane.CurveList[nr].Points[0].X;
                     }
 
-                    while (value >= myPane.CurveList[nr].Points.Count - 1)
+                    while (value > myPane.CurveList[nr].Points.Count)
                     {
                         if (myPane.CurveList[nr].Points.Count != 0)
                             myPane.CurveList[nr].AddPoint(myPane.CurveList[nr].Points[myPane.CurveList[nr].Points.Count - 1].X + step, 0);
@@ -2282,9 +2340,9 @@ namespace CalraLin
                     }                    
                 }
                 else
-                    if (value < myPane.CurveList[nr].Points.Count - 1)
+                    if (value < myPane.CurveList[nr].Points.Count)
                 {
-                    while (value <= myPane.CurveList[nr].Points.Count - 1)
+                    while (value < myPane.CurveList[nr].Points.Count)
                     {
                         myPane.CurveList[nr].RemovePoint(myPane.CurveList[nr].Points.Count - 1);
                     }
@@ -2531,6 +2589,18 @@ namespace CalraLin
             // Display the mouse coordinates in both X and Y
             return "Value Y: " + Y.ToString("f5") + "\nValue X: " + X.ToString("f5");
 
+        }
+
+        /// <summary>
+        /// Tooltip for the point under the mouse, e.g. 'Curve 1\nValue Y: 1.50000\nValue X: 2.00000';
+        /// the point and its curve index are kept in ActualPoint and ActualCurve for delete mode
+        /// and the double click.
+        /// </summary>
+        private string ZGraph_PointValueEvent(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
+        {
+            ActualPoint = iPt;
+            ActualCurve = pane.CurveList.IndexOf(curve);
+            return curve.Label.Text + "\nValue Y: " + curve[iPt].Y.ToString("f5") + "\nValue X: " + curve[iPt].X.ToString("f5");
         }
 
         /// <summary>

@@ -263,7 +263,7 @@ namespace CalraLin
                     }
                 }
 
-                textFilename.Text = IO.Name;
+                if (IO != null) textFilename.Text = IO.Name;
             }
             else
             {
@@ -885,7 +885,7 @@ namespace CalraLin
 
                         FileStream fs2 = new FileStream(this.FullName, FileMode.OpenOrCreate);
                         BinaryWriter wr = new BinaryWriter(fs2);
-                        wr.Write(this.BUFFER.ToArray());
+                        wr.Write(this.BUFFER.ToArray(), 0, CountOfBytes);
                         this.bgDonloadImage.ReportProgress(0, FileState.Ready);
                         fs2.Close();
                         wr.Close();
@@ -1062,7 +1062,7 @@ namespace CalraLin
         private void CopyImageToClipboard()
         {
             if (picView.SelectedIndices.Count > 0)
-                Clipboard.SetImage((Image)Image.FromFile((Screenshots + picView.SelectedItems[0].Text)).Clone());
+                Clipboard.SetImage(Image.FromStream(new MemoryStream(File.ReadAllBytes(Screenshots + picView.SelectedItems[0].Text))));
         }
 
         private void Delete_Click(object sender, EventArgs e)

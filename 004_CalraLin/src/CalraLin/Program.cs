@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+using Mivomex_IO_Functions;
+
+namespace CalraLin
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the Application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm(new MivomexIOCollection()));
+        }
+    }
+}
