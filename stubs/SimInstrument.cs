@@ -65,7 +65,7 @@ namespace Mivomex_IO_Functions
 
         void ExecuteKind(string cmd, string u)
         {
-            if (IsScope || IsAnalyzer) { if (ExecuteTrace(cmd, u) || ExecuteHardcopy(cmd, u)) return; }
+            if (IsScope || IsAnalyzer || IsGenerator) { if (ExecuteTrace(cmd, u) || ExecuteHardcopy(cmd, u)) return; }
             if (Type == DeviceType.HMC8012 && ExecuteLogger(cmd, u)) return;
             if (IsSupply && ExecuteHardcopy(cmd, u)) return;
         }

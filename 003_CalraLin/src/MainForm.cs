@@ -78,6 +78,7 @@ namespace CalraLin
 
             this.Icon = Icon.FromHandle(Resources.MainIcon32.GetHicon());
             IO = new MivomexIO();
+            comboBox1.SelectedIndex = 0;
             LoadSettings();
 
             DeviceType[] types = DeviceToEnum.ConvertStringToEnums(Resources.Devices);
@@ -110,7 +111,6 @@ namespace CalraLin
             
 
 
-            comboBox1.SelectedIndex = 0;
         }
         #endregion
 

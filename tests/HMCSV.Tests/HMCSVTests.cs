@@ -39,6 +39,24 @@ namespace CalraLin.Tests
             return form;
         }
 
+        /// <summary>Starts the program stand-alone, picking the given instrument in its device dialog and handing the dialog's entries to listed.</summary>
+        MainForm StandAlone(DeviceType type, Action<string[]> listed = null)
+        {
+            Ui.Answer(f =>
+            {
+                if (!(f is SelectDeviceForm)) return false;
+                ComboBox list = Ui.Field<ComboBox>(f, "cList");
+                string[] items = list.Items.Cast<string>().ToArray();
+                if (listed != null) listed(items);
+                list.SelectedIndex = Array.FindIndex(items, s => s.StartsWith(type + " - "));
+                Ui.Field<Button>(f, "bOK").PerformClick();
+                return true;
+            });
+            MainForm form = new MainForm(col);
+            form.Show();
+            return form;
+        }
+
         static string[] Items(MainForm form) { return Ui.Field<CheckedListBox>(form, "checkedListBox1").Items.Cast<string>().ToArray(); }
 
         /// <summary>Ticks the given entries as a click in the list does, clicks Start with the file name already chosen and waits for the worker.</summary>
@@ -69,7 +87,6 @@ namespace CalraLin.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-            Console.WriteLine("DBG busy=" + worker.IsBusy + " label=" + Ui.Field<Label>(form, "label2").Text + " btn=" + Ui.Field<Button>(form, "button1").Text);
         }
 
         static string Ask(MivomexIO io, string cmd)
@@ -89,17 +106,7 @@ namespace CalraLin.Tests
         public void StandAloneStartWithoutGlobalSetOffersTheSupportedInstrumentsAndListsTheScopesChannels()
         {
             string[] listed = null;
-            Ui.Answer(f =>
-            {
-                if (!(f is SelectDeviceForm)) return false;
-                ComboBox list = Ui.Field<ComboBox>(f, "cList");
-                listed = list.Items.Cast<string>().ToArray();
-                list.SelectedIndex = Array.FindIndex(listed, s => s.StartsWith("HMO1022 - "));
-                Ui.Field<Button>(f, "bOK").PerformClick();
-                return true;
-            });
-            MainForm form = new MainForm(col);
-            form.Show();
+            MainForm form = StandAlone(DeviceType.HMO1022, l => listed = l);
             Assert.Contains(listed, s => s.StartsWith("HMS3010 - "));
             Assert.Contains(listed, s => s.StartsWith("HMC8012 - "));
             Assert.DoesNotContain(listed, s => s.StartsWith("HMP4040 - ") || s.StartsWith("RXX003 - "));
@@ -163,7 +170,8 @@ namespace CalraLin.Tests
         [Fact]
         public void LoggerFilesAreListedOneCanBeTickedAndStartWritesItsData()
         {
-            MainForm form = Open(DeviceType.HMC8012);
+            MainForm form = StandAlone(DeviceType.HMC8012);
+            Assert.StartsWith("Only one file", Ui.Field<Label>(form, "label3").Text);
             Assert.Equal(new[] { "\"DATA01.CSV\",INT", "\"DATA02.CSV\",INT", "\"LOG0001.CSV\",EXT" }, Items(form));
             CheckedListBox list = Ui.Field<CheckedListBox>(form, "checkedListBox1");
             list.SetItemChecked(0, true);
