@@ -777,6 +777,7 @@ namespace CalraLin
             this.TextNumberOfPoints.Name = "TextNumberOfPoints";
             this.TextNumberOfPoints.Size = new System.Drawing.Size(100, 21);
             this.TextNumberOfPoints.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextNumberOfPoints_KeyDown);
+            this.TextNumberOfPoints.KeyUp += new System.Windows.Forms.KeyEventHandler(this.TextNumberOfPoints_KeyDown);
             // 
             // bNameCurve
             // 

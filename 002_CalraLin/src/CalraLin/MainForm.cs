@@ -2291,10 +2291,11 @@ namespace CalraLin
 
         
         /// <summary>
-        /// On Enter, resizes the selected curve to the typed count; input that is not an integer is
-        /// ignored. Growing appends points with Y 0 spaced by the gap between the first two X
-        /// values, or by 1 when the curve has fewer than three points; an empty curve starts at
-        /// (0,0). Shrinking removes points from the end. The axes are rescaled afterwards.
+        /// On Enter (key down, or key up where the drop-down takes the key down), resizes the
+        /// selected curve to the typed count; input that is not an integer is ignored. Growing
+        /// appends points with Y 0 spaced by the gap between the first two X values, or by 1 when
+        /// the curve has fewer than three points; an empty curve starts at (0,0). Shrinking removes
+        /// points from the end. The axes are rescaled afterwards.
         /// </summary>
         private void TextNumberOfPoints_KeyDown(object sender, KeyEventArgs e)
         {
