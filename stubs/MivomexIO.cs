@@ -160,7 +160,7 @@ namespace Mivomex_IO_Functions
     public class MivomexIOCollection
     {
         internal static readonly List<MivomexIO> Connected = new List<MivomexIO>();
-        const string DefaultDevices = "HMO1022,HMS3010,HMS1,HMF2550,HMP4040,HMC8012,RXX003";
+        const string DefaultDevices = "HMO1022,HMS1,HMS3010,HMF2550,HMP4040,HMC8012,RXX003";
 
         public MivomexIOCollection()
         {

@@ -33,13 +33,10 @@ namespace Mivomex_IO_Functions
                 return true;
             }
             if (!IsScope) return false;
-            // trigger mode and acquisition state: HMScreenshot stops a running scope before the copy
+            // trigger mode (HMScreenshot reads it before it stops a running scope for the copy)
             m = Regex.Match(u, @"^:?TRIG(GER)?:A:MODE\s+(AUTO|NORM)$");
             if (m.Success) { TriggerMode = m.Groups[2].Value; return true; }
             if (Regex.IsMatch(u, @"^:?TRIG(GER)?:A:MODE\?$")) { Send(TriggerMode + "\n"); return true; }
-            m = Regex.Match(u, @"^:?ACQ(UIRE)?:STAT(E)?\s+(RUN|STOP)$");
-            if (m.Success) { Running = m.Groups[3].Value == "RUN"; return true; }
-            if (Regex.IsMatch(u, @"^:?ACQ(UIRE)?:STAT(E)?\?$")) { Send((Running ? "RUN" : "STOP") + "\n"); return true; }
             return false;
         }
 
@@ -48,7 +45,7 @@ namespace Mivomex_IO_Functions
         {
             const int W = 400, H = 240, Div = 30, Left = 50, Top = 0;
             Color[] colors = { Color.Yellow, Color.Cyan, Color.Magenta, Color.Lime };
-            using (Bitmap bmp = new Bitmap(W, H, PixelFormat.Format24bppRgb))
+            using (Bitmap bmp = new Bitmap(W, H))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
                 using (Font font = new Font(FontFamily.GenericSansSerif, 8))

@@ -133,7 +133,7 @@ namespace CalraLin
                 measurement.Time = new DateTime((long)setfile.getValue_UINT64("MeasureSettings", "Time"));
                 measurement.Comment = setfile.getValue_String("MeasureSettings", "Comment");
                 measurement.Comment = measurement.Comment.Replace('\x17', '\n');
-                measurement.FileName = setfile.fileName;
+                measurement.FileName = filename;
                 toolStripPeaksTextBox_PeakWidth.Text = setfile.getValue_String("Peaks", "PeakWidth_Text");
                 toolStripPeaksTextBox_PeakNumber.Text = setfile.getValue_String("Peaks", "PeakNumber_Text");
                 measurement.DemodDuration = setfile.getValue_INT32("Demod", "DemodDuration");

@@ -964,6 +964,8 @@ namespace CalraLin
             this.zedPlotter.Dock = System.Windows.Forms.DockStyle.Fill;
             this.zedPlotter.Location = new System.Drawing.Point(0, 0);
             this.zedPlotter.Name = "zedPlotter";
+            this.zedPlotter.PanButtons = System.Windows.Forms.MouseButtons.Middle;
+            this.zedPlotter.PanModifierKeys = System.Windows.Forms.Keys.None;
             this.zedPlotter.ScrollGrace = 0D;
             this.zedPlotter.ScrollMaxX = 0D;
             this.zedPlotter.ScrollMaxY = 0D;

@@ -351,9 +351,6 @@ namespace CalraLin
             toolStripPeakSplitButton_Demod_Volume_60.Checked    = true;
             toolStripPeakSplitButton_Demod_Type_FM.Checked      = true;
 
-            // language default
-            toolStripMenuItem_Language_German.Checked = true;
-
             // set form texts
             Text = NameOfThisSoftware + "  " + Version;
 

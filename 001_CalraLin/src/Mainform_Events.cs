@@ -283,7 +283,7 @@ namespace CalraLin
                 statusStripMainLabel_Message.Text = Message_Ready;
                 ProgressBar.Visible = false;
                 statusStripMainLabel_Percentage.Visible = false;
-                this.Text = NameOfThisSoftware + "  2.02";
+                this.Text = NameOfThisSoftware + "  2.02" + (DemoMode ? Message_DemoMode : "");
             }
             else
             {
@@ -291,7 +291,7 @@ namespace CalraLin
                 statusStripMainLabel_Message.Text = text;
                 ProgressBar.Visible = false;
                 statusStripMainLabel_Percentage.Visible = false;
-                this.Text = NameOfThisSoftware + "  2.02";
+                this.Text = NameOfThisSoftware + "  2.02" + (DemoMode ? Message_DemoMode : "");
             }
         }
 

@@ -40,6 +40,7 @@ namespace CalraLin
 			dgv.KeyDown += dgv_KeyDown;
 			dgv.RowsRemoved += dgv_RowsRemoved;
 			dgv.MouseClick += dgv_MouseClick;
+			dgv.DataError += dgv_DataError;
 
 			ReferenceMarker = 1;
 			ActualizeLanguage();
@@ -227,6 +228,18 @@ namespace CalraLin
 			}
 		}
 
+		// Mono converts the edited text without raising CellParsing: parse it here and commit again
+		void dgv_DataError(object sender, DataGridViewDataErrorEventArgs e)
+		{
+			if (dgv.Columns[e.ColumnIndex].Name != "dataGridviewMarker_column_Frequency" || !dgv.IsCurrentCellInEditMode)
+				return;
+
+			DataGridViewCellParsingEventArgs p = new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex, dgv.EditingControl.Text, typeof(double), dgv.CurrentCell.InheritedStyle);
+			dgv_CellParsing(dgv, p);
+			dgv.EditingControl.Text = p.Value.ToString();
+			dgv.EndEdit();
+		}
+
 		void dgv_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
 			DataGridView current = (DataGridView)sender;
@@ -348,7 +361,7 @@ namespace CalraLin
 		}
 
 
-		private string FormatFreq(string freq)
+		internal static string FormatFreq(string freq)
 		{
 			string ret = "";
 
@@ -393,6 +406,7 @@ namespace CalraLin
 			Message_NoSelection = Calraro.Common.GetString("Message_NoSelection", mainform.resourcemanager);
 			No_Limit = Calraro.Common.GetString("No_Limit", mainform.resourcemanager);
 			Message_InvalidInput = Calraro.Common.GetString("Message_InvalidInput", mainform.resourcemanager);
+			dgv.Invalidate();
 		}
 
 		public void CalcDeltaLimits()
@@ -653,6 +667,8 @@ namespace CalraLin
 			dgv.SelectionChanged -= dgv_SelectionChanged;
 			dgv.KeyDown -= dgv_KeyDown;
 			dgv.RowsRemoved -= dgv_RowsRemoved;
+			dgv.MouseClick -= dgv_MouseClick;
+			dgv.DataError -= dgv_DataError;
 		}
 
 		public class Marker : INotifyPropertyChanged

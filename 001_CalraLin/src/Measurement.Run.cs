@@ -135,6 +135,7 @@ namespace CalraLin
             Spectrumanalyzer sa = Analyzer();
             double rbw = RbwHz(RBW2), time = Num(MeasTime);
             int volume = Convert.ToInt32(DemodVolume);
+            DateTime t0 = DateTime.Now;
             for (int i = 0; i < finalLevels.Length && !abort; i++)
             {
                 double f = finalPeaks[i].Frequency;
@@ -147,7 +148,8 @@ namespace CalraLin
                 }
                 finalLevels[i] = spectrum.Correct(-1, f, sa.GetLevel(f, "QPEAK", rbw, time, Preamp));
                 double percent = 100.0 * (i + 1) / finalLevels.Length;
-                mainform.Invoke((MethodInvoker)delegate { mainform.SetProgress(Message_MeasRunningTimeRem, percent); });
+                TimeSpan rem = TimeSpan.FromSeconds((DateTime.Now - t0).TotalSeconds / (i + 1) * (finalLevels.Length - i - 1));
+                mainform.Invoke((MethodInvoker)delegate { mainform.SetProgress(Message_MeasRunningTimeRem + " " + rem.ToString(@"hh\:mm\:ss"), percent); });
             }
             if (DemodOn) sa.SetDemodulation(false, 0, DemodType, DemodDuration, volume);
         }

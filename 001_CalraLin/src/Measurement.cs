@@ -79,6 +79,14 @@ namespace CalraLin
             LGBS = new Selector(LossGains);
             LLBS1 = new Selector(LimitLines);
             LLBS2 = new Selector(LimitLines);
+            // die Demodulation stellt das Hauptfenster ein: sie gilt auch für die neue Messung
+            if (mf.measurement != null)
+            {
+                DemodOn = mf.measurement.DemodOn;
+                DemodType = mf.measurement.DemodType;
+                DemodDuration = mf.measurement.DemodDuration;
+                DemodVolume = mf.measurement.DemodVolume;
+            }
             ActualizeLanguage(mainform.resourcemanager, false);
             Add_LM_LG_Tr();
             LoadDataFolder();

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using System.Windows.Forms;
-using System.Drawing;
 using System.ComponentModel;
 
 namespace CalraLin
@@ -96,7 +94,7 @@ namespace CalraLin
 						}
 						break;
 					}
-				case "dataGridviewPeaks_column_Freqeuncy": e.Value = FormatFreq(e.Value.ToString()); break;
+				case "dataGridviewPeaks_column_Freqeuncy": e.Value = Markerlist.FormatFreq(e.Value.ToString()); break;
 				case "dataGridviewPeaks_column_Level": e.Value = FormatLevel((double)e.Value); break;
 				case "dataGridviewPeaks_column_LevelF":
 					{
@@ -110,29 +108,6 @@ namespace CalraLin
 			}
 		}
 
-		private string FormatFreq(string freq)
-		{
-			string ret = "";
-
-			try
-			{
-				if (freq.Length > 3 && freq.Length < 7)
-					ret = freq.Substring(0, freq.Length - 3) + ',' + freq.Substring(freq.Length - 3, 3) + " kHz";
-				else if (freq.Length > 6 && freq.Length < 10)
-					ret = freq.Substring(0, freq.Length - 6) + ',' + freq.Substring(freq.Length - 6, 4) + " MHz";
-				else if (freq.Length > 9)
-					ret = freq.Substring(0, freq.Length - 9) + ',' + freq.Substring(freq.Length - 9, 4) + " GHz";
-				else
-					ret = freq + " Hz";
-			}
-			catch (Exception ex)
-			{
-				ret = freq;
-				System.Console.WriteLine("Peak FormatFreq(): " + ex.Message);
-			}
-			return ret;
-		}
-
 		private string FormatLevel(double level)
 		{
 			if (level > -1111)
@@ -141,19 +116,9 @@ namespace CalraLin
 			return No_Limit;
 		}
 
-		int GetSelectedPeak()
-		{
-			for (int r = 0; r < dgv.RowCount; r++)
-			{
-				if (dgv.Rows[r].Selected)
-					return r;
-			}
-			return -1;
-		}
-
 		public double GetFrequencyOfSelectedItem()
 		{
-			return blPeaks[GetSelectedPeak()].Frequency;
+			return blPeaks[dgv.SelectedRows[0].Index].Frequency;
 		}
 
 		public void ActualizeLanguage()
@@ -292,66 +257,16 @@ namespace CalraLin
 
 		public class Peak : INotifyPropertyChanged
 		{
-			private int m_Index;
-			private int m_Source;
-			private double m_Frequency;
-			private double m_Level;
 			private double m_LevelF;
 			private double m_DeltaLimit;
 			private bool m_FinalMeasure;
-			private string m_Comment;
 
-			public int Index
-			{
-				get { return m_Index; }
-				set
-				{
-					if (value != m_Index)
-					{
-						m_Index = value;
-						this.NotifyPropertyChanged("Index");
-					}
-				}
-			}
-
-			public int Source
-			{
-				get { return m_Source; }
-				set
-				{
-					if (value != m_Source)
-					{
-						m_Source = value;
-						this.NotifyPropertyChanged("Source");
-					}
-				}
-			}
-
-			public double Frequency
-			{
-				get { return m_Frequency; }
-				set
-				{
-					if (value != m_Frequency)
-					{
-						m_Frequency = value;
-						this.NotifyPropertyChanged("Frequency");
-					}
-				}
-			}
-
-			public double Level
-			{
-				get { return m_Level; }
-				set
-				{
-					if (value != m_Level)
-					{
-						m_Level = value;
-						this.NotifyPropertyChanged("Level");
-					}
-				}
-			}
+			// nothing needs to hear of changes to these (Index is not shown, Comment is edited in the grid)
+			public int Index { get; set; }
+			public int Source { get; set; }
+			public double Frequency { get; set; }
+			public double Level { get; set; }
+			public String Comment { get; set; }
 
 			public double LevelF
 			{
@@ -392,28 +307,15 @@ namespace CalraLin
 				}
 			}
 
-			public String Comment
-			{
-				get { return m_Comment; }
-				set
-				{
-					if (value != m_Comment)
-					{
-						m_Comment = value;
-						this.NotifyPropertyChanged("Comment");
-					}
-				}
-			}
-
 			public Peak(int source, double frequency, double level, double levelF, double deltaLimit, string comment, int index)
 			{
-				m_Source = source;
-				m_Frequency = frequency;
-				m_Level = level;
+				Source = source;
+				Frequency = frequency;
+				Level = level;
 				m_LevelF = levelF;
 				m_DeltaLimit = deltaLimit;
-				m_Comment = comment;
-				m_Index = index;
+				Comment = comment;
+				Index = index;
 				m_FinalMeasure = true;
 			}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -23,6 +24,7 @@ namespace CalraLin.Tests
             // Mono's grid drops its columns before its rows when disposed, and Markerlist's RowsRemoved then updates cell 4
             form.markerlist.blMarker.Clear();
             form.Dispose();
+            Ui.DisposeAnswered();
         }
 
         T F<T>(string name) { return Ui.Field<T>(form, name); }
@@ -33,7 +35,7 @@ namespace CalraLin.Tests
         }
 
         [Fact]
-        public void ViewMenuHidesAndShowsThePeakAndMarkerPanels()
+        public void ViewMenuHidesAndShowsThePeakAndMarkerPanelsAndTheWindowComesBackAsItWasLeft()
         {
             SplitContainer horz = F<SplitContainer>("splitContainerHorz"), lower = F<SplitContainer>("splitContainerVertLower");
             ToolStripMenuItem view = F<ToolStripMenuItem>("ansichtToolStripMenuItem");
@@ -55,11 +57,18 @@ namespace CalraLin.Tests
             Assert.True(lower.Panel2Collapsed);
 
             // the layout is saved on closing and restored on the next start, where the View menu shows it
+            form.Size = new Size(900, 600);
+            form.SetMeasElements(true);
+            F<ToolStripButton>("toolStripMainButton_PlotterLinLog").PerformClick();
+            F<ToolStripButton>("toolStripMainButton_PlotterDotsLine").PerformClick();
             form.Close();
             MainForm again = new MainForm();
             try
             {
                 again.Show();
+                Assert.Equal(new Size(900, 600), again.Size);
+                Assert.Equal(AxisType.Log, again.zedPlotter.GraphPane.XAxis.Type);
+                Assert.True(Ui.Field<ToolStripButton>(again, "toolStripMainButton_PlotterDotsLine").Checked);
                 lower = Ui.Field<SplitContainer>(again, "splitContainerVertLower");
                 Assert.False(lower.Panel1Collapsed);
                 Assert.True(lower.Panel2Collapsed);
@@ -154,31 +163,38 @@ namespace CalraLin.Tests
         }
 
         [Fact]
-        public void PlotterButtonsToggleTheAxisAndThePanButton()
-        {
-            form.SetMeasElements(true);
-            ToolStripButton linlog = F<ToolStripButton>("toolStripMainButton_PlotterLinLog"), hand = F<ToolStripButton>("toolStripMainButton_PlotterZoomHAND");
-
-            linlog.PerformClick();
-            Assert.Equal(AxisType.Log, form.zedPlotter.GraphPane.XAxis.Type);
-            linlog.PerformClick();
-            Assert.Equal(AxisType.Linear, form.zedPlotter.GraphPane.XAxis.Type);
-
-            hand.PerformClick();
-            Assert.Equal(MouseButtons.Left, form.zedPlotter.PanButtons);
-            hand.PerformClick();
-            Assert.Equal(MouseButtons.Middle, form.zedPlotter.PanButtons);
-        }
-
-        [Fact]
-        public void DeviceMenuIsFilledWhileOpenAndEmptiedWhenClosed()
+        public void AddNewDeviceConnectsTheAnalyserAndTheDeviceMenuMarksItAsCurrent()
         {
             ToolStripMenuItem device = F<ToolStripMenuItem>("toolStripMenuItem_Device");
             device.ShowDropDown();
-            Assert.Equal(form.resourcemanager.GetString("AddnewDevice"), device.DropDownItems[device.DropDownItems.Count - 1].Text);
+            Assert.Equal(new[] { form.resourcemanager.GetString("AddnewDevice") }, device.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+            device.DropDownItems[0].PerformClick();
             device.HideDropDown();
             Application.DoEvents();
             Assert.Equal(0, device.DropDownItems.Count);
+            try
+            {
+                Assert.NotNull(form.device.Spectrumanalyzer);
+                Assert.Contains(form.device.Device.ToString(), MainForm.GetSupportedDevices("").Split(','));
+                device.ShowDropDown();
+                Assert.Equal(new[] { form.device.Name, form.resourcemanager.GetString("AddnewDevice") }, device.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                Assert.Equal(Color.Yellow, device.DropDownItems[0].BackColor);
+                device.HideDropDown();
+            }
+            finally
+            {
+                form.device.IsBusy = false;
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheVersionAndTheBuildDate()
+        {
+            string seen = null;
+            Ui.MessageBox("OK", s => seen = s);
+            F<ToolStripMenuItem>("toolStripMenuItem_Help_About").PerformClick();
+            Assert.Contains("Version: 2.02", seen);
+            Assert.Contains("Build date: " + File.GetLastWriteTime(typeof(MainForm).Assembly.Location).ToShortDateString(), seen);
         }
 
         [Fact]

@@ -117,10 +117,12 @@ namespace CalraLin.Tests
         }
 
         [Fact]
-        public void TheChosenLanguageComesBackAtTheNextStartAndAnUnknownOneFallsBackToEnglish()
+        public void TheFirstStartTakesTheSystemLanguageAndTheChosenOneComesBackAtTheNextStartAndAnUnknownOneFallsBackToEnglish()
         {
             List<string> shown = CloseMessageBoxes();
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("fr-FR");
             MainForm form = Start();
+            Assert.Equal(new[] { "toolStripMenuItem_Language_France" }, Item(form, "toolStripMenuItem_Language").DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Checked).Select(i => i.Name));
             Item(form, "toolStripMenuItem_Language_Spanish").PerformClick();
             form.Close();
             Assert.Equal("es-ES", new CfgFile(Settings(form)).getValue_String("0", "lang"));

@@ -37,6 +37,7 @@ namespace CalraLin.Tests
             form.markerlist.DetachEvents();
             form.peaklist.DetachEvents();
             form.Dispose();
+            Ui.DisposeAnswered();
             foreach (string f in Directory.GetFiles(data)) File.Delete(f);
         }
 
@@ -149,8 +150,9 @@ namespace CalraLin.Tests
         {
             foreach (CSVType type in new[] { CSVType.LimitLine, CSVType.Transducer, CSVType.LossGain })
             {
-                CSVEditor ed = new CSVEditor(type, form.resourcemanager, form.UserDataPath);
-                ed.Show();
+                F<ToolStripButton>(form, "toolStripButton1").PerformClick();
+                CSVEditor ed = Application.OpenForms.OfType<CSVEditor>().Last();
+                F<ComboBox>(ed, "ComboBox_CSVType").SelectedIndex = (int)type;
                 F<TextBox>(ed, "textBox1").Text = "";
                 string seen = null;
                 Ui.MessageBox("OK", s => seen = s);
@@ -217,8 +219,8 @@ namespace CalraLin.Tests
         [Fact]
         public void WizardSetsUpANewMeasurement()
         {
-            List<string> boxes = Boxes(2);
-            string corrected = null;
+            List<string> boxes = Boxes(3);
+            string corrected = null, rbwLabel = null;
             Once<MeasSetupForm_Wizard>(w =>
             {
                 F<TextBox>(w, "textBox_StartFreq").Text = "150 kHz";
@@ -227,13 +229,17 @@ namespace CalraLin.Tests
                 F<TextBox>(w, "textBox_MeasTime").Text = "5 ms";
                 F<ComboBox>(w, "comboBox_LimitLine2").SelectedIndex = Index(form.measurement.LimitLines, "Class B");
                 for (int i = 0; i < 4; i++) F<Button>(w, "Wizard_Next").PerformClick();
-                F<Button>(w, "Wizard_Finish").PerformClick();   // meas. time corrected: stays open
+                F<ComboBox>(w, "comboBox_RBW").SelectedIndex = -1;
+                F<Button>(w, "Wizard_Finish").PerformClick();   // meas. time corrected, RBW missing: stays open
                 corrected = F<TextBox>(w, "textBox_MeasTime").Text;
+                rbwLabel = F<System.Windows.Forms.Label>(w, "label_RBW").Text;
+                F<ComboBox>(w, "comboBox_RBW").Text = "CISPR 9kHz";
                 F<Button>(w, "Wizard_Finish").PerformClick();
             });
             F<ToolStripMenuItem>(form, "toolStripMenuItem_Data_Wizard").PerformClick();
             Assert.Equal("20 ms", corrected);
             Assert.Equal(Calraro.Common.GetString("Message_MeasTime_OutOfRange", form.resourcemanager), boxes[1]);
+            Assert.Contains("-" + rbwLabel, boxes[2]);
             Assert.Equal(371, form.measurement.freqPool.Count);
             Assert.Equal("0.02", form.measurement.MeasTime.Replace(',', '.'));
             Assert.NotNull(Curve(Color.MediumVioletRed));
@@ -260,8 +266,8 @@ namespace CalraLin.Tests
 
             Measurement o = form.measurement;
             Assert.NotSame(m, o);
-            Assert.Equal(new object[] { "150000", "2500000", "5000", "C9K", "AVG", "line 1\nline 2" },
-                new object[] { o.StartFreq, o.StopFreq, o.StepSize, o.RBW, o.SecondaryDetector, o.Comment });
+            Assert.Equal(new object[] { "150000", "2500000", "5000", "C9K", "AVG", "line 1\nline 2", file },
+                new object[] { o.StartFreq, o.StopFreq, o.StepSize, o.RBW, o.SecondaryDetector, o.Comment, o.FileName });
             Assert.Equal("Class B", o.LimitLines[o.LLBS1.Selected].Name);
             Assert.Equal("Probe", o.Transducers[o.TransBS.Selected].Name);
             Assert.Equal(new[] { "Cable" }, o.spectrum.LossGains.Select(l => l.Name));
@@ -345,6 +351,7 @@ namespace CalraLin.Tests
             foreach (Peaklist.Peak p in form.peaklist.blPeaks)
                 if (p.Frequency < 5e6) Assert.InRange(p.Level - p.LevelF, 1, 8);
                 else Assert.Equal(unticked, p.LevelF);
+            Assert.EndsWith(Calraro.Common.GetString("Message_DemoMode", form.resourcemanager), form.Text);
         }
 
         [Fact]
@@ -405,23 +412,44 @@ namespace CalraLin.Tests
         [Fact]
         public void FinalMeasurementFillsTheTickedPeaksAndPassesTheDemodulationToTheAnalyser()
         {
+            // demodulation set in the main window before the measurement is set up
+            Ui.Call(form, "toolStripPeakSplitButton_Demod_ButtonClick", null, EventArgs.Empty);
+            Ui.Call(form, "toolStripPeakSplitButton_Demod_Type_AM_Click", null, EventArgs.Empty);
+            Ui.Call(form, "toolStripPeakSplitButton_Demod_Duration_1s_Click", null, EventArgs.Empty);
+            Ui.Call(form, "toolStripPeakSplitButton_Demod_Volume_30_Click", null, EventArgs.Empty);
             NewMeasurement("150 kHz", "2,5 MHz", "5 kHz");
             Prescan("PEAK");
             F<ToolStripButton>(form, "toolStripPeaksButton_PeakDetect").PerformClick();
             foreach (Peaklist.Peak p in form.peaklist.blPeaks) p.FinalMeasure = p.Frequency == 1.2e6 || p.Frequency == 230e3;
-            form.measurement.DemodOn = true;
-            form.measurement.DemodDuration = 20;
-            Ui.Call(form, "toolStripPeakSplitButton_Demod_Type_AM_Click", null, EventArgs.Empty);
-            Ui.Call(form, "toolStripPeakSplitButton_Demod_Volume_30_Click", null, EventArgs.Empty);
+            object sim = typeof(MivomexIO).GetField("Sim", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form.device.MivomexIO);
+            SortedSet<double> heard = new SortedSet<double>();
             if (OldFirmware) Ui.MessageBox();
             Ui.Call(form, "StartFinalmeasure");
-            Wait();
+            while (form.measurement.MeasurementRunning)
+            {
+                if ((bool)F<object>(sim, "DemodOn")) heard.Add(F<double>(sim, "DemodFrequency"));
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            Application.DoEvents();
             Peaklist.Peak clock = form.peaklist.blPeaks.First(p => p.Frequency == 1.2e6);
             Assert.InRange(clock.Level - clock.LevelF, 4, 6);      // quasi-peak of an emission on 10 % of the time
             Assert.Equal(2, form.peaklist.blPeaks.Count(p => p.LevelF != -1111));
+            Assert.Equal(new[] { 230e3, 1.2e6 }, heard);
+            Assert.Equal(new object[] { false, "AM", 1000, 30 }, new[] { "DemodOn", "DemodType", "DemodDuration", "DemodVolume" }.Select(n => F<object>(sim, n)));
 
-            object sim = typeof(MivomexIO).GetField("Sim", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form.device.MivomexIO);
-            Assert.Equal(new object[] { false, "AM", 20, 30 }, new[] { "DemodOn", "DemodType", "DemodDuration", "DemodVolume" }.Select(n => F<object>(sim, n)));
+            // again on the saved measurement, opened: the main form's analyser measures it
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mes");
+            Ui.FileDialog(file);
+            Ui.Call(form, "SaveMeasurement");
+            Ui.Call(form, "OpenMeasurement", file);
+            foreach (Peaklist.Peak p in form.peaklist.blPeaks) p.FinalMeasure = true;
+            form.measurement.DemodOn = false;
+            if (OldFirmware) Ui.MessageBox();
+            Ui.Call(form, "StartFinalmeasure");
+            Wait();
+            Assert.DoesNotContain(form.peaklist.blPeaks, p => p.LevelF == -1111);
+            File.Delete(file);
         }
 
         [Fact]

@@ -26,6 +26,8 @@ namespace CalraLin.Tests
             form.Saved = true;
             form.markerlist.blMarker.Clear();
             form.Dispose();
+            F<GraphSettings>("gr").Dispose();
+            Ui.DisposeAnswered();
             Directory.Delete(dir, true);
         }
 
@@ -110,7 +112,7 @@ namespace CalraLin.Tests
         }
 
         [Fact]
-        public void TickedPeakGetsTheFinalLevelAndItsDeltaToTheLimit()
+        public void TickedPeakGetsTheFinalLevelAndIsDrawnThere()
         {
             DemoTrace();
             Search(3, 35);
@@ -192,10 +194,11 @@ namespace CalraLin.Tests
             File.WriteAllText(Path.Combine(dir, "l.hlim"), "Name=L\nInterpolation=Lin\n100000;50\n40000000;50\nend\n");
             m.LimitLines.Insert(1, new Measurement.LimitLine(Path.Combine(dir, "l.hlim")));
             m.LLBS1.Selected = 1;
-            DataGridViewCell cell = form.dataGridViewMarker.Rows[0].Cells[1];
-            var parse = new DataGridViewCellParsingEventArgs(0, 1, "10.8 MHz", typeof(double), cell.InheritedStyle);
-            Ui.Call(Markers, "dgv_CellParsing", form.dataGridViewMarker, parse);
-            cell.Value = parse.Value;
+            DataGridView g = form.dataGridViewMarker;
+            g.CurrentCell = g.Rows[0].Cells[1];
+            g.BeginEdit(true);
+            g.EditingControl.Text = "10.8 MHz";
+            g.EndEdit();
             Assert.Equal(10.8e6, Markers.blMarker[0].Frequency);
             Assert.Equal(Markers.blMarker[0].Level - 50, Markers.blMarker[0].DeltaLimit, 6);
             Assert.Equal(Markers.blMarker[0].Level - Markers.blMarker[1].Level, Markers.blMarker[0].DeltaRef, 6);
@@ -221,7 +224,22 @@ namespace CalraLin.Tests
         }
 
         [Fact]
-        public void DotsAndLinesSwitchTheTraceDrawing()
+        public void HandDragsThePlotWithTheLeftButton()
+        {
+            DemoTrace();
+            double min = Pane.XAxis.Scale.Min;
+            Click("toolStripMainButton_PlotterZoomHAND");
+            Point p = form.zedPlotter.PointToClient(Screen(15e6));
+            foreach (string m in new[] { "OnMouseDown", "OnMouseMove", "OnMouseUp" })
+            {
+                Ui.Call(form.zedPlotter, m, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                p.X -= 100;
+            }
+            Assert.True(Pane.XAxis.Scale.Min > min);
+        }
+
+        [Fact]
+        public void DotsLinesAndLinLogChangeThePlot()
         {
             DemoTrace();
             LineItem fore = (LineItem)Pane.CurveList.First(c => c.Color == Color.Blue);
@@ -231,6 +249,8 @@ namespace CalraLin.Tests
             Click("toolStripMainButton_PlotterDotsLine");
             Assert.True(fore.Line.IsVisible);
             Assert.Equal(SymbolType.None, fore.Symbol.Type);
+            Click("toolStripMainButton_PlotterLinLog");
+            Assert.Equal(AxisType.Log, Pane.XAxis.Type);
         }
 
         [Fact]

@@ -13,6 +13,8 @@ namespace CalraLin.Tests
         /// <summary>Calls handler with each window that opens until it returns true; the handler runs inside the modal loop.</summary>
         public static void Answer(Func<Form, bool> handler)
         {
+            Func<Form, bool> answer = handler;
+            handler = f => { answered.Add(f); return answer(f); };
             Timer t = new Timer { Interval = 100 };
             HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             t.Tick += (s, e) =>
@@ -21,6 +23,16 @@ namespace CalraLin.Tests
                     if (f.Visible && !seen.Contains(f) && handler(f)) { t.Stop(); t.Dispose(); return; }
             };
             t.Start();
+        }
+
+        static readonly HashSet<Form> answered = new HashSet<Form>();
+
+        /// <summary>Disposes the windows handed to Answer's handlers: the program leaves its closed dialogs undisposed, and one that
+        /// owns the message boxes it showed crashes Mono's finalizer at unload (the owner's layout runs on finalized fonts).</summary>
+        public static void DisposeAnswered()
+        {
+            foreach (Form f in answered) f.Dispose();
+            answered.Clear();
         }
 
         /// <summary>Answers the next file dialog with the given path, or cancels it when path is null.</summary>
