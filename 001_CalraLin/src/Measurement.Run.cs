@@ -243,7 +243,7 @@ namespace CalraLin
 
         #region Peaks
         /// <summary>
-        /// Peaks der Kurve: höchste zuerst, höchstens No_Peaks, mindestens Peak_Width Hz auseinander
+        /// Peaks der Kurve: höchste zuerst, höchstens No_Peaks, mindestens Peak_Width Messpunkte auseinander
         /// </summary>
         public void Detect_Peaks()
         {
@@ -255,7 +255,7 @@ namespace CalraLin
                 if (PeakIndices.Count >= No_Peaks) break;
                 bool near = false;
                 foreach (int j in PeakIndices)
-                    if (Math.Abs(freqPool.Frequencies[i] - freqPool.Frequencies[j]) < Peak_Width) near = true;
+                    if (Math.Abs(i - j) < Peak_Width) near = true;
                 if (!near) PeakIndices.Add(i);
             }
         }

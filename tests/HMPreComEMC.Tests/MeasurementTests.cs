@@ -509,7 +509,7 @@ namespace CalraLin.Tests
             Assert.Equal(0, m.GetNextPeak(7));
             Assert.Equal(-1, m.GetNextPeak(4));
             m.No_Peaks = 3;
-            m.Peak_Width = 250;
+            m.Peak_Width = 3;
             m.Detect_Peaks();
             Assert.Equal(new[] { 4, 7, 0 }, m.PeakIndices);
         }

@@ -73,7 +73,7 @@ namespace CalraLin.Tests
         {
             DemoTrace();
             Search(10, 35);
-            Search(4, 4000000);
+            Search(4, 400);
 
             double[] f = Peaks.blPeaks.Select(p => p.Frequency).ToArray();
             Assert.Equal(4, f.Length);
