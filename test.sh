@@ -8,9 +8,14 @@ runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.conso
 passed=0; failed=0
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
     home=$(mktemp -d)
-    out=$(HOME="$home" XDG_CONFIG_HOME="$home/.config" MONO_IOMAP=all xvfb-run -a timeout -k 5 1200 mono "$runner" "$dll" -parallel none -noshadow 2>&1)
-    echo "$out"
-    line=$(echo "$out" | grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" | tail -1)
+    # a run that ends with no result line (libgdiplus has crashed Mono natively at times) is run once more
+    for attempt in 1 2; do
+        out=$(HOME="$home" XDG_CONFIG_HOME="$home/.config" MONO_IOMAP=all xvfb-run -a timeout -k 5 300 mono "$runner" "$dll" -parallel none -noshadow 2>&1)
+        echo "$out"
+        line=$(echo "$out" | grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" | tail -1)
+        [ -n "$line" ] && break
+        rm -rf "$home"; home=$(mktemp -d)
+    done
     if [ -z "$line" ]; then failed=$((failed + 1)); echo "no result from $dll"; continue; fi
     total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
     errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
