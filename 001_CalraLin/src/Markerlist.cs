@@ -48,6 +48,12 @@ namespace CalraLin
 
 		void dgv_MouseClick(object sender, MouseEventArgs e)
 		{
+			ShowContextMenu(dgv, contextmenu, e, mainform.SetMarkerContextMenuClickedOnRow);
+		}
+
+		// Right click: selects the row under the mouse, tells whether a row was hit and shows the menu (also for the peak list)
+		internal static void ShowContextMenu(DataGridView dgv, ContextMenuStrip contextmenu, MouseEventArgs e, Action<bool> clickedOnRow)
+		{
 			if (e.Button == MouseButtons.Right)
 			{
 				for (int r = 0; r < dgv.Rows.Count; r++)
@@ -56,13 +62,13 @@ namespace CalraLin
 					{
 						dgv.Rows[r].Selected = true;
 
-						mainform.SetMarkerContextMenuClickedOnRow(true);
+						clickedOnRow(true);
 
 						contextmenu.Show(dgv, e.Location);
 						return;
 					}
 				}
-				mainform.SetMarkerContextMenuClickedOnRow(false);
+				clickedOnRow(false);
 				contextmenu.Show(dgv, e.Location);
 			}
 		}

@@ -119,12 +119,12 @@ namespace CalraLin
                     double[] add = chunk.ToArray();
                     chunk.Clear();
                     double percent = 100.0 * i / n;
-                    TimeSpan rem = TimeSpan.FromSeconds((shown - t0).TotalSeconds / i * (n - i));
+                    string text = TimeRemaining(t0, i, n);
                     mainform.Invoke((MethodInvoker)delegate
                     {
                         spectrum.Levels.AddRange(add);
                         mainform.plotter.SetPoints(freqPool.Frequencies.GetRange(0, spectrum.Count).ToArray(), spectrum.GetLevelArray());
-                        mainform.SetProgress(Message_MeasRunningTimeRem + " " + rem.ToString(@"hh\:mm\:ss"), percent);
+                        mainform.SetProgress(text, percent);
                     });
                 }
             }
@@ -148,10 +148,19 @@ namespace CalraLin
                 }
                 finalLevels[i] = spectrum.Correct(-1, f, sa.GetLevel(f, "QPEAK", rbw, time, Preamp));
                 double percent = 100.0 * (i + 1) / finalLevels.Length;
-                TimeSpan rem = TimeSpan.FromSeconds((DateTime.Now - t0).TotalSeconds / (i + 1) * (finalLevels.Length - i - 1));
-                mainform.Invoke((MethodInvoker)delegate { mainform.SetProgress(Message_MeasRunningTimeRem + " " + rem.ToString(@"hh\:mm\:ss"), percent); });
+                string text = TimeRemaining(t0, i + 1, finalLevels.Length);
+                mainform.Invoke((MethodInvoker)delegate { mainform.SetProgress(text, percent); });
             }
             if (DemodOn) sa.SetDemodulation(false, 0, DemodType, DemodDuration, volume);
+        }
+
+        /// <summary>
+        /// Fortschrittstext mit der Restzeit, geschätzt aus der Dauer der ersten done von total Schritten seit t0
+        /// </summary>
+        private string TimeRemaining(DateTime t0, int done, int total)
+        {
+            TimeSpan rem = TimeSpan.FromSeconds((DateTime.Now - t0).TotalSeconds / done * (total - done));
+            return Message_MeasRunningTimeRem + " " + rem.ToString(@"hh\:mm\:ss");
         }
 
         /// <summary>

@@ -47,23 +47,7 @@ namespace CalraLin
 
 		void dgv_MouseClick(object sender, MouseEventArgs e)
 		{
-			if (e.Button == MouseButtons.Right)
-			{
-				for (int r = 0; r < dgv.Rows.Count; r++)
-				{
-					if (dgv.GetRowDisplayRectangle(r, true).Contains(e.Location))
-					{
-						dgv.Rows[r].Selected = true;
-
-						mainform.SetPeaksContextMenuClickedOnRow(true);
-
-						contextmenu.Show(dgv, e.Location);
-						return;
-					}
-				}
-				mainform.SetPeaksContextMenuClickedOnRow(false);
-				contextmenu.Show(dgv, e.Location);
-			}
+			Markerlist.ShowContextMenu(dgv, contextmenu, e, mainform.SetPeaksContextMenuClickedOnRow);
 		}
 
 		void dgv_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
