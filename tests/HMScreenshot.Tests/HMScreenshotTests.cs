@@ -108,6 +108,9 @@ namespace CalraLin.Tests
             MivomexIO io = Ui.Field<MivomexIO>(form, "IO");
             Assert.True(io.IsBusy);
             Assert.Equal(Ui.Field<string>(form, "Screenshots") + "HMO1022.gif", Ui.Field<string>(form, "FullName"));
+            // the scope was running: stopped for the copy, then started again
+            io.Write(":ACQ:STAT?\n");
+            Assert.Equal("RUN", io.ReadLine());
 
             foreach (string format in new[] { "BMP", "PNG" })
             {
@@ -115,6 +118,7 @@ namespace CalraLin.Tests
                 Ui.Field<Button>(form, "bDownload").PerformClick();
                 Wait("bgDonloadImage");
             }
+            io.Write(":ACQ:STAT STOP\n"); // as it was during the copies
             foreach (string format in new[] { "GIF", "BMP", "PNG" })
             {
                 string file = Path.Combine(dir, "HMO1022." + format.ToLower());
@@ -163,14 +167,17 @@ namespace CalraLin.Tests
         public void ListShowsThumbnailsAndPreviewsTheSelectedImage()
         {
             Picture(Path.Combine(dir, "wide.png"), 200, 100, Color.Red, ImageFormat.Png);
-            Picture(Path.Combine(dir, "tall.bmp"), 50, 100, Color.Blue, ImageFormat.Bmp);
+            Picture(Path.Combine(dir, "tall.bmp"), 100, 400, Color.Blue, ImageFormat.Bmp);
             File.WriteAllText(Path.Combine(dir, "broken.gif"), "no image");
             Open();
             ImageList large = Ui.Field<ImageList>(form, "LargeIcons"), small = Ui.Field<ImageList>(form, "SmallIcons");
             Assert.Equal(new Size(64, 64), large.ImageSize);
             Assert.Equal(new Size(32, 32), small.ImageSize);
             Assert.Equal(Color.Red.ToArgb(), ((Bitmap)large.Images["wide.png"]).GetPixel(32, 32).ToArgb());
-            Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)large.Images["tall.bmp"]).GetPixel(10, 32).ToArgb());
+            // a tall picture keeps its shape: 16 x 64 of the 64 x 64 cell
+            Bitmap tall = (Bitmap)large.Images["tall.bmp"];
+            Assert.Equal(Color.Blue.ToArgb(), tall.GetPixel(10, 32).ToArgb());
+            Assert.NotEqual(Color.Blue.ToArgb(), tall.GetPixel(20, 32).ToArgb());
             Bitmap s = (Bitmap)small.Images["wide.png"];
             Assert.Contains(Enumerable.Range(0, 32 * 32), i => s.GetPixel(i % 32, i / 32).ToArgb() == Color.Red.ToArgb());
             Assert.Equal(3, Ui.Field<ListView>(form, "picView").Items.Count);

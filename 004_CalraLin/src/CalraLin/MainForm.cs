@@ -513,8 +513,8 @@ namespace CalraLin
             }
             else if (k < 1)
             {
-                myThumbnail = myThumbnail.GetThumbnailImage((int)(Size / k), Size, callB, IntPtr.Zero);
-                g1.DrawImage(myThumbnail, 0, (Size - myThumbnail.Height) / 2, (int)(Size / k), Size);
+                myThumbnail = myThumbnail.GetThumbnailImage((int)(Size * k), Size, callB, IntPtr.Zero);
+                g1.DrawImage(myThumbnail, 0, (Size - myThumbnail.Height) / 2, (int)(Size * k), Size);
             }
             else
             {
@@ -826,7 +826,7 @@ namespace CalraLin
                     }
                     if (!isDigit) CountOfBytes -= 700;
 
-                    if (origstate == DisplayState.NONE && origmode == OsziMode.AUTO)
+                    if (origstate == DisplayState.RUN && origmode == OsziMode.AUTO)
                         IO.Write(":ACQ:STAT RUN\n");
                 }
 
