@@ -1,5 +1,5 @@
 /*
- * STAND-IN: trace commands of the simulated scopes, analysers and generators (what HMCSV writes).
+ * STAND-IN: trace commands of the simulated scopes, analysers, generators and supplies (what HMCSV writes).
  */
 using System;
 using System.Text;

@@ -1,6 +1,6 @@
 /*
  * STAND-IN: the simulated instrument behind every MivomexIO of this stand-in. It keeps its own state
- * (identity, stored configuration, acquisition, trace and hard-copy settings, transferred curves) and
+ * (identity, stored configuration, acquisition, trace and hard-copy settings, transferred curves, supply outputs) and
  * computes each reply from that state and from the command written to it. The command groups of the
  * instrument kinds are in the partial files SimInstrument.*.cs.
  */
@@ -29,6 +29,8 @@ namespace Mivomex_IO_Functions
         public float[] SupplyVoltages = new float[0], SupplyCurrents = new float[0], SupplyTimes = new float[0];
         public byte[] SupplyConfig = new byte[0];
         public bool OutputOn = true;
+        /// <summary>The set voltage of each supply output, in V (what its traces show while the outputs are on).</summary>
+        public float[] SupplyLevels = { 5f, 12f, 3.3f, 1.8f };
         public bool Remote;
 
         public SimInstrument(DeviceType type, string serial)
@@ -65,16 +67,16 @@ namespace Mivomex_IO_Functions
 
         void ExecuteKind(string cmd, string u)
         {
-            if (IsScope || IsAnalyzer || IsGenerator) { if (ExecuteTrace(cmd, u) || ExecuteHardcopy(cmd, u)) return; }
+            if (IsScope || IsAnalyzer || IsGenerator || IsSupply) { if (ExecuteTrace(cmd, u) || ExecuteHardcopy(cmd, u)) return; }
             if (Type == DeviceType.HMC8012 && ExecuteLogger(cmd, u)) return;
-            if (IsSupply && ExecuteHardcopy(cmd, u)) return;
         }
 
-        /// <summary>The number of channels of a scope: the last digit of its type name (HMO1024: 4).</summary>
+        /// <summary>The number of channels of a scope: the last digit of its type name (HMO1024: 4); of a supply: its outputs (HMP2040: 4).</summary>
         public int ChannelCount
         {
             get
             {
+                if (IsSupply) return Type.ToString()[5] - '0';
                 string n = Type.ToString().TrimEnd('B', 'W');
                 int c = n[n.Length - 1] - '0';
                 return c == 2 || c == 4 ? c : 2;
@@ -101,9 +103,10 @@ namespace Mivomex_IO_Functions
             return pts;
         }
 
-        /// <summary>The signal at input channel ch (1-based) at time t in seconds.</summary>
+        /// <summary>The signal at input channel ch (1-based) at time t in seconds; a supply's output voltage.</summary>
         public double Waveform(int ch, double t)
         {
+            if (IsSupply) return OutputOn ? SupplyLevels[ch - 1] : 0;
             switch (ch)
             {
                 case 1: return 1.0 * Math.Sin(2 * Math.PI * 1000 * t);

@@ -45,7 +45,7 @@ namespace CalraLin
             Console.WriteLine("Check device");
             try
             {
-                if ((device.Oscilloscope == null) && (device.Spectrumanalyzer == null) && (device.Functiongenerator == null) && (device.Multimeter == null))
+                if ((device.Oscilloscope == null) || (device.Spectrumanalyzer == null) || (device.Functiongenerator == null) || (device.Multimeter == null))
                     this.D = DeviceToEnum.ConvertStringToEnum(device.Name);
                 else
                 {

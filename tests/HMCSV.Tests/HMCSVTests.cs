@@ -200,6 +200,27 @@ namespace CalraLin.Tests
         }
 
         [Fact]
+        public void SupplysOutputsAreListedAndWrittenFromItsState()
+        {
+            Environment.SetEnvironmentVariable("MIVOMEX_DEVICES", "HMP2040");
+            new MivomexIOCollection();
+            Environment.SetEnvironmentVariable("MIVOMEX_DEVICES", null);
+            MainForm form = Open(DeviceType.HMP2040);
+            Assert.Equal(new[] { "CH1", "CH2", "CH3", "CH4" }, Items(form));
+            string[] rows = File.ReadAllLines(Start(form, "on.csv", 0, 2));
+            Assert.Equal(1000, rows.Length);
+            double[] ch1 = Numbers(rows[500].Split(';')[0]), ch3 = Numbers(rows[500].Split(';')[1]);
+            Assert.True(ch1[1] > 0 && ch3[1] > 0 && ch1[1] != ch3[1]);
+
+            HMDevice supply = new HMDevice();
+            supply.ChooseDevice(Io(DeviceType.HMP2040));
+            supply.Powersupply.SetOutputOFF();
+            rows = File.ReadAllLines(Start(form, "off.csv"));
+            Assert.All(rows, r => Assert.Equal(0, Numbers(r.Split(';')[1])[1]));
+            form.Close();
+        }
+
+        [Fact]
         public void SpanishGlobalSetGivesSpanishTextsAndStartWorks()
         {
             Ui.GlobalSet("Hameg Instruments", dir, "es-ES");

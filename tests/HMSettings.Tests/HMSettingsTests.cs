@@ -35,6 +35,7 @@ namespace CalraLin.Tests
             instrument.Multimeter.SetConfiguration(saved);
             MainForm form = new MainForm(new MivomexIOCollection(), io);
             form.Show();
+            Assert.True(io.IsOpen());
             string file = Path.Combine(dir, "RXX003.HDS");
 
             Ui.FileDialog(file);
@@ -47,6 +48,17 @@ namespace CalraLin.Tests
             Ui.Field<Button>(form, "bLoad").PerformClick();
             Assert.Equal(saved, instrument.Multimeter.GetConfiguration());
             Assert.Matches("^Loaded .*RXX003.HDS$", Ui.Field<TextBox>(form, "textBox1").Text);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void HandedAnUnsupportedInstrumentShowsItsTypeWithSaveAndLoadDisabled()
+        {
+            MivomexIO scope = new MivomexIOCollection().GetItems(DeviceType.HMO1022)[0].MivomexIO;
+            MainForm form = new MainForm(new MivomexIOCollection(), scope);
+            Assert.EndsWith("HMO1022", form.Text);
+            Assert.False(Ui.Field<Button>(form, "bSave").Enabled);
+            Assert.False(Ui.Field<Button>(form, "bLoad").Enabled);
             form.Dispose();
         }
 
