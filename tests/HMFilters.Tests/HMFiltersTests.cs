@@ -88,6 +88,11 @@ namespace CalraLin.Tests
             PointPairList ramp = new PointPairList(new double[] { 0, 1, 2, 3, 4 }, new double[] { 1, 2, 3, 4, 8 });
             Apply(BaseFilters(ramp), "nAveragePoints", 3, "button1");
             Assert.Equal("0:2 1:3 2:5 3:6 4:8", Text(ramp));
+
+            // a window longer than the curve: no full window, every point averages what is left
+            ramp = new PointPairList(new double[] { 0, 1, 2, 3, 4 }, new double[] { 1, 2, 3, 4, 8 });
+            Apply(BaseFilters(ramp), "nAveragePoints", 10, "button1");
+            Assert.Equal("0:3.6 1:4.25 2:5 3:6 4:8", Text(ramp));
         }
 
         [Fact]

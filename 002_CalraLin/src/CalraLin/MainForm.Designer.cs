@@ -771,13 +771,13 @@ namespace CalraLin
             this.bNumberOfPointsCurve.Size = new System.Drawing.Size(181, 22);
             this.bNumberOfPointsCurve.Text = "_Nummber of points";
             this.bNumberOfPointsCurve.DropDownOpening += new System.EventHandler(this.bNumberOfPoints_DropDownOpening);
+            this.bNumberOfPointsCurve.DropDownClosed += new System.EventHandler(this.bNumberOfPoints_DropDownClosed);
             // 
             // TextNumberOfPoints
             // 
             this.TextNumberOfPoints.Name = "TextNumberOfPoints";
             this.TextNumberOfPoints.Size = new System.Drawing.Size(100, 21);
             this.TextNumberOfPoints.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextNumberOfPoints_KeyDown);
-            this.TextNumberOfPoints.KeyUp += new System.Windows.Forms.KeyEventHandler(this.TextNumberOfPoints_KeyDown);
             // 
             // bNameCurve
             // 

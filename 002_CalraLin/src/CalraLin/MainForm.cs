@@ -2291,11 +2291,10 @@ namespace CalraLin
 
         
         /// <summary>
-        /// On Enter (key down, or key up where the drop-down takes the key down), resizes the
-        /// selected curve to the typed count; input that is not an integer is ignored. Growing
-        /// appends points with Y 0 spaced by the gap between the first two X values, or by 1 when
-        /// the curve has fewer than three points; an empty curve starts at (0,0). Shrinking removes
-        /// points from the end. The axes are rescaled afterwards.
+        /// On Enter, resizes the selected curve to the typed count; input that is not an integer is
+        /// ignored. Growing appends points with Y 0 spaced by the gap between the first two X
+        /// values, or by 1 when the curve has fewer than three points; an empty curve starts at
+        /// (0,0). Shrinking removes points from the end. The axes are rescaled afterwards.
         /// </summary>
         private void TextNumberOfPoints_KeyDown(object sender, KeyEventArgs e)
         {
@@ -2368,6 +2367,15 @@ namespace CalraLin
                         if (curve4State) nr = 3;
 
             TextNumberOfPoints.Text = myPane.CurveList[nr].Points.Count.ToString();
+        }
+
+        /// <summary>
+        /// When the submenu closes, the typed count is applied as on Enter (under Mono, Enter closes
+        /// the submenu before the text box sees the key).
+        /// </summary>
+        private void bNumberOfPoints_DropDownClosed(object sender, EventArgs e)
+        {
+            TextNumberOfPoints_KeyDown(sender, new KeyEventArgs(Keys.Return));
         }
 
         /// <summary>

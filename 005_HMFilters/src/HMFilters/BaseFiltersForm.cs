@@ -49,7 +49,8 @@ namespace HMFilters
         /// Point i keeps its X and takes the mean of nummber Y values starting at i, or of the values
         /// left at the tail. For example, 5 points with nummber 3 give three full windows (i = 0..2)
         /// and two tail points (i = 3, 4) averaging the last 2 and 1 values, so the count stays 5.
-        /// With nummber 1 the first loop copies every Y and the tail loop is empty.
+        /// With nummber 1 the first loop copies every Y and the tail loop is empty; with nummber larger
+        /// than the count there is no full window and every point is a tail point.
         /// </summary>
         public void AverageCurve(PointPairList Point, int nummber)
         {
@@ -64,7 +65,7 @@ namespace HMFilters
                 P.Add(Point[i].X, summe / nummber);
                 summe = 0;
             }
-            for (int i = Point.Count - nummber + 1; i <= Point.Count - 1; i++)
+            for (int i = Math.Max(0, Point.Count - nummber + 1); i <= Point.Count - 1; i++)
             {
                 for (int a = 0; a < nummber; a++)
                 {
