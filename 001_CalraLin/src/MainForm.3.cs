@@ -247,6 +247,8 @@ namespace CalraLin
                 foreach (string s in files)
                     if (s.EndsWith(".b")) { path = new_dllpath + "\\" + s; break; }
                 this.LoadCSV(false, path, true);
+                this.SetForeTraceElements(measurement.spectrum.Count > 0);
+                this.SetBackTraceElements(measurement.SecondaryLevels.Count > 0);
 
 
 
@@ -450,9 +452,9 @@ namespace CalraLin
             // Ist eine Datei mit gültiger Endung bei den Kommandozeilenargumenten, öffnen!
             string[] s = System.Environment.GetCommandLineArgs();
             foreach (string file in s)
-                if (file.Contains("mes"))
+                if (file.ToLower().EndsWith(".mes"))
                     OpenMeasurement(file);
-                else if (file.Contains("csv"))
+                else if (file.ToLower().EndsWith(".csv"))
                     LoadCSV(true, file, false);
         }
 

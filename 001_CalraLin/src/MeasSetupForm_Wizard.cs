@@ -1127,6 +1127,7 @@ namespace CalraLin
                     }
                     measurement.LimitLines.Insert(measurement.LimitLines.Count - 1, temp);
                     comboBox_LimitLine1.SelectedIndex = measurement.LimitLines.Count - 2;
+                    comboBox_LimitLine2.SelectedIndex = measurement.LLBS2.Position; // (Mono's combo box drops it when the shared list grows)
                 }
                 else comboBox_LimitLine1.SelectedIndex = 0;
             }
@@ -1153,6 +1154,7 @@ namespace CalraLin
                     }
                     measurement.LimitLines.Insert(measurement.LimitLines.Count - 1, temp);
                     comboBox_LimitLine2.SelectedIndex = measurement.LimitLines.Count - 2;
+                    comboBox_LimitLine1.SelectedIndex = measurement.LLBS1.Position; // (Mono's combo box drops it when the shared list grows)
                 }
                 else comboBox_LimitLine2.SelectedIndex = 0;
             }

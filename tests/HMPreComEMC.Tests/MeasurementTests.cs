@@ -130,6 +130,26 @@ namespace CalraLin.Tests
             F<ComboBox>(s, "comboBox_LimitLine1").SelectedIndex = Index(form.measurement.LimitLines, "Class B");
         }
 
+        /// <summary>Limit line 2 = "From file .." answered with a saved line outside Datasets.</summary>
+        void LimitLine2FromFile(Form setup)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".hlim");
+            File.WriteAllText(file, "Name=Other\nInterpolation=Lin\n100000;40\n40000000;40\nend\n");
+            Ui.FileDialog(file);
+            F<ComboBox>(setup, "comboBox_LimitLine2").SelectedIndex = form.measurement.LimitLines.Count - 1;
+            File.Delete(file);
+        }
+
+        /// <summary>Both limit lines drawn and named in the status bar.</summary>
+        void AssertLimits(string one, string two)
+        {
+            Measurement ms = form.measurement;
+            Assert.Equal(new[] { one, two }, new[] { ms.LimitLines[ms.LLBS1.Selected].Name, ms.LimitLines[ms.LLBS2.Selected].Name });
+            Assert.Equal(new[] { one, two }, new[] { F<ToolStripStatusLabel>(form, "statusStripMainLabel_Limits_Limit1").Text, F<ToolStripStatusLabel>(form, "statusStripMainLabel_Limits_Limit2").Text });
+            Assert.NotNull(Curve(Color.Red));
+            Assert.NotNull(Curve(Color.MediumVioletRed));
+        }
+
         LineItem Curve(Color c)
         {
             return form.zedPlotter.GraphPane.CurveList.OfType<LineItem>().FirstOrDefault(l => l.Color.ToArgb() == c.ToArgb() && l.Points.Count > 0);
@@ -192,6 +212,7 @@ namespace CalraLin.Tests
                 limits = m.LimitLines.Select(l => l.Name).ToArray();
                 lossgains = m.LossGains.Where(l => !l.IsDummy).Select(l => l.Name).ToArray();
                 ChooseTables(s);
+                LimitLine2FromFile(s);
                 F<ComboBox>(s, "comboBox_RBW").SelectedIndex = -1;
                 F<Button>(s, "button_OK").PerformClick();        // start corrected, RBW missing: refused
                 start = F<TextBox>(s, "textBox_StartFreq").Text;
@@ -209,7 +230,7 @@ namespace CalraLin.Tests
             Measurement ms = form.measurement;
             Assert.Equal("150000", ms.StartFreq);
             Assert.Equal((30e6 - 150e3) / 5e3 + 1, ms.freqPool.Count);
-            Assert.Equal("Class B", ms.LimitLines[ms.LLBS1.Selected].Name);
+            AssertLimits("Class B", "Other");
             Assert.Equal("Probe", ms.Transducers[ms.TransBS.Selected].Name);
             Assert.Equal(new[] { "Cable" }, ms.spectrum.LossGains.Select(l => l.Name));
             Assert.Equal(ms.freqPool.Count, Curve(Color.Red).Points.Count);
@@ -227,7 +248,8 @@ namespace CalraLin.Tests
                 F<TextBox>(w, "textBox_StopFreq").Text = "2 MHz";
                 F<TextBox>(w, "textBox_Stepsize").Text = "5 kHz";
                 F<TextBox>(w, "textBox_MeasTime").Text = "5 ms";
-                F<ComboBox>(w, "comboBox_LimitLine2").SelectedIndex = Index(form.measurement.LimitLines, "Class B");
+                F<ComboBox>(w, "comboBox_LimitLine1").SelectedIndex = Index(form.measurement.LimitLines, "Class B");
+                LimitLine2FromFile(w);
                 for (int i = 0; i < 4; i++) F<Button>(w, "Wizard_Next").PerformClick();
                 F<ComboBox>(w, "comboBox_RBW").SelectedIndex = -1;
                 F<Button>(w, "Wizard_Finish").PerformClick();   // meas. time corrected, RBW missing: stays open
@@ -242,7 +264,7 @@ namespace CalraLin.Tests
             Assert.Contains("-" + rbwLabel, boxes[2]);
             Assert.Equal(371, form.measurement.freqPool.Count);
             Assert.Equal("0.02", form.measurement.MeasTime.Replace(',', '.'));
-            Assert.NotNull(Curve(Color.MediumVioletRed));
+            AssertLimits("Class B", "Other");
         }
 
         [Fact]
@@ -277,7 +299,46 @@ namespace CalraLin.Tests
             Assert.Equal("clock", form.peaklist.blPeaks[0].Comment);
             Assert.Single(form.markerlist.blMarker);
             Assert.NotNull(Curve(Color.Red));
+
+            // opened at a fresh start, both traces can be saved
+            MainForm fresh = new MainForm();
+            fresh.Show();
+            Ui.Call(fresh, "OpenMeasurement", file);
+            string csv = Path.ChangeExtension(file, ".csv");
+            foreach (string item in new[] { "toolStripMenuItem_Data_Save_ForegroundTace", "toolStripMenuItem_Data_Save_BackgroundTrace" })
+            {
+                Ui.FileDialog(csv);
+                F<ToolStripMenuItem>(fresh, item).PerformClick();
+                Assert.Equal(fore.Length, File.ReadAllLines(csv).Length);
+                File.Delete(csv);
+            }
+            fresh.Saved = true;
+            fresh.markerlist.DetachEvents();
+            fresh.peaklist.DetachEvents();
+            fresh.Dispose();
             File.Delete(file);
+        }
+
+        [Fact]
+        public void StartedFromAnyFolderOpensOnlyTheMeasurementFileNamedOnTheCommandLine()
+        {
+            // the program's own path holds "mes" (games): only an argument ending in .mes is opened
+            string app = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "games", "app");
+            Directory.CreateDirectory(app);
+            foreach (string f in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                File.Copy(f, Path.Combine(app, Path.GetFileName(f)));
+            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "HMPreComEMC.exe missing.mes")
+            { WorkingDirectory = app, UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(start))
+            {
+                // a file that can't be opened is named on the console (then a message box waits)
+                System.Threading.Tasks.Task<string> line = p.StandardOutput.ReadLineAsync();
+                line.Wait(60000);
+                p.Kill();
+                Assert.Equal("missing.mes is not existing", line.Result);
+            }
+            Directory.Delete(Path.GetDirectoryName(Path.GetDirectoryName(app)), true);
         }
 
         class Close : IEqualityComparer<double>
