@@ -5,6 +5,8 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using Mivomex_IO_Functions;
@@ -153,6 +155,21 @@ namespace CalraLin.Tests
         }
 
         [Fact]
+        public void ADownloadThatCouldNotBeSavedLeavesThePortFreeForTheNext()
+        {
+            Open(new MainForm(new MivomexIOCollection().GetItems(DeviceType.HMO1022)[0].MivomexIO));
+            Directory.Delete(dir);
+            Ui.Field<Button>(form, "bDownload").PerformClick();
+            Wait("bgDonloadImage");
+            Assert.False(Ui.Field<MivomexIO>(form, "IO").IsOpen());
+
+            Directory.CreateDirectory(dir);
+            Ui.Field<Button>(form, "bDownload").PerformClick();
+            Wait("bgDonloadImage");
+            Assert.True(File.Exists(Path.Combine(dir, "HMO1022.gif")));
+        }
+
+        [Fact]
         public void InstrumentWithoutScreenCopyGivesAnErrorAndNoFile()
         {
             Open(new MainForm(new MivomexIOCollection().GetItems(DeviceType.HMC8012)[0].MivomexIO));
@@ -294,6 +311,19 @@ namespace CalraLin.Tests
             Assert.Equal(System.Diagnostics.Process.GetCurrentProcess().Id, ex.ProcessID);
             Assert.True(Math.Abs((DateTime.Now - ex.ReportDate).TotalMinutes) < 1);
             Assert.Contains(ex.GetAllValues(), v => v[0] == "Error.Message" && v[1] == ex.Error.Message);
+
+            // a file that holds something other than a report's values is refused before that is built
+            string foreign = Path.Combine(dir, "foreign.hmex");
+            using (Stream s = File.Create(foreign)) new BinaryFormatter().Serialize(s, new NotAReport());
+            Assert.Throws<SerializationException>(() => new HMExplorer.HMException().Open(foreign));
+            Assert.False(NotAReport.Built);
+        }
+
+        [Serializable]
+        public class NotAReport
+        {
+            public static bool Built;
+            [OnDeserialized] void Done(StreamingContext c) { Built = true; }
         }
 
         [Fact]

@@ -575,7 +575,7 @@ namespace CalraLin
                     System.IO.FileStream fs1 = new System.IO.FileStream(Screenshots + picView.SelectedItems[0].Text, System.IO.FileMode.Open);
                     try
                     {
-                        p = Image.FromStream(fs1);
+                        using (Image i = Image.FromStream(fs1)) p = new Bitmap(i);
                     }
                     catch 
                     { p = CalraLin.Properties.Resources.MainIcon64; }
@@ -836,7 +836,7 @@ namespace CalraLin
                     if (!isDigit)
                     {
                         System.Console.WriteLine("Start to remove AD 8E xx xx xx");
-                        for (int x = 0; x < this.BUFFER.Count; x++)
+                        for (int x = 0; x < this.BUFFER.Count - 4; x++)
                         {
                             if (this.BUFFER[x] == 173)
                                 if (this.BUFFER[x + 1] == 142)
@@ -903,6 +903,7 @@ namespace CalraLin
 
         private void bgDonloadImage_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null) IO.Close();
             bDownload.Enabled = true;
             textFilename.Enabled = true;
             bool isBMP = IsBMP;

@@ -4,6 +4,7 @@ namespace HMExplorer
     using System.Collections.Generic;
     using System.IO;
     using System.Diagnostics;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows.Forms;
 
@@ -245,11 +246,10 @@ namespace HMExplorer
         /// </summary>
         public void Save()
         {
-            //create or open the report file.
+            //create or overwrite the report file.
             try
             {
-                Stream stream = File.Open(FileName, FileMode.OpenOrCreate);
-
+                using (Stream stream = File.Open(FileName, FileMode.Create))
                 if (stream != null)
                 {
                     BinaryFormatter bf = new BinaryFormatter();
@@ -300,16 +300,36 @@ namespace HMExplorer
         /// <param name="file">File path to report.</param>
         public void Open(string file)
         {
-            Stream stream = File.OpenRead(file);
+            using (Stream stream = File.OpenRead(file))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new ReportBinder();
 
-            BinaryFormatter bf = new BinaryFormatter();
+                float fileVersion = (float)bf.Deserialize(stream);
 
-            float fileVersion = (float)bf.Deserialize(stream);
+                if (fileVersion == Version)
+                    V02(stream, bf);
 
-            if (fileVersion == Version)
-                V02(stream, bf);
+                stream.Close();
+            }
+        }
 
-            stream.Close();
+        /// <summary>
+        /// Admits only the types a report holds: its values and the saved exception.
+        /// </summary>
+        private sealed class ReportBinder : SerializationBinder
+        {
+            private static readonly Type[] Allowed = { typeof(float), typeof(DateTime), typeof(string), typeof(long), typeof(TimeSpan), typeof(int),
+                typeof(Exception).Assembly.GetType("System.Collections.ListDictionaryInternal"), typeof(Exception).Assembly.GetType("System.Collections.ListDictionaryInternal+DictionaryNode") };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type t in Allowed)
+                    if (t != null && t.FullName == typeName) return t;
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type != null && typeof(Exception).IsAssignableFrom(type)) return type;
+                throw new SerializationException("Unexpected type in report: " + typeName);
+            }
         }
 
         private void V02(Stream st, BinaryFormatter bf)
