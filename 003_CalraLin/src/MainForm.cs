@@ -153,12 +153,12 @@ namespace CalraLin
                     this.Refresh();
 
                 }
-                LoadLanguage();
             }
             catch (Exception e)
             {
                 Console.Write(e.Message);
             }
+            LoadLanguage();
 
 
 
@@ -568,6 +568,7 @@ namespace CalraLin
                 }
 
                 IO.ReadTo('"');
+                T_limit = 100;
 
                 while (true)
                 {
@@ -586,6 +587,7 @@ namespace CalraLin
 
                     if (IO.BytesToRead() > 0)
                     {
+                        T_limit = 100;
                         Thread_CSV.ReportProgress(i);
 
                         data = IO.ReadLine();
@@ -594,6 +596,11 @@ namespace CalraLin
 
                         BUFFER1[Count_Trace].Add(data);
                         d = d + 1;
+                    }
+                    else if (--T_limit < 0)
+                    {
+                        e.Cancel = true;
+                        return;
                     }
 
                 }
@@ -811,7 +818,7 @@ namespace CalraLin
             button2.Enabled = true;
             checkedListBox1.Enabled = true;
 
-            label2.Text = "Ready";
+            label2.Text = e.Error != null ? e.Error.Message : e.Cancelled ? "No reply from the device" : "Ready";
             FileName = "";
             progressBar1.Value = 100;
             button1.Text = rm.GetString("Start");

@@ -82,7 +82,7 @@ namespace CalraLin.Tests
         {
             BackgroundWorker worker = Ui.Field<BackgroundWorker>(form, "Thread_CSV");
             DateTime until = DateTime.Now.AddSeconds(15);
-            while ((worker.IsBusy || Ui.Field<Label>(form, "label2").Text != "Ready") && DateTime.Now < until)
+            while ((worker.IsBusy || Ui.Field<Button>(form, "button1").Text == "Please wait") && DateTime.Now < until)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
@@ -116,6 +116,14 @@ namespace CalraLin.Tests
             Ui.Field<Button>(form, "button2").PerformClick();
             Assert.Equal(new[] { "CH1", "CH2" }, Items(form));
             form.Close();
+
+            // a Global.set cut short in writing: the program starts in English
+            Ui.GlobalSet("Hameg Instruments", dir, "es-ES");
+            string global = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Hameg Instruments", "GlobalSettings", "Global.set");
+            File.WriteAllBytes(global, File.ReadAllBytes(global).Take(60).ToArray());
+            form = StandAlone(DeviceType.HMO1022);
+            Assert.Equal("Start", Ui.Field<Button>(form, "button1").Text);
+            form.Close();
         }
 
         [Theory]
@@ -147,6 +155,30 @@ namespace CalraLin.Tests
         {
             public bool Equals(double a, double b) { return Math.Abs(a - b) <= 1e-6 * Math.Max(1, Math.Abs(a)); }
             public int GetHashCode(double d) { return 0; }
+        }
+
+        [Fact]
+        public void AnExportThatFailsIsShownAsFailedAndNotAsReady()
+        {
+            MainForm form = Open(DeviceType.HMO1022);
+            BackgroundWorker worker = Ui.Field<BackgroundWorker>(form, "Thread_CSV");
+            Label state = Ui.Field<Label>(form, "label2");
+            string file = Start(form, Path.Combine("gone", "scope.csv"), 0);
+            Assert.False(worker.IsBusy);
+            Assert.Contains("gone", state.Text);
+            Assert.False(File.Exists(file));
+
+            // a long trace whose lines stop after the first ones, before the closing quote line
+            MivomexIO io = Io(DeviceType.HMO1022);
+            bool cut = false;
+            worker.ProgressChanged += (s, e) => { if (!cut) io.ReadTo('"'); cut = true; };
+            Ui.Field<ComboBox>(form, "comboBox1").SelectedIndex = 1;
+            file = Start(form, "cut.csv");
+            Assert.False(worker.IsBusy);
+            Assert.Equal("No reply from the device", state.Text);
+            Assert.False(File.Exists(file));
+            Ask(io, "ACQ:STAT RUN");
+            form.Close();
         }
 
         [Fact]
