@@ -305,12 +305,12 @@ namespace CalraLin
                     }
                     this.Refresh();
                 }
-                this.LoadLanguage();
             }
             catch (Exception e)
             {
                 Console.Write(e.Message);
             }
+            this.LoadLanguage();
         }
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace CalraLin
                     device.Open();
 
                     if ((device.Oscilloscope == null) || (device.Spectrumanalyzer == null) || (device.Functiongenerator == null))
-                        this.D = (DeviceType)Enum.Parse(typeof(DeviceType), device.Name);
+                        this.D = DeviceToEnum.ConvertStringToEnum(device.Name);
                     else
                     {
                         newMivomexIO.Close();

@@ -100,6 +100,37 @@ namespace CalraLin.Tests
             Assert.Equal("Laden", Ui.Field<Button>(form, "bLoad").Text);
             Assert.StartsWith("Einstellungen von RXX003", form.Text);
             form.Dispose();
+
+            // a Global.set cut short in writing: the program starts in English
+            string global = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Mivomex Instruments", "GlobalSettings", "Global.set");
+            File.WriteAllBytes(global, File.ReadAllBytes(global).Take(60).ToArray());
+            form = new MainForm(new MivomexIOCollection(), io);
+            Assert.Equal("Save", Ui.Field<Button>(form, "bSave").Text);
+            Assert.StartsWith("Settings of RXX003", form.Text);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void DroppedInterfaceBecomesTheInstrumentAndOneWithoutAnInstrumentDisablesSaveAndLoad()
+        {
+            MivomexIO scope = new MivomexIOCollection().GetItems(DeviceType.HMO1022)[0].MivomexIO;
+            MainForm form = new MainForm(new MivomexIOCollection(), scope);
+            Drop(form, io);
+            Assert.EndsWith("RXX003", form.Text);
+            Assert.True(Ui.Field<Button>(form, "bSave").Enabled);
+
+            Drop(form, new MivomexIO());
+            Assert.EndsWith("Unknown", form.Text);
+            Assert.False(Ui.Field<Button>(form, "bSave").Enabled);
+            Assert.False(Ui.Field<Button>(form, "bLoad").Enabled);
+            form.Dispose();
+        }
+
+        static void Drop(MainForm form, MivomexIO link)
+        {
+            DataObject data = new DataObject();
+            data.SetData(typeof(MivomexIO_USB).FullName, link);
+            Ui.Call(form, "MainForm_DragDrop", form, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
         }
     }
 }
