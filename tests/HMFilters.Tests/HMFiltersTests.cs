@@ -185,6 +185,22 @@ namespace CalraLin.Tests
                 Ui.Call(container, "_grid_CellEndEdit", grid, new DataGridViewCellEventArgs(3, 0));
                 HMFCurve a = (HMFCurve)grid[0, 0].Tag;
                 Assert.Equal(new[] { 2.5, 0.75 }, new[] { a.Period, a.Aplitude });
+
+                // text that is no number is rejected and the cell shows the curve's value again
+                grid[2, 0].Value = "abc";
+                grid[3, 0].Value = "";
+                Ui.Call(container, "_grid_CellEndEdit", grid, new DataGridViewCellEventArgs(2, 0));
+                Ui.Call(container, "_grid_CellEndEdit", grid, new DataGridViewCellEventArgs(3, 0));
+                Assert.Equal(new[] { 2.5, 0.75 }, new[] { a.Period, a.Aplitude });
+                Assert.Equal(new object[] { 2.5, 0.75 }, new[] { grid[2, 0].Value, grid[3, 0].Value });
+
+                // with only the sum left, or nothing, there is nothing to sum
+                DataGridView other = new DataGridView { AllowUserToAddRows = false };
+                HMFCurveContainer alone = new HMFCurveContainer(other);
+                alone.AddSumOfCurves();
+                alone.Add(new FromCalculated("Calculated", new double[] { 1, 2 }));
+                alone.AddSumOfCurves();
+                Assert.Equal(0, other.Rows.Count);
             }
             finally { SynchronizationContext.SetSynchronizationContext(old); }
         }

@@ -251,15 +251,15 @@ namespace CalraLin
                 curve.Add(CurveToTrans[ii].X, (sum / nummber));
                 sum = 0;
             }
-            ii = CurveToTrans.Points.Count - nummber + 1;
+            ii = Math.Max(0, CurveToTrans.Points.Count - nummber + 1);
             for (; !(ii > CurveToTrans.Points.Count - 1); ii++) //Bilden des Mittelwerte der letztzen Werte.
             {
                 for (int jj = 0; jj < nummber; jj++)
                 {
-                    if (ii + jj < CurveToTrans.Points.Count - 1)
+                    if (ii + jj < CurveToTrans.Points.Count)
                         sum += CurveToTrans[ii + jj].Y;
                 }
-                curve.Add(CurveToTrans[ii].X, (sum / nummber));
+                curve.Add(CurveToTrans[ii].X, (sum / (CurveToTrans.Points.Count - ii)));
                 sum = 0;
             }
             CurveToTrans.Clear();

@@ -197,7 +197,7 @@ namespace CalraLin
         public ResourceManager rm;
         /// <summary>
         /// Device list shared with the host. The constructors that receive a collection set it, the
-        /// stand-alone one makes its own; the device drop-down and the add-device buttons read it.
+        /// others make their own; the device drop-down and the add-device buttons read it.
         /// </summary>
         MivomexIOCollection DevicesCollection;
 
@@ -285,6 +285,7 @@ namespace CalraLin
         public MainForm(MivomexIO io)
         {           
             InitializeComponent();
+            DevicesCollection = new MivomexIOCollection();
             LoadSettings();
             LoadLanguage();
             LoadFilters();
@@ -1523,6 +1524,7 @@ namespace CalraLin
                                 catch (Exception exc)
                                 {
                                     System.Console.WriteLine("Error in <HDevice>.Oscilloscope.TraceGetByte: {0}", exc.Message);
+                                    pointsOfTrace = new System.Drawing.PointF[0];
                                 }
                                 if (pointsOfTrace.Length > 0)
                                 {
@@ -2291,10 +2293,10 @@ namespace CalraLin
 
         
         /// <summary>
-        /// On Enter, resizes the selected curve to the typed count; input that is not an integer is
-        /// ignored. Growing appends points with Y 0 spaced by the gap between the first two X
-        /// values, or by 1 when the curve has fewer than three points; an empty curve starts at
-        /// (0,0). Shrinking removes points from the end. The axes are rescaled afterwards.
+        /// On Enter, resizes the selected curve to the typed count; input that is not an integer of
+        /// zero or more is ignored. Growing appends points with Y 0 spaced by the gap between the
+        /// first two X values, or by 1 when the curve has fewer than three points; an empty curve
+        /// starts at (0,0). Shrinking removes points from the end. The axes are rescaled afterwards.
         /// </summary>
         private void TextNumberOfPoints_KeyDown(object sender, KeyEventArgs e)
         {
@@ -2320,6 +2322,7 @@ namespace CalraLin
                 {
                     return;
                 }
+                if (value < 0) return;
 
                 
                 if (value > myPane.CurveList[nr].Points.Count)

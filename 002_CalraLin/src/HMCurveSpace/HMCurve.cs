@@ -99,7 +99,7 @@ namespace HMCurveSpace
             HMCurveItem[] items = new HMCurveItem[1];
             items[0] = new HMCurveItem();
 
-            string line = fs.ReadLine();
+            string line = fs.ReadLine() ?? "";
 
             String sep;
             if (AutoSeparator)
@@ -170,6 +170,7 @@ namespace HMCurveSpace
                 Console.WriteLine(er.Message);
                 MessageBox.Show("Reading error: not supported format");
             }
+            fs.Close();
             return items;
         }
 
@@ -215,13 +216,20 @@ namespace HMCurveSpace
 
             items = new HMCurveItem[NumChannels];
 
-       // The data chunk header is expected to follow the fmt chunk directly.
+       // Chunks between the fmt and the data chunk, such as LIST, are skipped by their declared
+       // size, padded to an even count; a file without a data chunk gives no samples.
        fs.BaseStream.Position = pos_bevor_fmt + Subchunk1Size;
 
             char[] data = fs.ReadChars(4);
             UInt32 Subchunk2Size = fs.ReadUInt32();
+            while (new string(data) != "data" && fs.BaseStream.Position + Subchunk2Size + Subchunk2Size % 2 + 8 <= fs.BaseStream.Length)
+            {
+                fs.BaseStream.Position += Subchunk2Size + Subchunk2Size % 2;
+                data = fs.ReadChars(4);
+                Subchunk2Size = fs.ReadUInt32();
+            }
 
-            long available = Math.Max(fs.BaseStream.Length - fs.BaseStream.Position, 0);
+            long available = new string(data) == "data" ? Math.Max(fs.BaseStream.Length - fs.BaseStream.Position, 0) : 0;
             // The declared data size is capped at the bytes actually left. For example, a size of
             // 1000 with 800 bytes remaining and BlockAlign 4 gives 200 frames, and a trailing
             // partial frame is dropped.
@@ -272,7 +280,7 @@ namespace HMCurveSpace
             HMCurveItem[] items = new HMCurveItem[1];
             items[0] = new HMCurveItem();
 
-            string line = fs.ReadLine();
+            string line = fs.ReadLine() ?? "";
 
             string sep;
             if (AutoSeparator)
@@ -315,25 +323,26 @@ namespace HMCurveSpace
                 Console.WriteLine(er.Message);
                 MessageBox.Show("Fehler beim einlesen");
             }
+            fs.Close();
             return items;
         }
 
         /// <summary>
-        /// In auto mode both '.' and ',' become the UI culture's currency decimal separator, so 1.5
-        /// turns into 1,5 under a culture that uses a comma. With auto mode off, only dec_sep is
-        /// replaced.
+        /// In auto mode both '.' and ',' become the current culture's decimal separator, which
+        /// Convert.ToDouble reads, so 1.5 turns into 1,5 under a culture that uses a comma. With auto
+        /// mode off, only dec_sep is replaced.
         /// </summary>
         string DecimalSeparatorCheck(string s)
         {
             string ss = s;
             if (AutoSeparator)
             {
-                ss = ss.Replace(".", Thread.CurrentThread.CurrentUICulture.NumberFormat.CurrencyDecimalSeparator);
-                ss = ss.Replace(",", Thread.CurrentThread.CurrentUICulture.NumberFormat.CurrencyDecimalSeparator);
+                ss = ss.Replace(".", Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+                ss = ss.Replace(",", Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             }
             else
             {
-                ss = ss.Replace(dec_sep, Thread.CurrentThread.CurrentUICulture.NumberFormat.CurrencyDecimalSeparator);
+                ss = ss.Replace(dec_sep, Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             }
             return ss;
         }
@@ -350,9 +359,11 @@ namespace HMCurveSpace
             if (!File.Exists(file))
                 return false;
 
-            this.FileName = file.Substring(file.LastIndexOf('\\') + 1, file.LastIndexOf('.') - file.LastIndexOf('\\') - 1);
+            // A dot before the last backslash belongs to a folder name, so the file has no extension.
+            int dot = file.LastIndexOf('.') > file.LastIndexOf('\\') ? file.LastIndexOf('.') : file.Length;
+            this.FileName = file.Substring(file.LastIndexOf('\\') + 1, dot - file.LastIndexOf('\\') - 1);
             // The extension keeps its dot and is lowercased, so sig.CSV matches .csv.
-            string file_type = file.Substring(file.LastIndexOf('.'), file.Length - file.LastIndexOf('.')).ToLower();
+            string file_type = file.Substring(dot, file.Length - dot).ToLower();
 
             switch (file_type)
             {

@@ -79,11 +79,14 @@ namespace Dalsavik
         {
           // With no bar, the current row's text uses the selection colour so it stays readable on
           // the highlighted background.
-          g.DrawString(val.ToString() + "%", cellStyle.Font, new SolidBrush(cellStyle.SelectionForeColor), cellBounds.X + 6, cellBounds.Y + 2);
+          using (Brush selectionbrush = new SolidBrush(cellStyle.SelectionForeColor))
+            g.DrawString(val.ToString() + "%", cellStyle.Font, selectionbrush, cellBounds.X + 6, cellBounds.Y + 2);
         }
         else
           g.DrawString(val.ToString() + "%", cellStyle.Font, forebrush, cellBounds.X + 6, cellBounds.Y + 2);
       }
+      backbrush.Dispose();
+      forebrush.Dispose();
     }
   }
 }

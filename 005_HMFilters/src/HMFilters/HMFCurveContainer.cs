@@ -62,13 +62,19 @@ namespace HMFilters
     {
       if (e.RowIndex >= 0)
       {
+        // Text that is no number is rejected: the cell gets the curve's value back.
+        double value;
         switch (_grid.Columns[e.ColumnIndex].Name)
         {
           case "Amplitude":
-            ((HMFCurve)_grid.Rows[e.RowIndex].Cells["Name"].Tag).Aplitude = Convert.ToDouble(_grid.Rows[e.RowIndex].Cells["Amplitude"].Value);
+            if (double.TryParse(Convert.ToString(_grid.Rows[e.RowIndex].Cells["Amplitude"].Value), out value))
+              ((HMFCurve)_grid.Rows[e.RowIndex].Cells["Name"].Tag).Aplitude = value;
+            else _grid.Rows[e.RowIndex].Cells["Amplitude"].Value = ((HMFCurve)_grid.Rows[e.RowIndex].Cells["Name"].Tag).Aplitude;
             break;
           case "Period":
-            ((HMFCurve)_grid.Rows[e.RowIndex].Cells["Name"].Tag).Period = Convert.ToDouble(_grid.Rows[e.RowIndex].Cells["Period"].Value);
+            if (double.TryParse(Convert.ToString(_grid.Rows[e.RowIndex].Cells["Period"].Value), out value))
+              ((HMFCurve)_grid.Rows[e.RowIndex].Cells["Name"].Tag).Period = value;
+            else _grid.Rows[e.RowIndex].Cells["Period"].Value = ((HMFCurve)_grid.Rows[e.RowIndex].Cells["Name"].Tag).Period;
             break;
         }
       }
@@ -142,7 +148,8 @@ namespace HMFilters
     /// <summary>
     /// Drops one existing Calculated row (the loop ends right after the first removal), then sums
     /// the remaining curves element by element, e.g. [1,2] and [3,4] give [4,6]. The result length
-    /// follows the first curve, so every curve must return at least that many values.
+    /// follows the first curve, so every curve must return at least that many values. With no curve
+    /// left to sum, no row is added.
     /// </summary>
     public void AddSumOfCurves()
     {
@@ -159,6 +166,7 @@ namespace HMFilters
       {
         data.Add(((HMFCurve)curve.Cells["Name"].Tag).GetValues());
       }
+      if (data.Count == 0) return;
       double[] o = new double[data[0].Length];
       foreach (double[] curve in data)
       {

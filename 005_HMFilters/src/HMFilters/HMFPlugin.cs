@@ -18,6 +18,13 @@ namespace HMFilters
      protected override void Dispose(bool disposing)
      {
        if (disposing && (components != null)) components.Dispose(); base.Dispose(disposing);
+       // The chart outlives this window, so the editing handlers are taken off it.
+       if (disposing && z != null)
+       {
+         z.MouseMove -= new MouseEventHandler(z_MouseMove);
+         z.KeyDown -= new KeyEventHandler(z_KeyDown);
+         z.KeyUp -= new KeyEventHandler(z_KeyUp);
+       }
      }
 
      #region Windows Form Designer generated code
