@@ -313,8 +313,8 @@ namespace CalraLin
                             if (!CSVFile.EndOfStream)
                             {
                                 values = CSVFile.ReadLine().Split(';');
-                                if (values[0].Contains("\"")) values[0].Remove(values[0].IndexOf("\"", 1));
-                                if (values[1].Contains("\"")) values[1].Remove(values[1].IndexOf("\"", 1));
+                                if (values[0].Contains("\"")) values[0] = values[0].Replace("\"", "");
+                                if (values[1].Contains("\"")) values[1] = values[1].Replace("\"", "");
 
                                 double Freq = Convert.ToDouble(Point2Comma(values[0]));
                                 double lvl = Convert.ToDouble(Point2Comma(values[1]));
@@ -469,7 +469,7 @@ namespace CalraLin
                     pIn.WriteLine(line);
                     index++;
                 }
-            else if (measurement.SecondaryLevels.Count > 0)
+            else if (!Foreground && measurement.SecondaryLevels.Count > 0)
                 while (index < measurement.SecondaryLevels.Count)
                 {
                     string F = measurement.SecondaryFreqs[index].ToString();
@@ -581,18 +581,30 @@ namespace CalraLin
 
         #region Peaks
 
+        // Peak number and width from their boxes; a text that is no whole number is refused with a message
+        private bool ReadPeakBoxes()
+        {
+            int number, width;
+            if (!int.TryParse(toolStripPeaksTextBox_PeakNumber.Text, out number) || !int.TryParse(toolStripPeaksTextBox_PeakWidth.Text, out width))
+            {
+                MessageBox.Show(Calraro.Common.GetString("Message_InvalidInput", resourcemanager), NameOfThisSoftware, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
+            }
+            measurement.No_Peaks = number;
+            measurement.Peak_Width = width;
+            return true;
+        }
+
         private void PeakDetect_toolStripButton_Click(object sender, EventArgs e)
         {
-            measurement.No_Peaks = Convert.ToInt32(toolStripPeaksTextBox_PeakNumber.Text);
-            measurement.Peak_Width = Convert.ToInt32(toolStripPeaksTextBox_PeakWidth.Text);
+            if (!ReadPeakBoxes()) return;
             measurement.Detect_Peaks();
             peaklist.AddPeaksToList(1);
         }
 
         private void toolStripMenuItem_Peak_Search_Click(object sender, EventArgs e)
         {
-            measurement.No_Peaks = Convert.ToInt32(toolStripPeaksTextBox_PeakNumber.Text);
-            measurement.Peak_Width = Convert.ToInt32(toolStripPeaksTextBox_PeakWidth.Text);
+            if (!ReadPeakBoxes()) return;
             measurement.Detect_Peaks();
             peaklist.AddPeaksToList(1);
         }
@@ -629,8 +641,7 @@ namespace CalraLin
 
         private void toolStripMenuItem_PeaksContext_Search_Click(object sender, EventArgs e)
         {
-            measurement.No_Peaks = Convert.ToInt32(toolStripPeaksTextBox_PeakNumber.Text);
-            measurement.Peak_Width = Convert.ToInt32(toolStripPeaksTextBox_PeakWidth.Text);
+            if (!ReadPeakBoxes()) return;
             measurement.Detect_Peaks();
             peaklist.AddPeaksToList(1);
         }

@@ -41,6 +41,16 @@ namespace CalraLin
                 }
             }
 
+            // Noch keinen Dateinamen mitgegeben ? Dialog aufrufen
+            if (filename == null)
+            {
+                OpenFileDialog d = new OpenFileDialog();
+                d.Filter = "(*.mes)|*.mes";
+                d.InitialDirectory = UserDataPath;
+
+                if (d.ShowDialog() == DialogResult.OK) { filename = d.FileName; } else return;
+            }
+
             // Neue Measurement-Klasse fürs Measurementydevice, neue Liniendarstellungen und fertig.
             measurement.DetachEvents();
             measurement = new Measurement(this);
@@ -51,16 +61,6 @@ namespace CalraLin
             plotter.ClearAll();
             Saved = false;
 
-
-            // Noch keinen Dateinamen mitgegeben ? Dialog aufrufen
-            if (filename == null)
-            {
-                OpenFileDialog d = new OpenFileDialog();
-                d.Filter = "(*.mes)|*.mes";
-                d.InitialDirectory = UserDataPath;
-
-                if (d.ShowDialog() == DialogResult.OK) { filename = d.FileName; } else return;
-            }
 
             // ab hier die Dateiverarbeitung
             try
@@ -97,12 +97,12 @@ namespace CalraLin
                 setfile = new CfgFile(path);
                 //Messdaten lesen
                 test = setfile.getValue_String("Limits", "LLBS1");
-                for (i = 0; i < measurement.LimitLines.Count; i++) { if (measurement.LimitLines[i].Name.Contains(test)) measurement.LLBS1.Selected = i; }
+                for (i = 0; i < measurement.LimitLines.Count; i++) { if (measurement.LimitLines[i].Name == test) measurement.LLBS1.Selected = i; }
                 test = setfile.getValue_String("Limits", "LLBS2");
-                for (i = 0; i < measurement.LimitLines.Count; i++) { if (measurement.LimitLines[i].Name.Contains(test)) measurement.LLBS2.Selected = i; }
+                for (i = 0; i < measurement.LimitLines.Count; i++) { if (measurement.LimitLines[i].Name == test) measurement.LLBS2.Selected = i; }
                 test = setfile.getValue_String("Transducer", "TransBS");
                 for (i = 0; i < measurement.Transducers.Count; i++) { 
-                    if (measurement.Transducers[i].Name.Contains(test)) {
+                    if (measurement.Transducers[i].Name == test) {
                         measurement.TransBS.Selected = i;
                     } 
                 }
@@ -392,9 +392,9 @@ namespace CalraLin
         private void MainForm_DragDrop(object sender, DragEventArgs e)
         {
             string[] s = (string[])e.Data.GetData("FileName");
-            if (s[0].ToLower().Contains("mes"))
+            if (s[0].ToLower().EndsWith(".mes"))
                 OpenMeasurement(s[0]);
-            else if (s[0].ToLower().Contains("csv"))
+            else if (s[0].ToLower().EndsWith(".csv"))
                 LoadCSV(true, s[0], false);
         }
 
@@ -646,7 +646,7 @@ namespace CalraLin
 
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
-            if (gr != null)
+            if (gr != null && !gr.IsDisposed)
             {
                 if (!gr.Visible)
                     gr.Show();

@@ -465,9 +465,10 @@ namespace CalraLin
                     ToolsPeakdetektor                       = cf.getValue_Bool("0", "PanelPeakdetektor");
                     ToolsMarker                             = cf.getValue_Bool("0", "PanelMarker");
 
-                    if (ToolsMarker == ToolsPeakdetektor) splitContainerVertLower.SplitterDistance = ((splitContainerVertLower.Width - splitContainerVertLower.Bounds.Width) / 2);
+                    if (ToolsMarker == ToolsPeakdetektor) splitContainerVertLower.SplitterDistance = (splitContainerVertLower.Width / 2);
 
                     Langauge                                = cf.getValue_String("0", "lang");
+                    if (Array.IndexOf(new[] { "de-DE", "en-US", "es-ES", "fr-FR" }, Langauge) < 0) Langauge = "en-US";
                     SetLanguage(Langauge);
 
                     if (cf.getValue_String("0", "full_screen") == "Maximized")
@@ -508,11 +509,12 @@ namespace CalraLin
             }
 
             #region GlobalSettings
+            Stream file = null;
             try
             {
                 if (File.Exists(SettingsPathGlobal + "Global.set"))
                 {
-                    Stream file = System.IO.File.OpenRead(SettingsPathGlobal + "Global.set");
+                    file = System.IO.File.OpenRead(SettingsPathGlobal + "Global.set");
                     if (file != null)
                     {
                         BinaryFormatter b = new BinaryFormatter();
@@ -556,6 +558,7 @@ namespace CalraLin
             }
             catch (Exception ex)
             {
+                if (file != null) file.Close();
                 Console.Write(ex.Message);
             }
             #endregion GlobalSettings

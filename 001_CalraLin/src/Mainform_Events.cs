@@ -54,7 +54,7 @@ namespace CalraLin
 
                 measurement.StartFreq = measurement.demo.start.ToString();
                 measurement.StepSize = measurement.demo.step.ToString();
-                measurement.StopFreq = (measurement.demo.start + measurement.demo.Count * measurement.demo.step).ToString();
+                measurement.StopFreq = (measurement.demo.start + (measurement.demo.Count - 1) * measurement.demo.step).ToString();
 
                 plotter.ClearAll();
             }

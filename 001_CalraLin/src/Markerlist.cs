@@ -621,9 +621,9 @@ namespace CalraLin
 				
 				double f = measurement.freqPool.Frequencies[i];
 				double l = measurement.spectrum.Levels[i];
-				blMarker[r] = new Marker(r + 1, f, l, 0, 0, blMarker[r].IsRef, blMarker[r].Comment);
+				blMarker[r] = new Marker(blMarker[r].Index, f, l, 0, 0, blMarker[r].IsRef, blMarker[r].Comment);
 
-				plotter.MoveMarker(r, f);
+				plotter.MoveMarker(blMarker[r].Index - 1, f);
 
 				CalcDeltaRefs();
 				CalcDeltaLimits();
@@ -649,9 +649,9 @@ namespace CalraLin
 
 				double f = measurement.freqPool.Frequencies[i];
 				double l = measurement.spectrum.Levels[i];
-				blMarker[r] = new Marker(r + 1, f, l, 0, 0, blMarker[r].IsRef, blMarker[r].Comment);
+				blMarker[r] = new Marker(blMarker[r].Index, f, l, 0, 0, blMarker[r].IsRef, blMarker[r].Comment);
 
-				plotter.MoveMarker(r, f);
+				plotter.MoveMarker(blMarker[r].Index - 1, f);
 
 				CalcDeltaRefs();
 				CalcDeltaLimits();

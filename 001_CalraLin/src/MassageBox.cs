@@ -47,8 +47,8 @@ namespace CalraLin
         /// <returns>Die Schaltfläche die gedrueckt wurde</returns>
         public static System.Windows.Forms.DialogResult Show(string text, string caption, System.Windows.Forms.MessageBoxButtons buttons, System.Windows.Forms.MessageBoxIcon icon)
         {
-            Form_MessageBox box = new Form_MessageBox(text, caption, buttons, icon);
-            return box.ShowDialog();
+            using (Form_MessageBox box = new Form_MessageBox(text, caption, buttons, icon))
+                return box.ShowDialog();
         }
     }
 }

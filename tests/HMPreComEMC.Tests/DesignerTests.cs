@@ -139,6 +139,26 @@ namespace CalraLin.Tests
         }
 
         [Fact]
+        public void ADroppedCsvFileBecomesTheForegroundTrace()
+        {
+            // its folder name holds "mes", its values are in quotes as spreadsheets write them
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "games");
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "trace.csv");
+            File.WriteAllLines(file, new[] { "\"1000000\";\"10,5\"", "\"1010000\";\"12.5\"", "\"1020000\";\"-20\"" });
+            try
+            {
+                Ui.Call(form, "MainForm_DragDrop", form, new DragEventArgs(new DataObject("FileName", new[] { file }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Equal(new[] { 1e6, 1.01e6, 1.02e6 }, form.measurement.freqPool.Frequencies);
+                Assert.Equal(new[] { 10.5, 12.5, -20 }, form.measurement.spectrum.Levels);
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(dir), true);
+            }
+        }
+
+        [Fact]
         public void DropDownChoicesCheckOnlyTheChosenItem()
         {
             form.SetMeasElements(true);

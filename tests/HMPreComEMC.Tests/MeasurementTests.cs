@@ -284,6 +284,9 @@ namespace CalraLin.Tests
             Ui.FileDialog(file);
             Ui.Call(form, "SaveMeasurement");
             Assert.True(form.Saved);
+            // tables whose names hold the saved names are not taken for them
+            Write("Class B2.hlim", "Name=Class B 2", "Interpolation=Lin", "150000;50", "30000000;50");
+            Write("Probe2.htrs", "Name=Probe 2", "Unit=dBuV", "Interpolation=Lin", "100000;20", "40000000;20");
             Ui.Call(form, "OpenMeasurement", file);
 
             Measurement o = form.measurement;

@@ -81,6 +81,14 @@ namespace CalraLin.Tests
             Assert.All(f.SelectMany(a => f.Where(b => b > a), (a, b) => b - a), d => Assert.True(d >= 4e6));
             Assert.Equal(new[] { "P1", "P2", "P3", "P4" }, Labels(Color.DarkOrange));
             Assert.Equal("Rx-Detector", form.dataGridViewPeaks.Rows[0].Cells[0].FormattedValue);
+
+            // an empty count box is refused with a message and the peaks stay
+            string seen = null;
+            Ui.MessageBox("OK", s => seen = s);
+            form.toolStripPeaksTextBox_PeakNumber.Text = "";
+            Click("toolStripPeaksButton_PeakDetect");
+            Assert.Equal(form.resourcemanager.GetString("Message_InvalidInput"), seen);
+            Assert.Equal(f, Peaks.blPeaks.Select(p => p.Frequency));
         }
 
         [Fact]
@@ -177,6 +185,29 @@ namespace CalraLin.Tests
         }
 
         [Fact]
+        public void MarkersOfASortedGridKeepTheirNumberWhenMoved()
+        {
+            DemoTrace();
+            for (int i = 0; i < 3; i++) Click("toolStripMarkersButton_MarkerAdd");
+            SelectRow(form.dataGridViewMarker, 1);
+            Click("toolStripMarkersButton_MarkerToNext");
+            SelectRow(form.dataGridViewMarker, 2);
+            Click("toolStripMarkersButton_MarkerToNext");
+            Click("toolStripMarkersButton_MarkerToNext");
+            Func<string, double> drawnAt = t => Pane.CurveList.Select(c => c.Tag as HMarker).First(h => h != null && h.Text == t).Points.X;
+
+            // a click on the index header sorts the grid 3, 2, 1: the top row is marker 3
+            form.dataGridViewMarker.Sort(form.dataGridViewMarker.Columns[0], System.ComponentModel.ListSortDirection.Descending);
+            SelectRow(form.dataGridViewMarker, 0);
+            Click("toolStripMarkersButton_MarkerToHighest");
+            Assert.Equal(new[] { 3, 2, 1 }, Markers.blMarker.Select(m => m.Index));
+            Assert.Equal(new[] { 1.8e6, 1.8e6, 3.6e6 }, new[] { drawnAt("1"), drawnAt("3"), drawnAt("2") });
+            Click("toolStripMarkersButton_MarkerToNext");
+            Assert.Equal(new[] { 3, 2, 1 }, Markers.blMarker.Select(m => m.Index));
+            Assert.Equal(new[] { 1.8e6, 3.6e6 }, new[] { drawnAt("1"), drawnAt("3") });
+        }
+
+        [Fact]
         public void ReferenceAndFrequencyEditGiveTheDeltasToReferenceAndLimit()
         {
             DemoTrace();
@@ -257,6 +288,10 @@ namespace CalraLin.Tests
         public void GraphSettingsChangeTheScaleHideOnCloseAndShowAgain()
         {
             DemoTrace();
+            // closing the window with the trace unsaved and cancelling leaves the scale at hand
+            Ui.MessageBox("Cancel");
+            form.Close();
+            Assert.True(form.Visible);
             Click("toolStripButton_Scale");
             GraphSettings gr = F<GraphSettings>("gr");
             Assert.True(gr.Visible);
