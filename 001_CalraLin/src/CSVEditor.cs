@@ -105,9 +105,8 @@ namespace CalraLin
             }
         }
 
-        public CSVEditor(string pfad)
+        public CSVEditor(string pfad) : this(CSVType.None, new ResourceManager("CalraLin.Lang_en", typeof(CSVEditor).Assembly), "")
         {
-            InitializeComponent();
             // Datensatz einlesen und in DataGridView anzeigen
 
             Pfad = pfad;
@@ -197,6 +196,7 @@ namespace CalraLin
         private void SaveAs()
         {
             dataGridView1.EndEdit();
+            StreamWriter writer = null;
             try
             {
 
@@ -222,7 +222,7 @@ namespace CalraLin
 
                 if (Save.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    StreamWriter writer = new StreamWriter(Save.FileName);
+                    writer = new StreamWriter(Save.FileName);
                     switch (Ctype)
                     {
                         case CSVType.LimitLine:
@@ -258,6 +258,7 @@ namespace CalraLin
             }
             catch (Exception e)
             {
+                if (writer != null) writer.Close();
                 System.Windows.Forms.MessageBox.Show(e.ToString());
             }
         }
@@ -268,6 +269,7 @@ namespace CalraLin
         private void Save()
         {
             dataGridView1.EndEdit();
+            StreamWriter writer = null;
             try
             {
                 if (textBox1.Text.Length > 0)
@@ -285,7 +287,7 @@ namespace CalraLin
                             name += ".htrs";
                             break;
                     }
-                    StreamWriter writer = new StreamWriter(name);
+                    writer = new StreamWriter(name);
                     switch (Ctype)
                     {
                         case CSVType.LimitLine:
@@ -321,6 +323,7 @@ namespace CalraLin
             }
             catch (Exception e)
             {
+                if (writer != null) writer.Close();
                 System.Windows.Forms.MessageBox.Show(e.ToString());
             }
         }
@@ -334,9 +337,10 @@ namespace CalraLin
             dataGridView1.Rows.Clear();
             string dim = "";
             string Unit = "";
+            StreamReader trader = null;
             try
             {
-                StreamReader trader = new StreamReader(filename);
+                trader = new StreamReader(filename);
                 string s = trader.ReadLine();
 
                 #region Datensatztyp setzen
@@ -422,6 +426,7 @@ namespace CalraLin
 
             catch
             {
+                if (trader != null) trader.Close();
                 System.Windows.Forms.MessageBox.Show(CSVFormatErr);
             }
 
@@ -591,6 +596,7 @@ namespace CalraLin
                         case 'E': output += s; break;
                         case 'e': output += s; break;
                         case 'k': output += s; break;//kHz             
+                        case 'K': output += s; break;//kHz
                         case 'M': output += s; break;//MHz
                         case 'm': output += s; break;//mHz
                         case 'g': output += s; break;//gHz
@@ -601,15 +607,15 @@ namespace CalraLin
                     }
                 }
                 input = output;
-                if (input.Contains("kHz") || input.Contains("khz") || input.Contains("k"))
+                if (input.Contains("kHz") || input.Contains("khz") || input.Contains("k") || input.Contains("K"))
                 {
                     erg = (Convert.ToDouble(NumericOnly(input))) * 1000;
                 }
-                else if (input.Contains("MHz") || input.Contains("mhz") || input.Contains("m"))
+                else if (input.Contains("MHz") || input.Contains("mhz") || input.Contains("M"))
                 {
                     erg = (Convert.ToDouble(NumericOnly(input))) * 1000000;
                 }
-                else if (input.Contains("GHz") || input.Contains("ghz") || input.Contains("g"))
+                else if (input.Contains("GHz") || input.Contains("ghz") || input.Contains("g") || input.Contains("G"))
                 {
                     erg = (Convert.ToDouble(NumericOnly(input))) * 1000000000;
                 }
@@ -672,7 +678,7 @@ namespace CalraLin
             {
                 erg = (Convert.ToDouble(NumericOnly(input))) * 1000;
             }
-            else if (input.ToLower().Contains("mhz") || input.ToLower().Contains("mh") || input.ToLower().Contains("m"))
+            else if (input.Contains("MHz") || input.Contains("mhz") || input.Contains("M"))
             {
                 erg = (Convert.ToDouble(NumericOnly(input))) * 1000000;
             }

@@ -262,7 +262,7 @@ namespace CalraLin
                                        , fonttextefett, Brushes.Black, right, top);
                 top += fonttexte.Height + 6;
                 string Name = "";
-                if (Main.measurement.FileName.Length > 23)
+                if (Main.measurement.FileName.Length > 23 && Main.measurement.FileName.LastIndexOfAny(@"\/".ToCharArray()) >= 0)
                     Name = Main.measurement.FileName.Substring(Main.measurement.FileName.LastIndexOfAny(@"\/".ToCharArray())
                                                          , Main.measurement.FileName.Length - Main.measurement.FileName.LastIndexOfAny(@"\/".ToCharArray()));
                 else Name = Main.measurement.FileName;
@@ -339,6 +339,10 @@ namespace CalraLin
                     CountForPage = 0;
                 }
             }
+            fontpeaks.Dispose();
+            fonttexte.Dispose();
+            fonttextefett.Dispose();
+            fontheader.Dispose();
         }
 
         /// <summary>
@@ -376,7 +380,7 @@ namespace CalraLin
 
         private string FormatFreq(string freq)
         {
-            string str = "";
+            string str = freq + " Hz";
             if (freq.Length > 3 && freq.Length < 7)
                 str = freq.Substring(0, freq.Length - 3) + "," + freq.Substring(freq.Length - 3, 2) + " kHz";
             if (freq.Length > 6 && freq.Length < 10)

@@ -183,6 +183,7 @@ namespace CalraLin.Tests
                 DataGridView g = F<DataGridView>(ed, "dataGridView1");
                 g.Rows.Add("150 kHz", "40");
                 g.Rows.Add("30 MHz", "30,5");
+                g.Rows.Add("40 MHz", "-3 dBm");     // the m of dBm is no mega
                 F<ToolStripButton>(ed, "CSVtoolStripSave").PerformClick();
                 string file = Path.Combine(data, "T " + type + (type == CSVType.LimitLine ? ".hlim" : type == CSVType.LossGain ? ".hlga" : ".htrs"));
                 Assert.True(File.Exists(file));
@@ -193,9 +194,19 @@ namespace CalraLin.Tests
                 Assert.Equal((int)type, F<ComboBox>(again, "ComboBox_CSVType").SelectedIndex);
                 Assert.Equal("150000", F<DataGridView>(again, "dataGridView1").Rows[0].Cells[0].Value);
                 again.Dispose();
+
+                // opened by its file name, the editor has its texts and its unit and interpolation lists too
+                CSVEditor byName = new CSVEditor(file);
+                Assert.Equal("Lin", F<ComboBox>(byName, "comboBox2").SelectedItem);
+                F<TextBox>(byName, "textBox1").Text = "";
+                Ui.MessageBox("OK", s => seen = s);
+                F<ToolStripButton>(byName, "CSVtoolStripSave").PerformClick();
+                Assert.Equal(new System.Resources.ResourceManager("CalraLin.Lang_en", typeof(CSVEditor).Assembly).GetString("CSVFileNameErr"), seen);
+                byName.Dispose();
             }
             Measurement m = new Measurement(form);
             Assert.Equal(30.5, m.LimitLines[Index(m.LimitLines, "T LimitLine")].GetLevelAtFreq(30e6));
+            Assert.Equal(-3, m.LimitLines[Index(m.LimitLines, "T LimitLine")].GetLevelAtFreq(40e6));
             Assert.Equal("dBm", m.Transducers[Index(m.Transducers, "T Transducer")].Unit);
             Assert.True(Index(m.LossGains, "T LossGain") > 0);
         }
@@ -317,6 +328,24 @@ namespace CalraLin.Tests
             fresh.peaklist.DetachEvents();
             fresh.Dispose();
             File.Delete(file);
+        }
+
+        [Fact]
+        public void MeasurementFileKeepsTheNamesOfItsPartsInAnyScript()
+        {
+            // 上 is U+4E0A: cut to one byte it was a line break, and a measurement saved as "上海 ….mes" could not be opened
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string into = Directory.CreateDirectory(Path.Combine(dir, "temp")).FullName;
+            string[] parts = { Path.Combine(dir, "上海 Messung.f"), Path.Combine(dir, "Měření.set") };
+            File.WriteAllText(parts[0], "150000; 30");
+            File.WriteAllText(parts[1], "[Misc]");
+            string file = Path.Combine(dir, "上海 Messung.mes");
+            Type merge = typeof(MainForm).Assembly.GetType("Merge.DateienKominierer");
+            merge.GetMethod("MergeFiles").Invoke(null, new object[] { parts, file });
+            string[] names = (string[])merge.GetMethod("DivideFiles", new[] { typeof(string), typeof(string), typeof(bool) }).Invoke(null, new object[] { file, into, false });
+            Assert.Equal(new[] { "上海 Messung.f", "Měření.set" }, names);
+            Assert.Equal("150000; 30", File.ReadAllText(Path.Combine(into, names[0])));
+            Directory.Delete(dir, true);
         }
 
         [Fact]

@@ -8,7 +8,7 @@ namespace Calraro
     {
         List<Software> software = new List<Software>(); 
 
-        const string Versionsfile = "http://www.vendor.example/versioninfo/Versions.csv";
+        const string Versionsfile = "https://www.vendor.example/versioninfo/Versions.csv";
 
         public enum UpdateCheckReturn
         {
@@ -24,7 +24,7 @@ namespace Calraro
         public UpdateCheckReturn CheckFile()
         {
             String content;
-            WebClient client;
+            WebClient client = null;
 
             try
             {
@@ -35,6 +35,7 @@ namespace Calraro
             catch (Exception ex)
             {
                 System.Console.WriteLine(ex.Message);
+                if (client != null) client.Dispose();
                 return UpdateCheckReturn.ServerNotFound;
             }
 
@@ -69,7 +70,7 @@ namespace Calraro
 
             foreach (Software sw in software)
             {
-                if (sw.Name.Contains(name))
+                if (sw.Name == name)
                     return sw.Maior;
             }
 
@@ -81,7 +82,7 @@ namespace Calraro
             name = name.ToLower();
             foreach (Software sw in software)
             {
-                if (sw.Name.Contains(name))
+                if (sw.Name == name)
                     return sw.Minor;
             }
 
@@ -93,7 +94,7 @@ namespace Calraro
             name = name.ToLower();
             foreach (Software sw in software)
             {
-                if (sw.Name.Contains(name))
+                if (sw.Name == name)
                     return sw.Revision;
             }
 
@@ -105,7 +106,7 @@ namespace Calraro
             name = name.ToLower();
             foreach (Software sw in software)
             {
-                if (sw.Name.Contains(name))
+                if (sw.Name == name)
                     return sw.Hinweise;
             }
 
@@ -117,7 +118,7 @@ namespace Calraro
             name = name.ToLower();
             foreach (Software sw in software)
             {
-                if (sw.Name.Contains(name))
+                if (sw.Name == name)
                     return sw.URL;
             }
 

@@ -13,7 +13,10 @@ namespace Merge
             foreach (string filename in Filenames)
             {
                 if (System.IO.File.Exists(filename) == false)
+                {
+                    writer.Close();
                     throw new Exception(filename + " is not existing");
+                }
                 System.IO.FileInfo info = new System.IO.FileInfo(filename);
                 System.IO.BinaryReader reader = new System.IO.BinaryReader(new System.IO.FileStream(filename, System.IO.FileMode.Open));
                 writer.Write(String2ByteArray(info.Name + "\n"));
@@ -38,19 +41,25 @@ namespace Merge
                 throw new Exception(Filename + " is not existing");
             System.IO.BinaryReader reader = new System.IO.BinaryReader(new System.IO.FileStream(Filename, System.IO.FileMode.Open));
             string Name;
-            do
+            try
             {
-                Name = GetString(ref reader);
-                FileName.Add(Name);
-                int anzahl = int.Parse(GetString(ref reader));
-                byte[] data = new byte[anzahl];
-                reader.Read(data, 0, anzahl);
-                string ZielPfad = GetTargetPath(Folder, Name);
-                System.IO.BinaryWriter writer = new System.IO.BinaryWriter(new System.IO.FileStream(ZielPfad, System.IO.FileMode.Create, System.IO.FileAccess.Write));
-                writer.Write(data);   
-                writer.Close();
-            } while (reader.BaseStream.Length != reader.BaseStream.Position);
-            reader.Close();
+                do
+                {
+                    Name = GetString(ref reader);
+                    FileName.Add(Name);
+                    int anzahl = int.Parse(GetString(ref reader));
+                    byte[] data = new byte[anzahl];
+                    reader.Read(data, 0, anzahl);
+                    string ZielPfad = GetTargetPath(Folder, Name);
+                    System.IO.BinaryWriter writer = new System.IO.BinaryWriter(new System.IO.FileStream(ZielPfad, System.IO.FileMode.Create, System.IO.FileAccess.Write));
+                    writer.Write(data);   
+                    writer.Close();
+                } while (reader.BaseStream.Length != reader.BaseStream.Position);
+            }
+            finally
+            {
+                reader.Close();
+            }
             return FileName.ToArray();
         }
 
@@ -78,16 +87,24 @@ namespace Merge
         private static byte[] String2ByteArray(string s)
         {
             List<byte> read = new System.Collections.Generic.List<byte>();
-            foreach (char c in s)
-                read.Add((byte)c);
+            foreach (byte c in System.Text.Encoding.UTF8.GetBytes(s))
+                read.Add(c);
             return read.ToArray();
         }
 
         private static string ByteArray2String(byte[] array)
         {
             string s = "";
-            foreach (byte b in array)
-                s = s + (char)b;
+            try
+            {
+                s = new System.Text.UTF8Encoding(false, true).GetString(array);
+            }
+            catch (System.Text.DecoderFallbackException)
+            {
+                // ältere Dateien: ein Byte je Zeichen
+                foreach (byte b in array)
+                    s = s + (char)b;
+            }
             return s;
         }
     }
