@@ -456,7 +456,7 @@ namespace CalraLin
         //
         private string ParseFreq(string input)
         {
-            input.Normalize(System.Text.NormalizationForm.FormKD);
+            input = input.Normalize(System.Text.NormalizationForm.FormKD);
             string output = "";
             double value = 0;
             foreach (char c in input)
@@ -566,7 +566,7 @@ namespace CalraLin
         //
         private string ParseTime(string input)
         {
-            input.Normalize(System.Text.NormalizationForm.FormKD);
+            input = input.Normalize(System.Text.NormalizationForm.FormKD);
             string output = "";
             double value = 0;
             foreach (char c in input)
@@ -646,18 +646,20 @@ namespace CalraLin
         private string FormatFreq(string freq)
         {
             string output = "";
-            if (freq.Length < 4) output = freq + " Hz";
-            if ((freq.Length > 3) && (freq.Length < 7))
+            string digits = freq.Split('.', ',')[0];                                    // whole hertz choose the unit, all other digits are kept
+            string fraction = freq.Substring(digits.Length).Replace(".", "").Replace(",", "");
+            if (digits.Length < 4) output = freq + " Hz";
+            if ((digits.Length > 3) && (digits.Length < 7))
             {
-                output = freq.Substring(0, freq.Length - 3) + "," + freq.Substring(freq.Length - 3, 2) + " kHz";
+                output = digits.Substring(0, digits.Length - 3) + "," + (digits.Substring(digits.Length - 3) + fraction).TrimEnd('0').PadRight(2, '0') + " kHz";
             }
-            if ((freq.Length > 6) && (freq.Length < 10))
+            if ((digits.Length > 6) && (digits.Length < 10))
             {
-                output = freq.Substring(0, freq.Length - 6) + "," + freq.Substring(freq.Length - 6, 2) + " MHz";
+                output = digits.Substring(0, digits.Length - 6) + "," + (digits.Substring(digits.Length - 6) + fraction).TrimEnd('0').PadRight(2, '0') + " MHz";
             }
-            if (freq.Length > 9)
+            if (digits.Length > 9)
             {
-                output = freq.Substring(0, freq.Length - 9) + "," + freq.Substring(freq.Length - 9, 2) + " GHz";
+                output = digits.Substring(0, digits.Length - 9) + "," + (digits.Substring(digits.Length - 9) + fraction).TrimEnd('0').PadRight(2, '0') + " GHz";
             }
             return output;
         }
@@ -1157,11 +1159,13 @@ namespace CalraLin
                         {
                             MessageBox.Show(Message_RefLevel_OutOfRange);
                             values[0] = "20";
+                            SettingCorrected = true;
                         }
                         else if (iValue < -40)
                         {
                             MessageBox.Show(Message_RefLevel_OutOfRange);
                             values[0] = "-40";
+                            SettingCorrected = true;
                         }
                         return values[0] + " dBm";
                     default:
@@ -1169,11 +1173,13 @@ namespace CalraLin
                         {
                             MessageBox.Show(Message_RefLevel_OutOfRange);
                             values[0] = "127";
+                            SettingCorrected = true;
                         }
                         else if (iValue < 67)
                         {
                             MessageBox.Show(Message_RefLevel_OutOfRange);
                             values[0] = "67";
+                            SettingCorrected = true;
                         }
                         return values[0] + " dBuV";
                 }
@@ -1182,7 +1188,7 @@ namespace CalraLin
             {
                 MessageBox.Show(Message_InvalidEntry);
                 SettingCorrected = true;
-                return measurement.RefLevel + " dBuV";             //Altes Level übernehmen
+                return measurement.RefLevel + (comboBox_Transducer.SelectedIndex > 0 && measurement.Transducers[comboBox_Transducer.SelectedIndex].Unit.ToLower() == "dbm" ? " dBm" : " dBuV");             //Altes Level übernehmen
             }
         }
 

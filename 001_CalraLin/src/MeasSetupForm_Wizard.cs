@@ -1377,10 +1377,12 @@ namespace CalraLin
         private string FormatFreq(string freq)
         {
             string ret = "";
-            if (freq.Length < 4) ret = freq + " Hz";
-            if (freq.Length > 3 && freq.Length < 7) ret = freq.Substring(0, freq.Length - 3) + "," + freq.Substring(freq.Length - 3, 2) + " kHz";
-            if (freq.Length > 6 && freq.Length < 10) ret = freq.Substring(0, freq.Length - 6) + "," + freq.Substring(freq.Length - 6, 2) + " MHz";
-            if (freq.Length > 9) ret = freq.Substring(0, freq.Length - 9) + "," + freq.Substring(freq.Length - 9, 2) + " GHz";
+            string digits = freq.Split('.', ',')[0];                                    // whole hertz choose the unit, all other digits are kept
+            string fraction = freq.Substring(digits.Length).Replace(".", "").Replace(",", "");
+            if (digits.Length < 4) ret = freq + " Hz";
+            if (digits.Length > 3 && digits.Length < 7) ret = digits.Substring(0, digits.Length - 3) + "," + (digits.Substring(digits.Length - 3) + fraction).TrimEnd('0').PadRight(2, '0') + " kHz";
+            if (digits.Length > 6 && digits.Length < 10) ret = digits.Substring(0, digits.Length - 6) + "," + (digits.Substring(digits.Length - 6) + fraction).TrimEnd('0').PadRight(2, '0') + " MHz";
+            if (digits.Length > 9) ret = digits.Substring(0, digits.Length - 9) + "," + (digits.Substring(digits.Length - 9) + fraction).TrimEnd('0').PadRight(2, '0') + " GHz";
             return ret;
         }
 
@@ -1829,21 +1831,27 @@ namespace CalraLin
                         {
                             MessageBox.Show(Message_RefLevel_OutOfRange);
                             reflevel[0] = "20";
+                            SettingCorrected = true;
                         }
                         else if (test < -40)
                         {
                             MessageBox.Show(Message_RefLevel_OutOfRange);
                             reflevel[0] = "-40";
+                            SettingCorrected = true;
                         }
                         return reflevel[0] + " dBm";
                     default:
                         if (test > 127)
                         {
+                            MessageBox.Show(Message_RefLevel_OutOfRange);
                             reflevel[0] = "127";
+                            SettingCorrected = true;
                         }
                         else if (test < 67)
                         {
+                            MessageBox.Show(Message_RefLevel_OutOfRange);
                             reflevel[0] = "67";
+                            SettingCorrected = true;
                         }
                         return reflevel[0] + " dBuV";
                 }
@@ -1852,7 +1860,7 @@ namespace CalraLin
             {
                 MessageBox.Show(Message_InvalidEntry);
                 SettingCorrected = true;
-                return measurement.RefLevel + " dBuV";
+                return measurement.RefLevel + (comboBox_Transducer.SelectedIndex > 0 && measurement.Transducers[comboBox_Transducer.SelectedIndex].Unit.ToLower() == "dbm" ? " dBm" : " dBuV");
             }
         }
         #endregion

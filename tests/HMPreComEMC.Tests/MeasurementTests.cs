@@ -203,10 +203,10 @@ namespace CalraLin.Tests
         [Fact]
         public void NewMeasurementOffersTheDatasetsAndFillsTheMeasurement()
         {
-            List<string> boxes = Boxes(2);
+            List<string> boxes = Boxes(3);
             string[] limits = null, lossgains = null;
-            string start = null, rbwLabel = null;
-            NewMeasurement("10 kHz", "30 MHz", "5 kHz", s =>
+            string start = null, stop = null, rbwLabel = null;
+            NewMeasurement("10 kHz", "30001 kHz", "5 kHz", s =>
             {
                 Measurement m = form.measurement;
                 limits = m.LimitLines.Select(l => l.Name).ToArray();
@@ -216,19 +216,29 @@ namespace CalraLin.Tests
                 F<ComboBox>(s, "comboBox_RBW").SelectedIndex = -1;
                 F<Button>(s, "button_OK").PerformClick();        // start corrected, RBW missing: refused
                 start = F<TextBox>(s, "textBox_StartFreq").Text;
+                stop = F<TextBox>(s, "textBox_StopFreq").Text;
                 rbwLabel = F<System.Windows.Forms.Label>(s, "label_RBW").Text;
                 F<ComboBox>(s, "comboBox_RBW").Text = "CISPR 9kHz";
                 F<TextBox>(s, "textBox_StartFreq").Text = "150 kHz";
+                // "Short" does not cover the range: refused, and OK again once it is removed from the list
+                F<ComboBox>(s, "comboBox_LossGain").SelectedIndex = Index(m.LossGains, "Short");
+                F<Button>(s, "button_Add_LG").PerformClick();
+                F<Button>(s, "button_OK").PerformClick();
+                ListBox list = F<ListBox>(s, "listBox_LossGain");
+                list.SelectedIndex = 1;
+                Ui.Call(s, "listBox_LossGain_DoubleClick", list, EventArgs.Empty);
             });
             Assert.Equal(new[] { Calraro.Common.GetString("Dummy_NameNone", form.resourcemanager), "Class B",
                 Calraro.Common.GetString("Dummy_NameFromFile", form.resourcemanager) }, limits);
             Assert.Equal(new[] { "Cable", "Short" }, lossgains);
             Assert.Equal("100,00 kHz", start);
+            Assert.Equal("30,001 MHz", stop);
             Assert.Equal(Calraro.Common.GetString("Message_Frequency_OutOfRange", form.resourcemanager), boxes[0]);
             Assert.Contains("-" + rbwLabel, boxes[1]);
+            Assert.Contains("Short", boxes[2]);
 
             Measurement ms = form.measurement;
-            Assert.Equal("150000", ms.StartFreq);
+            Assert.Equal(new[] { "150000", "30001000" }, new[] { ms.StartFreq, ms.StopFreq });
             Assert.Equal((30e6 - 150e3) / 5e3 + 1, ms.freqPool.Count);
             AssertLimits("Class B", "Other");
             Assert.Equal("Probe", ms.Transducers[ms.TransBS.Selected].Name);
@@ -245,7 +255,7 @@ namespace CalraLin.Tests
             Once<MeasSetupForm_Wizard>(w =>
             {
                 F<TextBox>(w, "textBox_StartFreq").Text = "150 kHz";
-                F<TextBox>(w, "textBox_StopFreq").Text = "2 MHz";
+                F<TextBox>(w, "textBox_StopFreq").Text = "2001 kHz";
                 F<TextBox>(w, "textBox_Stepsize").Text = "5 kHz";
                 F<TextBox>(w, "textBox_MeasTime").Text = "5 ms";
                 F<ComboBox>(w, "comboBox_LimitLine1").SelectedIndex = Index(form.measurement.LimitLines, "Class B");
@@ -262,6 +272,7 @@ namespace CalraLin.Tests
             Assert.Equal("20 ms", corrected);
             Assert.Equal(Calraro.Common.GetString("Message_MeasTime_OutOfRange", form.resourcemanager), boxes[1]);
             Assert.Contains("-" + rbwLabel, boxes[2]);
+            Assert.Equal("2001000", form.measurement.StopFreq);
             Assert.Equal(371, form.measurement.freqPool.Count);
             Assert.Equal("0.02", form.measurement.MeasTime.Replace(',', '.'));
             AssertLimits("Class B", "Other");
