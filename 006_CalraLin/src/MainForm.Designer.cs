@@ -43,7 +43,7 @@ namespace CalraLin {
             this.bSave.Text = "_&Save";
             this.bSave.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.bSave.UseVisualStyleBackColor = true;
-            this.bSave.Click += new System.EventHandler(this.button1_Click);
+            this.bSave.Click += new System.EventHandler(this.bSave_Click);
             // 
             // bLoad
             // 
@@ -55,7 +55,7 @@ namespace CalraLin {
             this.bLoad.Text = "_&Load";
             this.bLoad.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.bLoad.UseVisualStyleBackColor = true;
-            this.bLoad.Click += new System.EventHandler(this.button2_Click);
+            this.bLoad.Click += new System.EventHandler(this.bLoad_Click);
             // 
             // textBox1
             // 

@@ -23,7 +23,7 @@ namespace CalraLin
         String Language = "en-US";
         MivomexIOCollection interfaces;
         DeviceType[] SuppDevices = new DeviceType[1] { DeviceType.RXX003 };
-        DeviceType D = DeviceType.RXX003;
+        DeviceType deviceType = DeviceType.RXX003;
         /// <summary>
         /// MainForm constructor, call from (plugin) environment
         /// </summary>
@@ -46,11 +46,11 @@ namespace CalraLin
             try
             {
                 if ((device.Oscilloscope == null) || (device.Spectrumanalyzer == null) || (device.Functiongenerator == null) || (device.Multimeter == null))
-                    this.D = DeviceToEnum.ConvertStringToEnum(device.Name);
+                    this.deviceType = DeviceToEnum.ConvertStringToEnum(device.Name);
                 else
                 {
                     io.Close();
-                    this.D = DeviceType.RXX003;
+                    this.deviceType = DeviceType.RXX003;
                 }
             }
             catch (Exception e)
@@ -102,7 +102,7 @@ namespace CalraLin
             }
             else
                 if (device.Name != "unknow")
-                    this.D = DeviceToEnum.ConvertStringToEnum(device.Name);
+                    this.deviceType = DeviceToEnum.ConvertStringToEnum(device.Name);
 
             RefreshControls();
         }
@@ -112,13 +112,13 @@ namespace CalraLin
         private void RefreshControls()
         {
             //Checking for supported devices
-            Console.WriteLine("Actual device {0}\n Supported devices are",D);
+            Console.WriteLine("Actual device {0}\n Supported devices are",deviceType);
             foreach (DeviceType t in SuppDevices) Console.Write("{0},",t);
-            Console.Write("\n",D);
+            Console.Write("\n");
             bool found = false;
             foreach (DeviceType t in SuppDevices)
             {
-                if (t == D)
+                if (t == deviceType)
                 { // the device we are connected to is in the supported list
                     found = true;
                     break;
@@ -138,8 +138,8 @@ namespace CalraLin
                 if (device != null) device.IsBusy = false;
             }
             //Mainform control refresh
-            this.Text = rm.GetString("SettingsOf") + " " + D.ToString();
-            this.textBox1.Text = D.ToString();
+            this.Text = rm.GetString("SettingsOf") + " " + deviceType.ToString();
+            this.textBox1.Text = deviceType.ToString();
         }
         private void LoadLanguage()
         {
@@ -176,7 +176,7 @@ namespace CalraLin
                 device.Close();
             }
         }
-        private void button1_Click(object sender, EventArgs e)
+        private void bSave_Click(object sender, EventArgs e)
         {
             this.SaveConfig();
         }
@@ -190,7 +190,7 @@ namespace CalraLin
             else
                 this.Close();
         }
-        private void button2_Click(object sender, EventArgs e)
+        private void bLoad_Click(object sender, EventArgs e)
         {
             this.LoadConfig();
         }
@@ -207,9 +207,9 @@ namespace CalraLin
             if (of.ShowDialog() == DialogResult.OK)
             {
                 //configuration file stream
-                FileInfo c = new FileInfo(of.FileName);
-                BinaryReader reader = new System.IO.BinaryReader(c.OpenRead());
-                byte[] con = reader.ReadBytes((int)c.Length);
+                FileInfo file = new FileInfo(of.FileName);
+                BinaryReader reader = new BinaryReader(file.OpenRead());
+                byte[] con = reader.ReadBytes((int)file.Length);
                 reader.Close();
                 if (device.Oscilloscope != null)
                     device.Oscilloscope.SetConfiguration(con);
@@ -229,13 +229,13 @@ namespace CalraLin
         }
         private void SaveConfig()
         {
-            SaveFileDialog of = new SaveFileDialog();
-            of.FileName = device.Name.Replace(".", "");
-            of.InitialDirectory = DeviceSettings;
-            of.Filter = "Mivomex Device Settings (*.HDS)|*.HDS";
+            SaveFileDialog sf = new SaveFileDialog();
+            sf.FileName = device.Name.Replace(".", "");
+            sf.InitialDirectory = DeviceSettings;
+            sf.Filter = "Mivomex Device Settings (*.HDS)|*.HDS";
             byte[] configuration = new byte[0];
 
-            if (of.ShowDialog() == DialogResult.OK)
+            if (sf.ShowDialog() == DialogResult.OK)
             {
                 if (device.Oscilloscope != null)
                     configuration = device.Oscilloscope.GetConfiguration();
@@ -254,17 +254,17 @@ namespace CalraLin
                 if (configuration.Length > 0)
                 {
                     //check if data exist
-                    if (File.Exists(of.FileName))
-                        File.Delete(of.FileName);
+                    if (File.Exists(sf.FileName))
+                        File.Delete(sf.FileName);
                     //file still exists, can not be replaced
-                    if (File.Exists(of.FileName))
+                    if (File.Exists(sf.FileName))
                     {
                         this.textBox1.Text = rm.GetString("FilleError");//"Error, can not create file";
                         return;
                     }
                     {
                         //create file
-                        FileStream fs = new FileStream(of.FileName, FileMode.Create);
+                        FileStream fs = new FileStream(sf.FileName, FileMode.Create);
                         BinaryWriter wr = new BinaryWriter(fs);
                         //write data
                         foreach (byte b in configuration)
@@ -272,7 +272,7 @@ namespace CalraLin
                         //close configuration file stream
                         fs.Close();
                         wr.Close();
-                        this.textBox1.Text = rm.GetString("Saved") + " " + of.FileName.Substring(of.FileName.LastIndexOf('\\') + 1, of.FileName.Length - of.FileName.LastIndexOf('\\') - 1);
+                        this.textBox1.Text = rm.GetString("Saved") + " " + sf.FileName.Substring(sf.FileName.LastIndexOf('\\') + 1, sf.FileName.Length - sf.FileName.LastIndexOf('\\') - 1);
                     }
                 }
                 else
@@ -295,10 +295,10 @@ namespace CalraLin
                         //Output Path String
                         BinaryFormatter Serializer = new BinaryFormatter();
                         Serializer.Binder = new StringOnlyBinder();
-                        string C = (string)Serializer.Deserialize(rw);
+                        Serializer.Deserialize(rw);
                         DeviceSettings = (string)Serializer.Deserialize(rw);
-                        String S = (string)Serializer.Deserialize(rw);
-                        String T = (string)Serializer.Deserialize(rw);
+                        Serializer.Deserialize(rw);
+                        Serializer.Deserialize(rw);
                         Language = (string)Serializer.Deserialize(rw);
                         rw.Close(); //export the I/O from saved settings
                         this.Invalidate();
@@ -346,11 +346,11 @@ namespace CalraLin
                     device.Open();
 
                     if ((device.Oscilloscope == null) || (device.Spectrumanalyzer == null) || (device.Functiongenerator == null))
-                        this.D = DeviceToEnum.ConvertStringToEnum(device.Name);
+                        this.deviceType = DeviceToEnum.ConvertStringToEnum(device.Name);
                     else
                     {
                         newMivomexIO.Close();
-                        this.D = DeviceType.RXX003;
+                        this.deviceType = DeviceType.RXX003;
                     }
 
                     this.RefreshControls();
