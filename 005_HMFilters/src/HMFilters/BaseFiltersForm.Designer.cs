@@ -78,7 +78,7 @@ namespace HMFilters
             this.bOffset.TabIndex = 3;
             this.bOffset.Text = "Apply";
             this.bOffset.UseVisualStyleBackColor = true;
-            this.bOffset.Click += new System.EventHandler(this.button1_Click);
+            this.bOffset.Click += new System.EventHandler(this.bOffset_Click);
             // 
             // button1
             // 
@@ -88,7 +88,7 @@ namespace HMFilters
             this.button1.TabIndex = 6;
             this.button1.Text = "Apply";
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // nAveragePoints
             // 

@@ -144,7 +144,7 @@ namespace HMFilters
             return liste;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void bOffset_Click(object sender, EventArgs e)
         {
             if (p.Count > 0)
             {
@@ -152,7 +152,7 @@ namespace HMFilters
             }
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void button1_Click(object sender, EventArgs e)
         {
             if (p.Count > 0)
             {

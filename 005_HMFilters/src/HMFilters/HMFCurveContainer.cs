@@ -45,15 +45,15 @@ namespace HMFilters
       DataGridViewTextBoxColumn colamp = new DataGridViewTextBoxColumn();
       colamp.Name = "Amplitude";
       colamp.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-      DataGridViewProgressColumn colprob = new DataGridViewProgressColumn();
-      colprob.Name = "Progress";
-      colprob.ReadOnly = true;
-      colprob.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+      DataGridViewProgressColumn colprog = new DataGridViewProgressColumn();
+      colprog.Name = "Progress";
+      colprog.ReadOnly = true;
+      colprog.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
       _grid.Columns.Add(colname);
       _grid.Columns.Add(colfunc);
       _grid.Columns.Add(colper);
       _grid.Columns.Add(colamp);
-      _grid.Columns.Add(colprob);
+      _grid.Columns.Add(colprog);
       _grid.Rows.Clear();
       _grid.CellEndEdit += new DataGridViewCellEventHandler(_grid_CellEndEdit);
     }
@@ -131,12 +131,11 @@ namespace HMFilters
     /// </summary>
     public bool IsReady()
     {
-      bool result = true;
       foreach (DataGridViewRow curve in _grid.Rows)
       {
         if(!((HMFCurve)curve.Cells["Name"].Tag).Ready()) return false;
       }
-      return result;
+      return true;
     }
     public void CalcValuesOfItems(int Points)
     {
@@ -167,15 +166,15 @@ namespace HMFilters
         data.Add(((HMFCurve)curve.Cells["Name"].Tag).GetValues());
       }
       if (data.Count == 0) return;
-      double[] o = new double[data[0].Length];
+      double[] sum = new double[data[0].Length];
       foreach (double[] curve in data)
       {
-        for (int i = 0; i < o.Length; i++)
+        for (int i = 0; i < sum.Length; i++)
         {
-          o[i] += curve[i];
+          sum[i] += curve[i];
         }
       }
-      Add(new FromCalculated("Calculated", o));
+      Add(new FromCalculated("Calculated", sum));
 
     }
     /// <summary>

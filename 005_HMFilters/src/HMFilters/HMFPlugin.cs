@@ -163,7 +163,7 @@ namespace HMFilters
       if(Edit)      
       {
         double X; double Y;
-        PointF p = new PointF((float)e.X, (float)e.Y);
+        PointF p = new PointF(e.X, e.Y);
         myPane.ReverseTransform(p , out X, out Y);
         // Points were created at integer X, so truncation gives the index, e.g. X = 12.8 selects
         // point 12, and -0.5 truncates toward zero to point 0.
