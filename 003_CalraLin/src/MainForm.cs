@@ -710,7 +710,7 @@ namespace CalraLin
 
         #region Button_Start_Click
 
-        private void button1_Click(object sender, EventArgs e)
+        private void StartButton_Click(object sender, EventArgs e)
         {
   
             if (button1.Text != rm.GetString("Start") || checkedListBox1.CheckedIndices.Count < 1) return;
@@ -845,7 +845,7 @@ namespace CalraLin
         #endregion
 
         #region Button_Refresh_Click
-        private void button2_Click_1(object sender, EventArgs e)
+        private void RefreshButton_Click(object sender, EventArgs e)
         {
             GetStatus();
          }
@@ -1058,7 +1058,7 @@ namespace CalraLin
             this.button1.TabIndex = 8;
             this.button1.Text = "_Start";
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.button1.Click += new System.EventHandler(this.StartButton_Click);
             // 
             // progressBar1
             // 
@@ -1100,7 +1100,7 @@ namespace CalraLin
             this.button2.TabIndex = 16;
             this.button2.Text = "_Refresh channels";
             this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click_1);
+            this.button2.Click += new System.EventHandler(this.RefreshButton_Click);
             // 
             // label3
             // 
