@@ -29,8 +29,8 @@ namespace CalraLin
         private String Language = "en-US";
         private ComboBox comboBox1;
 
-        private int index = 0, i = 0, i2 = 0;
-        private long d = 0;
+        private int pointsIndex = 0, i = 0, i2 = 0;
+        private long linesRead = 0;
         private long count = 0;
         private MivomexIO IO;
         private String FileName = "";
@@ -222,7 +222,7 @@ namespace CalraLin
         protected string Read_From_Device(MivomexIO IO)
         {
             string Buffer_RFG = "";
-            int bzas = 0;
+            int idlePolls = 0;
             Boolean answ = true;
 
 
@@ -230,19 +230,19 @@ namespace CalraLin
              {
                  if (IO.BytesToRead() > 0)
                  {
-                     bzas = 0;
+                     idlePolls = 0;
                      Buffer_RFG = Buffer_RFG + IO.ReadExisting();
                      if (Buffer_RFG[Buffer_RFG.Length - 1] == '\n') return Buffer_RFG;
                  }
                  else
                  {
-                     if (bzas > 20)
+                     if (idlePolls > 20)
                      {
                          answ = false;
                          return Buffer_RFG;
                      }
                      Thread.Sleep(50 + IO.Delay / 2);
-                     bzas = bzas + 1;
+                     idlePolls = idlePolls + 1;
                  }
              }
             return "";
@@ -432,7 +432,7 @@ namespace CalraLin
             string data = "";
             string datastream = "";
             int Count_Trace = 0;
-            bool State = false;
+            bool wasStopped = false;
 
 
             #region HMOxxxx / RTMxxxx / HMP204x / HMF2525/2550
@@ -443,21 +443,21 @@ namespace CalraLin
                 IO.Instrument == DeviceType.HMF2550)
             {
                 string cmd = ":trace:points ";
-                if (index == 0) cmd += " DEF\n"; // comboBox1.SelectedIndex
-                if (index == 1) cmd += " MAX\n"; // comboBox1.SelectedIndex
+                if (pointsIndex == 0) cmd += " DEF\n"; // comboBox1.SelectedIndex
+                if (pointsIndex == 1) cmd += " MAX\n"; // comboBox1.SelectedIndex
 
                 IO.Write("ACQ:STAT?\n");
 
                 string _state = Read_From_Device(IO);
                 if (_state.Contains("RUN") || _state.Contains("BRE"))
-                    State = false;
+                    wasStopped = false;
                 else
                     if (_state.Contains("COMP") || _state.Contains("STOP"))
-                        State = true;
+                        wasStopped = true;
                     else
-                        State = true;
+                        wasStopped = true;
 
-                if (!State)
+                if (!wasStopped)
                     IO.Write("ACQ:STAT STOP\n");
                 Thread.Sleep(200);
                 IO.Write(cmd);
@@ -595,7 +595,7 @@ namespace CalraLin
                         if (data.Contains("\"")) break;
 
                         BUFFER1[Count_Trace].Add(data);
-                        d = d + 1;
+                        linesRead = linesRead + 1;
                     }
                     else if (--T_limit < 0)
                     {
@@ -608,7 +608,7 @@ namespace CalraLin
                 Thread.Sleep(200);
 
                 Count_Trace = Count_Trace + 1;
-                d = 0;
+                linesRead = 0;
             }
             #endregion
 
@@ -623,15 +623,15 @@ namespace CalraLin
             for (i2 = 0; i2 <= BUFFER1.Length - 1; i2++)
             {
                 string thetime = BUFFER1[i2][1];
-                int nanum = 0;
+                int commaCount = 0;
 
                 while (thetime.IndexOf(',') > 0)
                 {
                     thetime = thetime.Remove(0, thetime.IndexOf(',') + 1);
-                    nanum = nanum + 1;
+                    commaCount = commaCount + 1;
                 }
                 thetime = "";
-                for (int tt = 0; tt <= nanum; tt++)
+                for (int tt = 0; tt <= commaCount; tt++)
                 {
                     thetime = thetime + ",";
                 }
@@ -678,7 +678,7 @@ namespace CalraLin
                 IO.Instrument == DeviceType.HMF2525 ||
                 IO.Instrument == DeviceType.HMF2550)
             {
-                if (!State)
+                if (!wasStopped)
                     IO.Write("ACQ:STAT RUN\n");
             }
 
@@ -730,7 +730,7 @@ namespace CalraLin
 
 
 
-                index = comboBox1.SelectedIndex;
+                pointsIndex = comboBox1.SelectedIndex;
 
                 button2.Enabled = false;
                 checkedListBox1.Enabled = false;
@@ -795,7 +795,7 @@ namespace CalraLin
         #region Thread_CSV_Changed
         private void Thread_CSV_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            if (d % 2 == 0)
+            if (linesRead % 2 == 0)
             {
                 label2.Text = rm.GetString("ReadingFrom") + " " + checkedListBox1.Items[e.ProgressPercentage].ToString();
                 if (progressBar1.Value != 100) progressBar1.Value = progressBar1.Value + 1;
