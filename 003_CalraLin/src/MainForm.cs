@@ -84,7 +84,7 @@ namespace CalraLin
             DeviceType[] types = DeviceToEnum.ConvertStringToEnums(Resources.Devices);
 
             SelectDeviceForm dialog = new SelectDeviceForm(col, types);
-            dialog.Location = new Point(System.Windows.Forms.Control.MousePosition.X - dialog.Width / 2, System.Windows.Forms.Control.MousePosition.Y);
+            dialog.Location = new Point(MousePosition.X - dialog.Width / 2, MousePosition.Y);
             dialog.Icon = Icon.FromHandle(Resources.MainIcon32.GetHicon());
             dialog.Text = GetInfoForExplorer(Language)[0];
             dialog.Label_Cancel = rm.GetString("Cancel");
@@ -132,7 +132,7 @@ namespace CalraLin
 
                 if (File.Exists(SettingsPathGlobal + "Global.set"))
                 {
-                    System.IO.Stream s = File.OpenRead(SettingsPathGlobal + "Global.set");
+                    Stream s = File.OpenRead(SettingsPathGlobal + "Global.set");
 
                     if (s != null)
                     {
@@ -508,7 +508,7 @@ namespace CalraLin
                             }
                         }
 
-                        System.IO.StreamWriter list_File = new System.IO.StreamWriter(FileName);
+                        StreamWriter list_File = new StreamWriter(FileName);
 
                         foreach (string str in BUFFER1[0])
                             list_File.Write(str);
@@ -640,7 +640,7 @@ namespace CalraLin
             }
 
 
-            System.IO.StreamWriter data_File = new System.IO.StreamWriter(FileName);
+            StreamWriter data_File = new StreamWriter(FileName);
 
             for (i = 1; i < count; i++)
             {
@@ -696,7 +696,7 @@ namespace CalraLin
                 return;
             }
 
-            Location = new System.Drawing.Point(System.Windows.Forms.Control.MousePosition.X - 20, System.Windows.Forms.Control.MousePosition.Y - 20);
+            Location = new Point(MousePosition.X - 20, MousePosition.Y - 20);
         
         }
         #endregion
@@ -947,9 +947,7 @@ namespace CalraLin
         {
             if (checkedListBox1.CheckedItems.Count == 1 && IO.Instrument == DeviceType.HMC8012)
             {
-                Boolean ischecked = (e.CurrentValue == CheckState.Checked);
-
-                if (ischecked)
+                if (e.CurrentValue == CheckState.Checked)
                 {
                     e.NewValue = CheckState.Checked;
                 }

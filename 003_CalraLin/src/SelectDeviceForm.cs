@@ -109,9 +109,7 @@ namespace CalraLin
 			// third item.
 			for (;;)
 			{
-				int num2 = num;
-				int length = items.Length;
-				if (num2 >= length)
+				if (num >= items.Length)
 				{
 					break;
 				}
@@ -150,8 +148,7 @@ namespace CalraLin
 		private void bOK_Click(object sender, EventArgs e)
 		{
 			this.Result = DialogResult.OK;
-			bool flag = this.cList.SelectedIndex >= 0;
-			if (flag)
+			if (this.cList.SelectedIndex >= 0)
 			{
 				this.SelectedItem = this.DevList[this.cList.SelectedIndex];
 			}
@@ -160,8 +157,7 @@ namespace CalraLin
 		
 		private void cList_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool flag = this.cList.SelectedIndex == -1;
-			if (flag)
+			if (this.cList.SelectedIndex == -1)
 			{
 				this.bOK.Enabled = false;
 			}
@@ -175,8 +171,7 @@ namespace CalraLin
 		{
 			// This handler is attached to both the form and the combo box; the exact KeyData match
 			// means Shift+Enter does not confirm.
-			bool flag = this.cList.SelectedIndex >= 0 && e.KeyData == Keys.Return;
-			if (flag)
+			if (this.cList.SelectedIndex >= 0 && e.KeyData == Keys.Return)
 			{
 				this.SelectedItem = this.DevList[this.cList.SelectedIndex];
 				this.Result = DialogResult.OK;
@@ -186,8 +181,7 @@ namespace CalraLin
 		
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
