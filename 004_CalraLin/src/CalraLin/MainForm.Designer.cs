@@ -153,7 +153,7 @@ namespace CalraLin
             this.refreshImagesToolStripMenuItem.Name = "refreshImagesToolStripMenuItem";
             this.refreshImagesToolStripMenuItem.Size = new System.Drawing.Size(226, 22);
             this.refreshImagesToolStripMenuItem.Text = "_Refresh images";
-            this.refreshImagesToolStripMenuItem.Click += new System.EventHandler(this.bReLoadFolder_Click);
+            this.refreshImagesToolStripMenuItem.Click += new System.EventHandler(this.refreshImagesToolStripMenuItem_Click);
             // 
             // viewToolStripMenuItem
             // 
@@ -268,7 +268,7 @@ namespace CalraLin
             this.radioPNG.TabStop = true;
             this.radioPNG.Text = "_as PNG";
             this.radioPNG.UseVisualStyleBackColor = true;
-            this.radioPNG.CheckedChanged += new System.EventHandler(this.radioBMP_CheckedChanged);
+            this.radioPNG.CheckedChanged += new System.EventHandler(this.radioFormat_CheckedChanged);
             this.radioPNG.KeyDown += new System.Windows.Forms.KeyEventHandler(this.picView_KeyDown);
             // 
             // lFileName
@@ -299,7 +299,7 @@ namespace CalraLin
             this.radioGIF.TabStop = true;
             this.radioGIF.Text = "_as GIF";
             this.radioGIF.UseVisualStyleBackColor = true;
-            this.radioGIF.CheckedChanged += new System.EventHandler(this.radioBMP_CheckedChanged);
+            this.radioGIF.CheckedChanged += new System.EventHandler(this.radioFormat_CheckedChanged);
             this.radioGIF.KeyDown += new System.Windows.Forms.KeyEventHandler(this.picView_KeyDown);
             // 
             // radioBMP
@@ -313,7 +313,7 @@ namespace CalraLin
             this.radioBMP.TabStop = true;
             this.radioBMP.Text = "_as BMP";
             this.radioBMP.UseVisualStyleBackColor = true;
-            this.radioBMP.CheckedChanged += new System.EventHandler(this.radioBMP_CheckedChanged);
+            this.radioBMP.CheckedChanged += new System.EventHandler(this.radioFormat_CheckedChanged);
             this.radioBMP.KeyDown += new System.Windows.Forms.KeyEventHandler(this.picView_KeyDown);
             // 
             // bDownload

@@ -304,7 +304,7 @@ namespace CalraLin
             }
         }
 
-        private void LoadLokalSettings()
+        private void LoadLocalSettings()
         {
             try
             {
@@ -335,7 +335,7 @@ namespace CalraLin
             }
         }
 
-        private void SaveLokalSettings()
+        private void SaveLocalSettings()
         {
             try
             {
@@ -988,7 +988,7 @@ namespace CalraLin
             catch { }
         }
 
-        private void radioBMP_CheckedChanged(object sender, EventArgs e)
+        private void radioFormat_CheckedChanged(object sender, EventArgs e)
         {
             IsBMP = radioBMP.Checked;
             if (IsBMP) this.FileFormat = ".bmp";
@@ -1017,7 +1017,7 @@ namespace CalraLin
         {
             this.Icon = Icon.FromHandle(CalraLin.Properties.Resources.MainIcon32.GetHicon());
             this.Text = CalraLin.Properties.Resources.Label;
-            LoadLokalSettings();
+            LoadLocalSettings();
             PicView = picView.View;
         }
 
@@ -1085,7 +1085,7 @@ namespace CalraLin
             }
         }
 
-        private void bReLoadFolder_Click(object sender, EventArgs e)
+        private void refreshImagesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (!bgLoadImages.IsBusy) ReLoadFolder();
         }
@@ -1226,7 +1226,7 @@ namespace CalraLin
 
             if (!e.Cancel && IO!=null) IO.IsBusy = false;
 
-            SaveLokalSettings();
+            SaveLocalSettings();
         }
 
        
@@ -1284,13 +1284,13 @@ namespace CalraLin
             return new Image[] { CalraLin.Properties.Resources.MainIcon64, CalraLin.Properties.Resources.MainIcon32 };
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void InvertPreview_Click(object sender, EventArgs e)
         {
             Bitmap bm = new Bitmap(pic.BackgroundImage);
-            pic.BackgroundImage = MakeGrayscale3(bm);
+            pic.BackgroundImage = InvertColors(bm);
         }
 
-        public static Bitmap MakeGrayscale3(Bitmap original)
+        public static Bitmap InvertColors(Bitmap original)
         {
             //create a blank bitmap the same size as original
             Bitmap newBitmap = new Bitmap(original.Width, original.Height);
@@ -1500,7 +1500,7 @@ namespace CalraLin
             }
         }
 
-        private void eventLog1_EntryWritten(object sender, EntryWrittenEventArgs e)
+        private void eventLog_EntryWritten(object sender, EntryWrittenEventArgs e)
         {
             System.Console.WriteLine(e.Entry);
         }
