@@ -226,17 +226,17 @@ namespace CalraLin
 
         private void RefreshControls()
         {
-            bool is_ok = false;
+            bool isSupported = false;
             foreach (DeviceType dt in SuppDevices)
             {
                 if (dt == Device)
                 {
-                    is_ok = true;
+                    isSupported = true;
                     break;
                 }
             }
 
-            if (is_ok)
+            if (isSupported)
             {
                 if (IO!=null) IO.IsBusy =true;
                 radioBMP.Enabled = true;
@@ -318,7 +318,7 @@ namespace CalraLin
                         formatter.Binder = new SettingsBinder();
                         this.Size=(Size)formatter.Deserialize(stream);
                         this.Location = (Point)formatter.Deserialize(stream);
-                        FormWindowState z = (FormWindowState)formatter.Deserialize(stream);
+                        FormWindowState windowState = (FormWindowState)formatter.Deserialize(stream);
                         splitContainer1.SplitterDistance = (int)formatter.Deserialize(stream);
                         picView.View = (View)formatter.Deserialize(stream);
                         stream.Close();
@@ -502,19 +502,19 @@ namespace CalraLin
             {
                 myThumbnail = (Image)CalraLin.Properties.Resources.MainIcon64.Clone();
             }
-            double k = (double)myThumbnail.Width / (double)myThumbnail.Height;
+            double aspect = (double)myThumbnail.Width / (double)myThumbnail.Height;
             Image Pic = CalraLin.Properties.Resources.Transporent_64;
             Graphics g1 = Graphics.FromImage(Pic);
 
-            if (k > 1)
+            if (aspect > 1)
             {
-                myThumbnail = myThumbnail.GetThumbnailImage(Size, (int)(Size / k), callB, IntPtr.Zero);
-                g1.DrawImage(myThumbnail, 0, (Size - myThumbnail.Height) / 2, Size, (int)(Size / k));
+                myThumbnail = myThumbnail.GetThumbnailImage(Size, (int)(Size / aspect), callB, IntPtr.Zero);
+                g1.DrawImage(myThumbnail, 0, (Size - myThumbnail.Height) / 2, Size, (int)(Size / aspect));
             }
-            else if (k < 1)
+            else if (aspect < 1)
             {
-                myThumbnail = myThumbnail.GetThumbnailImage((int)(Size * k), Size, callB, IntPtr.Zero);
-                g1.DrawImage(myThumbnail, 0, (Size - myThumbnail.Height) / 2, (int)(Size * k), Size);
+                myThumbnail = myThumbnail.GetThumbnailImage((int)(Size * aspect), Size, callB, IntPtr.Zero);
+                g1.DrawImage(myThumbnail, 0, (Size - myThumbnail.Height) / 2, (int)(Size * aspect), Size);
             }
             else
             {
@@ -664,13 +664,13 @@ namespace CalraLin
             return "";
         }
 
-        private void CalculatePercentage()
+        private void ReadBlockHeader()
         {
             int index = this.BUFFER.IndexOf(35);
-            byte a = this.BUFFER[++index];
-            a -= 48;
+            byte digits = this.BUFFER[++index];
+            digits -= 48;
             string strCount = "";
-            for (int x = 0; x < a; x++)
+            for (int x = 0; x < digits; x++)
             {
                 strCount += ((char)this.BUFFER[++index]);
             }
@@ -690,7 +690,7 @@ namespace CalraLin
         private void bgDonloadImage_DoWork(object sender, DoWorkEventArgs e)
         {
             System.Console.WriteLine("Port is open? " + IO.IsOpen().ToString());
-            int numofrep = 70;
+            int repeats = 70;
             DisplayState origstate = DisplayState.NONE;
             OsziMode origmode = OsziMode.NONE;
             bool isFull = false;
@@ -700,15 +700,15 @@ namespace CalraLin
             {
                 IO.ReadExisting();
 
-                string answer = "3s";
+                string timeout = "3s";
                 if (IO.Name.Contains("HMO") || IO.Name.Contains("HM1008") || IO.Name.Contains("HM2008") || IO.Name.Contains("HM1508"))
                     isFull = true;
                 if (IO.Name.Contains("HMP"))
                     isDigit = false;
                 if (IO.Name.Contains("HMS"))
                 {
-                    numofrep = 250;
-                    answer = "10s";
+                    repeats = 250;
+                    timeout = "10s";
                 }
                 System.Console.WriteLine("Fullprogramm " + isFull.ToString());
                 System.Console.WriteLine("HMP programm " + (!isDigit).ToString());
@@ -770,7 +770,7 @@ namespace CalraLin
                     IO.Write(":HCOPY:DATA?\n");
                     if (IO.ConnectionsType != ConnectionType.ETHERNET)
                     {
-                        for (int x = 0; x < numofrep; x++)
+                        for (int x = 0; x < repeats; x++)
                         {
                             if (IO.BytesToRead() > 0)
                             {
@@ -778,15 +778,15 @@ namespace CalraLin
                                 x = 0;
                             }
 
-                            if (this.BUFFER.Count > numofrep - 30)
-                                x = numofrep;
+                            if (this.BUFFER.Count > repeats - 30)
+                                x = repeats;
                             else
                                 Thread.Sleep(70 + IO.Delay);
                         }
                     }
                     else
                     {
-                        IO.SetTimeout(answer);
+                        IO.SetTimeout(timeout);
                         this.BUFFER.AddRange(IO.ReadByteArray());
                     }
                 }
@@ -800,7 +800,7 @@ namespace CalraLin
                 }
                 else
                 {
-                    this.CalculatePercentage();
+                    this.ReadBlockHeader();
                     if (!isDigit) CountOfBytes += 700;
                     for (int x = 0; x <= 70; x++)
                     {
@@ -852,9 +852,9 @@ namespace CalraLin
 
 
                     int index = this.BUFFER.IndexOf(35);
-                    byte a = this.BUFFER[++index];
-                    a -= 48;
-                    this.BUFFER.RemoveRange(0, a + 2);
+                    byte digits = this.BUFFER[++index];
+                    digits -= 48;
+                    this.BUFFER.RemoveRange(0, digits + 2);
 
                     if (!isDigit && this.BUFFER.Contains(66))
                     {
@@ -1194,12 +1194,12 @@ namespace CalraLin
                 {
                     if (CloseForm) bgLoadImages.CancelAsync();
 
-                    Image[] a = (Image[])e.UserState;
+                    Image[] thumbnails = (Image[])e.UserState;
 
-                    LargeIcons.Images[LargeIcons.Images.IndexOfKey((string)(a[0].Tag))] = a[0];
-                    SmallIcons.Images[SmallIcons.Images.IndexOfKey((string)(a[0].Tag))] = a[1];
-                    picView.Items[(string)(a[0].Tag)].ImageKey = (string)(a[0].Tag);
-                    System.Console.WriteLine("Loaded: " + (string)(a[0].Tag));
+                    LargeIcons.Images[LargeIcons.Images.IndexOfKey((string)(thumbnails[0].Tag))] = thumbnails[0];
+                    SmallIcons.Images[SmallIcons.Images.IndexOfKey((string)(thumbnails[0].Tag))] = thumbnails[1];
+                    picView.Items[(string)(thumbnails[0].Tag)].ImageKey = (string)(thumbnails[0].Tag);
+                    System.Console.WriteLine("Loaded: " + (string)(thumbnails[0].Tag));
                     toolStripProgressBar2.Value = e.ProgressPercentage;
                 }
                 catch (Exception Error)
@@ -1355,12 +1355,12 @@ namespace CalraLin
 
         private void picView_BeforeLabelEdit(object sender, LabelEditEventArgs e)
         {
-            string str=picView.Items[e.Item].Text;
-            string[] ar = str.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
-            if (ar.Length >= 2)
+            string itemText=picView.Items[e.Item].Text;
+            string[] parts = itemText.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length >= 2)
             {
-                oldFileName = ar[0];
-                oldFileFormat = "." + ar[1];
+                oldFileName = parts[0];
+                oldFileFormat = "." + parts[1];
             }
             else
             {
@@ -1370,21 +1370,21 @@ namespace CalraLin
 
         private void picView_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
-            string tmp = "";
+            string newName = "";
             
             if (e.Label != null)
             {
-                tmp = e.Label;
+                newName = e.Label;
 
                 // Bereinige ungültige Zeichen
-                tmp = cleanFileName(tmp);
+                newName = cleanFileName(newName);
 
                 
                 if (!e.Label.Contains(oldFileFormat))
                 {
-                    tmp += oldFileFormat;
+                    newName += oldFileFormat;
                 }
-                if (File.Exists(Screenshots + tmp))
+                if (File.Exists(Screenshots + newName))
                 {
                     MessageBox.Show("_this file is already existing!");
                     e.CancelEdit = true;
@@ -1396,11 +1396,11 @@ namespace CalraLin
 
 
                     if(File.Exists(Screenshots + picView.Items[e.Item].Text))
-                        File.Move(Screenshots + picView.Items[e.Item].Text, Screenshots + tmp);
+                        File.Move(Screenshots + picView.Items[e.Item].Text, Screenshots + newName);
 
 
-                    picView.Items[e.Item].Text = tmp;
-                    picView.Items[e.Item].ToolTipText = tmp;
+                    picView.Items[e.Item].Text = newName;
+                    picView.Items[e.Item].ToolTipText = newName;
                 }
             }
         }

@@ -121,7 +121,7 @@ namespace CalraLin
         private void RefreshList()
         {
             MivomexIOCollectionItem[] dev = Col.GetItems(Devices);
-            List<MivomexIOCollectionItem> m_devices = new List<MivomexIOCollectionItem>();
+            List<MivomexIOCollectionItem> idleDevices = new List<MivomexIOCollectionItem>();
             // Busy devices are skipped. For example, with three devices where the second is busy,
             // combo entries 0 and 1 map to dev[0] and dev[2].
             for (int x = 0; x < dev.Length; ++x)
@@ -129,10 +129,10 @@ namespace CalraLin
                 if (!dev[x].MivomexIO.IsBusy)
                 {
                     cList.Items.Add(dev[x].MivomexIO.Instrument + " - " + dev[x].MivomexIO.Serialnumber);
-                    m_devices.Add(dev[x]);
+                    idleDevices.Add(dev[x]);
                 }
             }
-            DevList = m_devices.ToArray();
+            DevList = idleDevices.ToArray();
             // With no idle device the OK button is disabled, so only Cancel or closing the window
             // is left.
             if(cList.Items.Count > 0)

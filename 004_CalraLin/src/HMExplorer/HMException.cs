@@ -281,8 +281,8 @@ namespace HMExplorer
                     //save amount assemblies.
                     bf.Serialize(stream, LoadedAssemblies);
                     //save assemblies.
-                    foreach (string assambly in Assemblies)
-                        bf.Serialize(stream, assambly);
+                    foreach (string assembly in Assemblies)
+                        bf.Serialize(stream, assembly);
 
                     //close report file.
                     stream.Close();
