@@ -57,7 +57,7 @@ namespace CalraLin
 
         private string SettingsPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Hameg Instruments\HMScreenshot\";
         private string SettingsPathGlobal = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Hameg Instruments\GlobalSettings\";
-        private System.Resources.ResourceManager rm;
+        private ResourceManager rm;
 
         private MivomexIO IO;
         private MivomexIOCollection Collection;
@@ -74,7 +74,7 @@ namespace CalraLin
                     case View.LargeIcon:
                         picView.View = View.LargeIcon;
                         splitContainer1.Panel1MinSize = 165;
-                        splitContainer1.Panel2MinSize = splitContainer1.Panel2MinSize = 280+100;
+                        splitContainer1.Panel2MinSize = 280+100;
                         break;
                     case View.Details:
                         picView.View = View.Details;
@@ -279,7 +279,7 @@ namespace CalraLin
             {
                 if (File.Exists(SettingsPathGlobal + @"Global.set"))
                 {
-                    System.IO.Stream stream = File.OpenRead(SettingsPathGlobal + @"Global.set");
+                    Stream stream = File.OpenRead(SettingsPathGlobal + @"Global.set");
                     if (stream != null)
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
@@ -311,7 +311,7 @@ namespace CalraLin
                 if (!Directory.Exists(SettingsPath)) Directory.CreateDirectory(SettingsPath);
                 if (File.Exists(SettingsPath+"HMScreenshot.set"))
                 {
-                    System.IO.Stream stream = File.OpenRead(SettingsPath + @"HMScreenshot.set");
+                    Stream stream = File.OpenRead(SettingsPath + @"HMScreenshot.set");
                     if (stream != null)
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
@@ -343,15 +343,15 @@ namespace CalraLin
                 if (!File.Exists(SettingsPath + @"HMScreenshot.set")) File.Create(SettingsPath + @"\HMScreenshot.set").Close();
                 if (File.Exists(SettingsPath + @"\HMScreenshot.set"))
                 {
-                    System.IO.Stream stream = File.Open(SettingsPath + @"\HMScreenshot.set", FileMode.OpenOrCreate);
+                    Stream stream = File.Open(SettingsPath + @"\HMScreenshot.set", FileMode.OpenOrCreate);
                     if (stream != null)
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
-                        formatter.Serialize(stream, (Size)this.Size);
-                        formatter.Serialize(stream, (Point)this.Location);
-                        formatter.Serialize(stream, (FormWindowState)this.WindowState);
-                        formatter.Serialize(stream, (int)splitContainer1.SplitterDistance);
-                        formatter.Serialize(stream, (View)picView.View);
+                        formatter.Serialize(stream, this.Size);
+                        formatter.Serialize(stream, this.Location);
+                        formatter.Serialize(stream, this.WindowState);
+                        formatter.Serialize(stream, splitContainer1.SplitterDistance);
+                        formatter.Serialize(stream, picView.View);
                         stream.Close();
                         Invalidate();
                     }
@@ -371,22 +371,22 @@ namespace CalraLin
                 switch (this.Language)
                 {
                     case "en-US":
-                        rm = new System.Resources.ResourceManager("CalraLin.Language_en", typeof(MainForm).Assembly);
+                        rm = new ResourceManager("CalraLin.Language_en", typeof(MainForm).Assembly);
                         break;
                     case "de-DE":
-                        rm = new System.Resources.ResourceManager("CalraLin.Language_de", typeof(MainForm).Assembly);
+                        rm = new ResourceManager("CalraLin.Language_de", typeof(MainForm).Assembly);
                         break;
                     case "es-ES":
-                        rm = new System.Resources.ResourceManager("CalraLin.Language_es", typeof(MainForm).Assembly);
+                        rm = new ResourceManager("CalraLin.Language_es", typeof(MainForm).Assembly);
                         break;
                     case "fr-FR":
-                        rm = new System.Resources.ResourceManager("CalraLin.Language_fr", typeof(MainForm).Assembly);
+                        rm = new ResourceManager("CalraLin.Language_fr", typeof(MainForm).Assembly);
                         break;
                     case "ru-RU":
-                        rm = new System.Resources.ResourceManager("CalraLin.Language_ru", typeof(MainForm).Assembly);
+                        rm = new ResourceManager("CalraLin.Language_ru", typeof(MainForm).Assembly);
                         break;
                     default:
-                        rm = new System.Resources.ResourceManager("CalraLin.Language_en", typeof(MainForm).Assembly);
+                        rm = new ResourceManager("CalraLin.Language_en", typeof(MainForm).Assembly);
                         break;
                 }
                 lFileName.Text= rm.GetString("Name");
@@ -493,16 +493,16 @@ namespace CalraLin
         {
             Image.GetThumbnailImageAbort callB = new Image.GetThumbnailImageAbort(ThumbnailCallback);
             Image myThumbnail;
-            System.IO.FileStream fs1 = new System.IO.FileStream(file,FileMode.Open, FileAccess.Read);
+            FileStream fs1 = new FileStream(file,FileMode.Open, FileAccess.Read);
             try
             {
-                myThumbnail = (Image)System.Drawing.Image.FromStream(fs1).Clone();
+                myThumbnail = (Image)Image.FromStream(fs1).Clone();
             }
             catch
             {
                 myThumbnail = (Image)CalraLin.Properties.Resources.MainIcon64.Clone();
             }
-            double aspect = (double)myThumbnail.Width / (double)myThumbnail.Height;
+            double aspect = (double)myThumbnail.Width / myThumbnail.Height;
             Image Pic = CalraLin.Properties.Resources.Transporent_64;
             Graphics g1 = Graphics.FromImage(Pic);
 
@@ -572,7 +572,7 @@ namespace CalraLin
                 Image p;
                 try
                 {
-                    System.IO.FileStream fs1 = new System.IO.FileStream(Screenshots + picView.SelectedItems[0].Text, System.IO.FileMode.Open);
+                    FileStream fs1 = new FileStream(Screenshots + picView.SelectedItems[0].Text, FileMode.Open);
                     try
                     {
                         using (Image i = Image.FromStream(fs1)) p = new Bitmap(i);
@@ -1026,7 +1026,7 @@ namespace CalraLin
             if (files == null)
                 return;
 
-            IDataObject data = new System.Windows.Forms.DataObject(DataFormats.FileDrop, files);
+            IDataObject data = new DataObject(DataFormats.FileDrop, files);
             MemoryStream dropEffect = new MemoryStream(4);
             byte[] moveEffect;
 
@@ -1199,7 +1199,7 @@ namespace CalraLin
                     LargeIcons.Images[LargeIcons.Images.IndexOfKey((string)(thumbnails[0].Tag))] = thumbnails[0];
                     SmallIcons.Images[SmallIcons.Images.IndexOfKey((string)(thumbnails[0].Tag))] = thumbnails[1];
                     picView.Items[(string)(thumbnails[0].Tag)].ImageKey = (string)(thumbnails[0].Tag);
-                    System.Console.WriteLine("Loaded: " + (string)(thumbnails[0].Tag));
+                    System.Console.WriteLine("Loaded: " + thumbnails[0].Tag);
                     toolStripProgressBar2.Value = e.ProgressPercentage;
                 }
                 catch (Exception Error)
@@ -1422,7 +1422,7 @@ namespace CalraLin
                 {
                     try
                     {
-                        pic.BackgroundImage = (Image)CalraLin.Properties.Resources.MainIcon64;
+                        pic.BackgroundImage = CalraLin.Properties.Resources.MainIcon64;
                         pic.Image = null;
                         string Name = Screenshots + picView.SelectedItems[0].Text;
                         int index = picView.SelectedItems[0].Index;
