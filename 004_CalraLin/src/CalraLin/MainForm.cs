@@ -57,7 +57,7 @@ namespace CalraLin
 
         private string SettingsPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Hameg Instruments\HMScreenshot\";
         private string SettingsPathGlobal = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Hameg Instruments\GlobalSettings\";
-        private System.Resources.ResourceManager rm;
+        private ResourceManager rm;
 
         private MivomexIO IO;
         private MivomexIOCollection Collection;
@@ -74,7 +74,7 @@ namespace CalraLin
                     case View.LargeIcon:
                         picView.View = View.LargeIcon;
                         splitContainer1.Panel1MinSize = 165;
-                        splitContainer1.Panel2MinSize = splitContainer1.Panel2MinSize = 280+100;
+                        splitContainer1.Panel2MinSize = 280+100;
                         break;
                     case View.Details:
                         picView.View = View.Details;
@@ -226,17 +226,17 @@ namespace CalraLin
 
         private void RefreshControls()
         {
-            bool is_ok = false;
+            bool isSupported = false;
             foreach (DeviceType dt in SuppDevices)
             {
                 if (dt == Device)
                 {
-                    is_ok = true;
+                    isSupported = true;
                     break;
                 }
             }
 
-            if (is_ok)
+            if (isSupported)
             {
                 if (IO!=null) IO.IsBusy =true;
                 radioBMP.Enabled = true;
@@ -279,7 +279,7 @@ namespace CalraLin
             {
                 if (File.Exists(SettingsPathGlobal + @"Global.set"))
                 {
-                    System.IO.Stream stream = File.OpenRead(SettingsPathGlobal + @"Global.set");
+                    Stream stream = File.OpenRead(SettingsPathGlobal + @"Global.set");
                     if (stream != null)
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
@@ -304,21 +304,21 @@ namespace CalraLin
             }
         }
 
-        private void LoadLokalSettings()
+        private void LoadLocalSettings()
         {
             try
             {
                 if (!Directory.Exists(SettingsPath)) Directory.CreateDirectory(SettingsPath);
                 if (File.Exists(SettingsPath+"HMScreenshot.set"))
                 {
-                    System.IO.Stream stream = File.OpenRead(SettingsPath + @"HMScreenshot.set");
+                    Stream stream = File.OpenRead(SettingsPath + @"HMScreenshot.set");
                     if (stream != null)
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
                         formatter.Binder = new SettingsBinder();
                         this.Size=(Size)formatter.Deserialize(stream);
                         this.Location = (Point)formatter.Deserialize(stream);
-                        FormWindowState z = (FormWindowState)formatter.Deserialize(stream);
+                        FormWindowState windowState = (FormWindowState)formatter.Deserialize(stream);
                         splitContainer1.SplitterDistance = (int)formatter.Deserialize(stream);
                         picView.View = (View)formatter.Deserialize(stream);
                         stream.Close();
@@ -335,7 +335,7 @@ namespace CalraLin
             }
         }
 
-        private void SaveLokalSettings()
+        private void SaveLocalSettings()
         {
             try
             {
@@ -343,15 +343,15 @@ namespace CalraLin
                 if (!File.Exists(SettingsPath + @"HMScreenshot.set")) File.Create(SettingsPath + @"\HMScreenshot.set").Close();
                 if (File.Exists(SettingsPath + @"\HMScreenshot.set"))
                 {
-                    System.IO.Stream stream = File.Open(SettingsPath + @"\HMScreenshot.set", FileMode.OpenOrCreate);
+                    Stream stream = File.Open(SettingsPath + @"\HMScreenshot.set", FileMode.OpenOrCreate);
                     if (stream != null)
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
-                        formatter.Serialize(stream, (Size)this.Size);
-                        formatter.Serialize(stream, (Point)this.Location);
-                        formatter.Serialize(stream, (FormWindowState)this.WindowState);
-                        formatter.Serialize(stream, (int)splitContainer1.SplitterDistance);
-                        formatter.Serialize(stream, (View)picView.View);
+                        formatter.Serialize(stream, this.Size);
+                        formatter.Serialize(stream, this.Location);
+                        formatter.Serialize(stream, this.WindowState);
+                        formatter.Serialize(stream, splitContainer1.SplitterDistance);
+                        formatter.Serialize(stream, picView.View);
                         stream.Close();
                         Invalidate();
                     }
@@ -371,22 +371,22 @@ namespace CalraLin
                 switch (this.Language)
                 {
                     case "en-US":
-                        rm = new System.Resources.ResourceManager("CalraLin.Language_en", typeof(MainForm).Assembly);
+                        rm = new ResourceManager("CalraLin.Language_en", typeof(MainForm).Assembly);
                         break;
                     case "de-DE":
-                        rm = new System.Resources.ResourceManager("CalraLin.Language_de", typeof(MainForm).Assembly);
+                        rm = new ResourceManager("CalraLin.Language_de", typeof(MainForm).Assembly);
                         break;
                     case "es-ES":
-                        rm = new System.Resources.ResourceManager("CalraLin.Language_es", typeof(MainForm).Assembly);
+                        rm = new ResourceManager("CalraLin.Language_es", typeof(MainForm).Assembly);
                         break;
                     case "fr-FR":
-                        rm = new System.Resources.ResourceManager("CalraLin.Language_fr", typeof(MainForm).Assembly);
+                        rm = new ResourceManager("CalraLin.Language_fr", typeof(MainForm).Assembly);
                         break;
                     case "ru-RU":
-                        rm = new System.Resources.ResourceManager("CalraLin.Language_ru", typeof(MainForm).Assembly);
+                        rm = new ResourceManager("CalraLin.Language_ru", typeof(MainForm).Assembly);
                         break;
                     default:
-                        rm = new System.Resources.ResourceManager("CalraLin.Language_en", typeof(MainForm).Assembly);
+                        rm = new ResourceManager("CalraLin.Language_en", typeof(MainForm).Assembly);
                         break;
                 }
                 lFileName.Text= rm.GetString("Name");
@@ -493,28 +493,28 @@ namespace CalraLin
         {
             Image.GetThumbnailImageAbort callB = new Image.GetThumbnailImageAbort(ThumbnailCallback);
             Image myThumbnail;
-            System.IO.FileStream fs1 = new System.IO.FileStream(file,FileMode.Open, FileAccess.Read);
+            FileStream fs1 = new FileStream(file,FileMode.Open, FileAccess.Read);
             try
             {
-                myThumbnail = (Image)System.Drawing.Image.FromStream(fs1).Clone();
+                myThumbnail = (Image)Image.FromStream(fs1).Clone();
             }
             catch
             {
                 myThumbnail = (Image)CalraLin.Properties.Resources.MainIcon64.Clone();
             }
-            double k = (double)myThumbnail.Width / (double)myThumbnail.Height;
+            double aspect = (double)myThumbnail.Width / myThumbnail.Height;
             Image Pic = CalraLin.Properties.Resources.Transporent_64;
             Graphics g1 = Graphics.FromImage(Pic);
 
-            if (k > 1)
+            if (aspect > 1)
             {
-                myThumbnail = myThumbnail.GetThumbnailImage(Size, (int)(Size / k), callB, IntPtr.Zero);
-                g1.DrawImage(myThumbnail, 0, (Size - myThumbnail.Height) / 2, Size, (int)(Size / k));
+                myThumbnail = myThumbnail.GetThumbnailImage(Size, (int)(Size / aspect), callB, IntPtr.Zero);
+                g1.DrawImage(myThumbnail, 0, (Size - myThumbnail.Height) / 2, Size, (int)(Size / aspect));
             }
-            else if (k < 1)
+            else if (aspect < 1)
             {
-                myThumbnail = myThumbnail.GetThumbnailImage((int)(Size * k), Size, callB, IntPtr.Zero);
-                g1.DrawImage(myThumbnail, 0, (Size - myThumbnail.Height) / 2, (int)(Size * k), Size);
+                myThumbnail = myThumbnail.GetThumbnailImage((int)(Size * aspect), Size, callB, IntPtr.Zero);
+                g1.DrawImage(myThumbnail, 0, (Size - myThumbnail.Height) / 2, (int)(Size * aspect), Size);
             }
             else
             {
@@ -572,7 +572,7 @@ namespace CalraLin
                 Image p;
                 try
                 {
-                    System.IO.FileStream fs1 = new System.IO.FileStream(Screenshots + picView.SelectedItems[0].Text, System.IO.FileMode.Open);
+                    FileStream fs1 = new FileStream(Screenshots + picView.SelectedItems[0].Text, FileMode.Open);
                     try
                     {
                         using (Image i = Image.FromStream(fs1)) p = new Bitmap(i);
@@ -664,13 +664,13 @@ namespace CalraLin
             return "";
         }
 
-        private void CalculatePercentage()
+        private void ReadBlockHeader()
         {
             int index = this.BUFFER.IndexOf(35);
-            byte a = this.BUFFER[++index];
-            a -= 48;
+            byte digits = this.BUFFER[++index];
+            digits -= 48;
             string strCount = "";
-            for (int x = 0; x < a; x++)
+            for (int x = 0; x < digits; x++)
             {
                 strCount += ((char)this.BUFFER[++index]);
             }
@@ -690,7 +690,7 @@ namespace CalraLin
         private void bgDonloadImage_DoWork(object sender, DoWorkEventArgs e)
         {
             System.Console.WriteLine("Port is open? " + IO.IsOpen().ToString());
-            int numofrep = 70;
+            int repeats = 70;
             DisplayState origstate = DisplayState.NONE;
             OsziMode origmode = OsziMode.NONE;
             bool isFull = false;
@@ -700,15 +700,15 @@ namespace CalraLin
             {
                 IO.ReadExisting();
 
-                string answer = "3s";
+                string timeout = "3s";
                 if (IO.Name.Contains("HMO") || IO.Name.Contains("HM1008") || IO.Name.Contains("HM2008") || IO.Name.Contains("HM1508"))
                     isFull = true;
                 if (IO.Name.Contains("HMP"))
                     isDigit = false;
                 if (IO.Name.Contains("HMS"))
                 {
-                    numofrep = 250;
-                    answer = "10s";
+                    repeats = 250;
+                    timeout = "10s";
                 }
                 System.Console.WriteLine("Fullprogramm " + isFull.ToString());
                 System.Console.WriteLine("HMP programm " + (!isDigit).ToString());
@@ -770,7 +770,7 @@ namespace CalraLin
                     IO.Write(":HCOPY:DATA?\n");
                     if (IO.ConnectionsType != ConnectionType.ETHERNET)
                     {
-                        for (int x = 0; x < numofrep; x++)
+                        for (int x = 0; x < repeats; x++)
                         {
                             if (IO.BytesToRead() > 0)
                             {
@@ -778,15 +778,15 @@ namespace CalraLin
                                 x = 0;
                             }
 
-                            if (this.BUFFER.Count > numofrep - 30)
-                                x = numofrep;
+                            if (this.BUFFER.Count > repeats - 30)
+                                x = repeats;
                             else
                                 Thread.Sleep(70 + IO.Delay);
                         }
                     }
                     else
                     {
-                        IO.SetTimeout(answer);
+                        IO.SetTimeout(timeout);
                         this.BUFFER.AddRange(IO.ReadByteArray());
                     }
                 }
@@ -800,7 +800,7 @@ namespace CalraLin
                 }
                 else
                 {
-                    this.CalculatePercentage();
+                    this.ReadBlockHeader();
                     if (!isDigit) CountOfBytes += 700;
                     for (int x = 0; x <= 70; x++)
                     {
@@ -852,9 +852,9 @@ namespace CalraLin
 
 
                     int index = this.BUFFER.IndexOf(35);
-                    byte a = this.BUFFER[++index];
-                    a -= 48;
-                    this.BUFFER.RemoveRange(0, a + 2);
+                    byte digits = this.BUFFER[++index];
+                    digits -= 48;
+                    this.BUFFER.RemoveRange(0, digits + 2);
 
                     if (!isDigit && this.BUFFER.Contains(66))
                     {
@@ -988,7 +988,7 @@ namespace CalraLin
             catch { }
         }
 
-        private void radioBMP_CheckedChanged(object sender, EventArgs e)
+        private void radioFormat_CheckedChanged(object sender, EventArgs e)
         {
             IsBMP = radioBMP.Checked;
             if (IsBMP) this.FileFormat = ".bmp";
@@ -1017,7 +1017,7 @@ namespace CalraLin
         {
             this.Icon = Icon.FromHandle(CalraLin.Properties.Resources.MainIcon32.GetHicon());
             this.Text = CalraLin.Properties.Resources.Label;
-            LoadLokalSettings();
+            LoadLocalSettings();
             PicView = picView.View;
         }
 
@@ -1026,7 +1026,7 @@ namespace CalraLin
             if (files == null)
                 return;
 
-            IDataObject data = new System.Windows.Forms.DataObject(DataFormats.FileDrop, files);
+            IDataObject data = new DataObject(DataFormats.FileDrop, files);
             MemoryStream dropEffect = new MemoryStream(4);
             byte[] moveEffect;
 
@@ -1085,7 +1085,7 @@ namespace CalraLin
             }
         }
 
-        private void bReLoadFolder_Click(object sender, EventArgs e)
+        private void refreshImagesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (!bgLoadImages.IsBusy) ReLoadFolder();
         }
@@ -1194,12 +1194,12 @@ namespace CalraLin
                 {
                     if (CloseForm) bgLoadImages.CancelAsync();
 
-                    Image[] a = (Image[])e.UserState;
+                    Image[] thumbnails = (Image[])e.UserState;
 
-                    LargeIcons.Images[LargeIcons.Images.IndexOfKey((string)(a[0].Tag))] = a[0];
-                    SmallIcons.Images[SmallIcons.Images.IndexOfKey((string)(a[0].Tag))] = a[1];
-                    picView.Items[(string)(a[0].Tag)].ImageKey = (string)(a[0].Tag);
-                    System.Console.WriteLine("Loaded: " + (string)(a[0].Tag));
+                    LargeIcons.Images[LargeIcons.Images.IndexOfKey((string)(thumbnails[0].Tag))] = thumbnails[0];
+                    SmallIcons.Images[SmallIcons.Images.IndexOfKey((string)(thumbnails[0].Tag))] = thumbnails[1];
+                    picView.Items[(string)(thumbnails[0].Tag)].ImageKey = (string)(thumbnails[0].Tag);
+                    System.Console.WriteLine("Loaded: " + thumbnails[0].Tag);
                     toolStripProgressBar2.Value = e.ProgressPercentage;
                 }
                 catch (Exception Error)
@@ -1226,7 +1226,7 @@ namespace CalraLin
 
             if (!e.Cancel && IO!=null) IO.IsBusy = false;
 
-            SaveLokalSettings();
+            SaveLocalSettings();
         }
 
        
@@ -1284,13 +1284,13 @@ namespace CalraLin
             return new Image[] { CalraLin.Properties.Resources.MainIcon64, CalraLin.Properties.Resources.MainIcon32 };
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void InvertPreview_Click(object sender, EventArgs e)
         {
             Bitmap bm = new Bitmap(pic.BackgroundImage);
-            pic.BackgroundImage = MakeGrayscale3(bm);
+            pic.BackgroundImage = InvertColors(bm);
         }
 
-        public static Bitmap MakeGrayscale3(Bitmap original)
+        public static Bitmap InvertColors(Bitmap original)
         {
             //create a blank bitmap the same size as original
             Bitmap newBitmap = new Bitmap(original.Width, original.Height);
@@ -1355,12 +1355,12 @@ namespace CalraLin
 
         private void picView_BeforeLabelEdit(object sender, LabelEditEventArgs e)
         {
-            string str=picView.Items[e.Item].Text;
-            string[] ar = str.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
-            if (ar.Length >= 2)
+            string itemText=picView.Items[e.Item].Text;
+            string[] parts = itemText.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length >= 2)
             {
-                oldFileName = ar[0];
-                oldFileFormat = "." + ar[1];
+                oldFileName = parts[0];
+                oldFileFormat = "." + parts[1];
             }
             else
             {
@@ -1370,21 +1370,21 @@ namespace CalraLin
 
         private void picView_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
-            string tmp = "";
+            string newName = "";
             
             if (e.Label != null)
             {
-                tmp = e.Label;
+                newName = e.Label;
 
                 // Bereinige ungültige Zeichen
-                tmp = cleanFileName(tmp);
+                newName = cleanFileName(newName);
 
                 
                 if (!e.Label.Contains(oldFileFormat))
                 {
-                    tmp += oldFileFormat;
+                    newName += oldFileFormat;
                 }
-                if (File.Exists(Screenshots + tmp))
+                if (File.Exists(Screenshots + newName))
                 {
                     MessageBox.Show("_this file is already existing!");
                     e.CancelEdit = true;
@@ -1396,11 +1396,11 @@ namespace CalraLin
 
 
                     if(File.Exists(Screenshots + picView.Items[e.Item].Text))
-                        File.Move(Screenshots + picView.Items[e.Item].Text, Screenshots + tmp);
+                        File.Move(Screenshots + picView.Items[e.Item].Text, Screenshots + newName);
 
 
-                    picView.Items[e.Item].Text = tmp;
-                    picView.Items[e.Item].ToolTipText = tmp;
+                    picView.Items[e.Item].Text = newName;
+                    picView.Items[e.Item].ToolTipText = newName;
                 }
             }
         }
@@ -1422,7 +1422,7 @@ namespace CalraLin
                 {
                     try
                     {
-                        pic.BackgroundImage = (Image)CalraLin.Properties.Resources.MainIcon64;
+                        pic.BackgroundImage = CalraLin.Properties.Resources.MainIcon64;
                         pic.Image = null;
                         string Name = Screenshots + picView.SelectedItems[0].Text;
                         int index = picView.SelectedItems[0].Index;
@@ -1500,7 +1500,7 @@ namespace CalraLin
             }
         }
 
-        private void eventLog1_EntryWritten(object sender, EntryWrittenEventArgs e)
+        private void eventLog_EntryWritten(object sender, EntryWrittenEventArgs e)
         {
             System.Console.WriteLine(e.Entry);
         }
