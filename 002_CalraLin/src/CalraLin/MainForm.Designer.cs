@@ -243,28 +243,28 @@ namespace CalraLin
             this.curve1ToolStripMenuItem2.Name = "curve1ToolStripMenuItem2";
             this.curve1ToolStripMenuItem2.Size = new System.Drawing.Size(152, 22);
             this.curve1ToolStripMenuItem2.Text = "Curve 1";
-            this.curve1ToolStripMenuItem2.Click += new System.EventHandler(this.curve1ToolStripMenuItem2_Click);
+            this.curve1ToolStripMenuItem2.Click += new System.EventHandler(this.curve1CSVImport_Click);
             // 
             // curve2ToolStripMenuItem2
             // 
             this.curve2ToolStripMenuItem2.Name = "curve2ToolStripMenuItem2";
             this.curve2ToolStripMenuItem2.Size = new System.Drawing.Size(152, 22);
             this.curve2ToolStripMenuItem2.Text = "Curve 2";
-            this.curve2ToolStripMenuItem2.Click += new System.EventHandler(this.curve2ToolStripMenuItem2_Click);
+            this.curve2ToolStripMenuItem2.Click += new System.EventHandler(this.curve2CSVImport_Click);
             // 
             // curve3ToolStripMenuItem2
             // 
             this.curve3ToolStripMenuItem2.Name = "curve3ToolStripMenuItem2";
             this.curve3ToolStripMenuItem2.Size = new System.Drawing.Size(152, 22);
             this.curve3ToolStripMenuItem2.Text = "Curve 3";
-            this.curve3ToolStripMenuItem2.Click += new System.EventHandler(this.curve3ToolStripMenuItem2_Click);
+            this.curve3ToolStripMenuItem2.Click += new System.EventHandler(this.curve3CSVImport_Click);
             // 
             // curve4ToolStripMenuItem2
             // 
             this.curve4ToolStripMenuItem2.Name = "curve4ToolStripMenuItem2";
             this.curve4ToolStripMenuItem2.Size = new System.Drawing.Size(152, 22);
             this.curve4ToolStripMenuItem2.Text = "Curve 4";
-            this.curve4ToolStripMenuItem2.Click += new System.EventHandler(this.curve4ToolStripMenuItem2_Click);
+            this.curve4ToolStripMenuItem2.Click += new System.EventHandler(this.curve4CSVImport_Click);
             // 
             // TStripButton_CSV_Export
             // 
@@ -334,28 +334,28 @@ namespace CalraLin
             this.curve1ToolStripMenuItem.Name = "curve1ToolStripMenuItem";
             this.curve1ToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.curve1ToolStripMenuItem.Text = "Curve 1";
-            this.curve1ToolStripMenuItem.Click += new System.EventHandler(this.curve1ToolStripMenuItem_Click);
+            this.curve1ToolStripMenuItem.Click += new System.EventHandler(this.curve1Upload_Click);
             // 
             // curve2ToolStripMenuItem
             // 
             this.curve2ToolStripMenuItem.Name = "curve2ToolStripMenuItem";
             this.curve2ToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.curve2ToolStripMenuItem.Text = "Curve 2";
-            this.curve2ToolStripMenuItem.Click += new System.EventHandler(this.curve2ToolStripMenuItem_Click);
+            this.curve2ToolStripMenuItem.Click += new System.EventHandler(this.curve2Upload_Click);
             // 
             // curve3ToolStripMenuItem
             // 
             this.curve3ToolStripMenuItem.Name = "curve3ToolStripMenuItem";
             this.curve3ToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.curve3ToolStripMenuItem.Text = "Curve 3";
-            this.curve3ToolStripMenuItem.Click += new System.EventHandler(this.curve3ToolStripMenuItem_Click);
+            this.curve3ToolStripMenuItem.Click += new System.EventHandler(this.curve3Upload_Click);
             // 
             // curve4ToolStripMenuItem
             // 
             this.curve4ToolStripMenuItem.Name = "curve4ToolStripMenuItem";
             this.curve4ToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.curve4ToolStripMenuItem.Text = "Curve 4";
-            this.curve4ToolStripMenuItem.Click += new System.EventHandler(this.curve4ToolStripMenuItem_Click);
+            this.curve4ToolStripMenuItem.Click += new System.EventHandler(this.curve4Upload_Click);
             // 
             // TStripButton_Download
             // 
@@ -613,7 +613,7 @@ namespace CalraLin
             this.Context_XAchse.Name = "Context_XAchse";
             this.Context_XAchse.Size = new System.Drawing.Size(129, 22);
             this.Context_XAchse.Text = "_X Achse";
-            this.Context_XAchse.Click += new System.EventHandler(this.Context_XAchse_Click_1);
+            this.Context_XAchse.Click += new System.EventHandler(this.Context_XAchse_Click);
             // 
             // Context_YAchse
             // 
@@ -623,7 +623,7 @@ namespace CalraLin
             this.Context_YAchse.Name = "Context_YAchse";
             this.Context_YAchse.Size = new System.Drawing.Size(129, 22);
             this.Context_YAchse.Text = "_Y Achse";
-            this.Context_YAchse.Click += new System.EventHandler(this.Context_YAchse_Click_1);
+            this.Context_YAchse.Click += new System.EventHandler(this.Context_YAchse_Click);
             // 
             // axisScaleToolStripMenuItem
             // 
@@ -799,7 +799,7 @@ namespace CalraLin
             this.bClearCurve.Name = "bClearCurve";
             this.bClearCurve.Size = new System.Drawing.Size(181, 22);
             this.bClearCurve.Text = "_Clear";
-            this.bClearCurve.Click += new System.EventHandler(this.clearToolStripMenuItem_Click);
+            this.bClearCurve.Click += new System.EventHandler(this.bClearCurve_Click);
             // 
             // bShowCurve
             // 
@@ -807,7 +807,7 @@ namespace CalraLin
             this.bShowCurve.Name = "bShowCurve";
             this.bShowCurve.Size = new System.Drawing.Size(181, 22);
             this.bShowCurve.Text = "_Show";
-            this.bShowCurve.Click += new System.EventHandler(this.showToolStripMenuItem_Click);
+            this.bShowCurve.Click += new System.EventHandler(this.bShowCurve_Click);
             // 
             // addPointsToolStripMenuItem1
             // 
@@ -848,7 +848,7 @@ namespace CalraLin
             this.TStripButton_PointEditor.Name = "TStripButton_PointEditor";
             this.TStripButton_PointEditor.Size = new System.Drawing.Size(85, 28);
             this.TStripButton_PointEditor.Text = "_PointEditor";
-            this.TStripButton_PointEditor.Click += new System.EventHandler(this.toolStripButton_PointEditor_Click);
+            this.TStripButton_PointEditor.Click += new System.EventHandler(this.TStripButton_PointEditor_Click);
             // 
             // splitContainer1
             // 

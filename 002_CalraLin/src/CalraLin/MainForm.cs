@@ -1406,7 +1406,7 @@ namespace CalraLin
         /// <summary>
         /// Keeps vertical point dragging in the graph in step with the Y menu check.
         /// </summary>
-        private void Context_YAchse_Click_1(object sender, EventArgs e)
+        private void Context_YAchse_Click(object sender, EventArgs e)
         {
             ZGraph.IsEnableVEdit = Context_YAchse.Checked;
         }
@@ -1415,7 +1415,7 @@ namespace CalraLin
         /// Horizontal point dragging follows the X check; while it is on, ZGraph_PointEditEvent
         /// re-sorts the curve after each drag.
         /// </summary>
-        private void Context_XAchse_Click_1(object sender, EventArgs e)
+        private void Context_XAchse_Click(object sender, EventArgs e)
         {
             ZGraph.IsEnableHEdit = Context_XAchse.Checked;
         }
@@ -1929,7 +1929,7 @@ namespace CalraLin
         /// <summary>
         /// Clears the selected curve.
         /// </summary>
-        private void clearToolStripMenuItem_Click(object sender, EventArgs e)
+        private void bClearCurve_Click(object sender, EventArgs e)
         {
             if (curve1State) ClearCurve(0);
             else
@@ -2270,22 +2270,22 @@ namespace CalraLin
         /// <summary>
         /// The drop-down items import into a fixed curve, whatever curve is selected.
         /// </summary>
-        private void curve1ToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void curve1CSVImport_Click(object sender, EventArgs e)
         {
             OpenCSV(0);
         }
 
-        private void curve2ToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void curve2CSVImport_Click(object sender, EventArgs e)
         {
             OpenCSV(1);
         }
 
-        private void curve3ToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void curve3CSVImport_Click(object sender, EventArgs e)
         {
             OpenCSV(2);
         }
 
-        private void curve4ToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void curve4CSVImport_Click(object sender, EventArgs e)
         {
             OpenCSV(3);
         }
@@ -2420,7 +2420,7 @@ namespace CalraLin
         /// <summary>
         /// Shows or hides the selected curve according to the menu check.
         /// </summary>
-        private void showToolStripMenuItem_Click(object sender, EventArgs e)
+        private void bShowCurve_Click(object sender, EventArgs e)
         {
             byte nr = 0;
             if (curve1State) nr = 0;
@@ -2460,22 +2460,22 @@ namespace CalraLin
 
 
 
-        private void curve1ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void curve1Upload_Click(object sender, EventArgs e)
         {
             UploadCurve(0, true);
         }
 
-        private void curve2ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void curve2Upload_Click(object sender, EventArgs e)
         {
             UploadCurve(1, true);
         }
 
-        private void curve3ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void curve3Upload_Click(object sender, EventArgs e)
         {
             UploadCurve(2, true);
         }
 
-        private void curve4ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void curve4Upload_Click(object sender, EventArgs e)
         {
             UploadCurve(3, true);
         }
@@ -2619,7 +2619,7 @@ namespace CalraLin
         /// Opens the point editor on the selected curve at point 0, closing any editor that is
         /// already open.
         /// </summary>
-        private void toolStripButton_PointEditor_Click(object sender, EventArgs e)
+        private void TStripButton_PointEditor_Click(object sender, EventArgs e)
         {
             if (PointEditor != null) PointEditor.Close();
             if (curve1State)
@@ -2876,7 +2876,7 @@ namespace CalraLin
                 {
                     UserControl dieObject = Activator.CreateInstance(MyType, InitParameters) as UserControl;
                     dieObject.Dock = DockStyle.Fill;
-                    dieObject.VisibleChanged += new EventHandler(form_VisibleChanged);
+                    dieObject.VisibleChanged += new EventHandler(pluginControl_VisibleChanged);
                     if (dieObject.MinimumSize.Width != 0)
                     {
                         // Sizes the side panel to the control's minimum width plus one, e.g. a
@@ -2898,7 +2898,7 @@ namespace CalraLin
         /// When the plug-in control's visibility changes, the side panel collapses and every
         /// control in it is disposed and removed.
         /// </summary>
-        void form_VisibleChanged(object sender, EventArgs e)
+        void pluginControl_VisibleChanged(object sender, EventArgs e)
         {
             splitContainer1.Panel2Collapsed = true;
             foreach (Control c in splitContainer1.Panel2.Controls)

@@ -123,7 +123,7 @@ namespace CalraLin
             this.bCurve4.Size = new System.Drawing.Size(29, 23);
             this.bCurve4.TabIndex = 20;
             this.bCurve4.UseVisualStyleBackColor = true;
-            this.bCurve4.Click += new System.EventHandler(this.lCurve4_Click);
+            this.bCurve4.Click += new System.EventHandler(this.bCurve4_Click);
             // 
             // lCurve3
             // 
@@ -142,7 +142,7 @@ namespace CalraLin
             this.bCurve3.Size = new System.Drawing.Size(29, 23);
             this.bCurve3.TabIndex = 18;
             this.bCurve3.UseVisualStyleBackColor = true;
-            this.bCurve3.Click += new System.EventHandler(this.lCurve3_Click);
+            this.bCurve3.Click += new System.EventHandler(this.bCurve3_Click);
             // 
             // lCurve2
             // 
@@ -190,7 +190,7 @@ namespace CalraLin
             this.bPreview.TabIndex = 13;
             this.bPreview.Text = "_Preview";
             this.bPreview.UseVisualStyleBackColor = true;
-            this.bPreview.Click += new System.EventHandler(this.button1_Click);
+            this.bPreview.Click += new System.EventHandler(this.bPreview_Click);
             // 
             // lNumerics
             // 
@@ -257,7 +257,7 @@ namespace CalraLin
             this.bMainColor2.Size = new System.Drawing.Size(29, 23);
             this.bMainColor2.TabIndex = 6;
             this.bMainColor2.UseVisualStyleBackColor = true;
-            this.bMainColor2.Click += new System.EventHandler(this.bMainColor2_Click_1);
+            this.bMainColor2.Click += new System.EventHandler(this.bMainColor2_Click);
             // 
             // lMainColor1
             // 
@@ -276,7 +276,7 @@ namespace CalraLin
             this.bMainColor1.Size = new System.Drawing.Size(29, 23);
             this.bMainColor1.TabIndex = 4;
             this.bMainColor1.UseVisualStyleBackColor = true;
-            this.bMainColor1.Click += new System.EventHandler(this.bMainColor1_Click_1);
+            this.bMainColor1.Click += new System.EventHandler(this.bMainColor1_Click);
             // 
             // lMainBackColor2
             // 
@@ -295,7 +295,7 @@ namespace CalraLin
             this.bMainBackColor2.Size = new System.Drawing.Size(29, 23);
             this.bMainBackColor2.TabIndex = 2;
             this.bMainBackColor2.UseVisualStyleBackColor = true;
-            this.bMainBackColor2.Click += new System.EventHandler(this.bMainColor2_Click);
+            this.bMainBackColor2.Click += new System.EventHandler(this.bMainBackColor2_Click);
             // 
             // lMainBackColor1
             // 
@@ -314,7 +314,7 @@ namespace CalraLin
             this.bMainBackColor1.Size = new System.Drawing.Size(29, 23);
             this.bMainBackColor1.TabIndex = 0;
             this.bMainBackColor1.UseVisualStyleBackColor = true;
-            this.bMainBackColor1.Click += new System.EventHandler(this.bMainColor1_Click);
+            this.bMainBackColor1.Click += new System.EventHandler(this.bMainBackColor1_Click);
             // 
             // grLanguage
             // 

@@ -108,13 +108,13 @@ namespace CalraLin
             bCurve4.BackColor = main.Color4;
         }
 
-        private void bMainColor1_Click(object sender, EventArgs e)
+        private void bMainBackColor1_Click(object sender, EventArgs e)
         {
             if (colorDialog1.ShowDialog() == DialogResult.OK) main.MainBack1 = colorDialog1.Color;
             bMainBackColor1.BackColor = main.MainBack1; 
         }
 
-        private void bMainColor2_Click(object sender, EventArgs e)
+        private void bMainBackColor2_Click(object sender, EventArgs e)
         {
             if (colorDialog1.ShowDialog() == DialogResult.OK) main.MainBack2 = colorDialog1.Color;
             bMainBackColor2.BackColor = main.MainBack2; 
@@ -126,13 +126,13 @@ namespace CalraLin
             Close();
         }
 
-        private void bMainColor1_Click_1(object sender, EventArgs e)
+        private void bMainColor1_Click(object sender, EventArgs e)
         {
             if (colorDialog1.ShowDialog() == DialogResult.OK) main.ColorFill1 = colorDialog1.Color;
             bMainColor1.BackColor = main.ColorFill1;
         }
 
-        private void bMainColor2_Click_1(object sender, EventArgs e)
+        private void bMainColor2_Click(object sender, EventArgs e)
         {
             if (colorDialog1.ShowDialog() == DialogResult.OK) main.ColorFill2 = colorDialog1.Color;
             bMainColor2.BackColor = main.ColorFill2; 
@@ -156,7 +156,7 @@ namespace CalraLin
             bNumerics.BackColor = main.Numerics; 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void bPreview_Click(object sender, EventArgs e)
         {
             main.RefreshColor();
         }
@@ -191,7 +191,7 @@ namespace CalraLin
             bCurve2.BackColor = main.Color2;
         }
 
-        private void lCurve3_Click(object sender, EventArgs e)
+        private void bCurve3_Click(object sender, EventArgs e)
         {
             if ((colorDialog1.ShowDialog() == DialogResult.OK) 
                 && (main.Color1 != colorDialog1.Color) 
@@ -200,7 +200,7 @@ namespace CalraLin
                 bCurve3.BackColor = main.Color3;
         }
 
-        private void lCurve4_Click(object sender, EventArgs e)
+        private void bCurve4_Click(object sender, EventArgs e)
         {
             if ((colorDialog1.ShowDialog() == DialogResult.OK) 
                 && (main.Color1 != colorDialog1.Color) 
