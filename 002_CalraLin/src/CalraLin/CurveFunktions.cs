@@ -141,7 +141,7 @@ namespace CalraLin
             }
         }
 
-        public static void Inerpolieren(CurveItem CurveToScale, double deltaX)
+        public static void Interpolieren(CurveItem CurveToScale, double deltaX)
         {
             PointPairList tempkurve = new PointPairList();
 
@@ -232,29 +232,29 @@ namespace CalraLin
         /// <summary>
         /// Bestimmung von gleitenden Mittelwerten.
         /// </summary>
-        /// <param name="nummber">
-        /// nummber: 
-        /// Es werden zu jedem Punkt der Kurve "0.5" mal "nummber" Punkte vor und "0.5" mal "nummber" Punkte danach zusammengefast und deren Mittelwert als
+        /// <param name="number">
+        /// number: 
+        /// Es werden zu jedem Punkt der Kurve "0.5" mal "number" Punkte vor und "0.5" mal "number" Punkte danach zusammengefast und deren Mittelwert als
         /// neer Y-Wert des betrachtetn Punktes verwendet.
         /// </param>
-        public static void AverageCurve(CurveItem CurveToTrans, Int32 nummber)
+        public static void AverageCurve(CurveItem CurveToTrans, Int32 number)
         {
             double sum = 0;
             PointPairList curve = new PointPairList();
             int ii = 0;
-            for (; !(ii > CurveToTrans.Points.Count - nummber); ii++) //Bilden des Mittelwerte der ersten Werte.
+            for (; !(ii > CurveToTrans.Points.Count - number); ii++) //Bilden des Mittelwerte der ersten Werte.
             {
-                for (int jj = 0; jj < nummber; jj++)
+                for (int jj = 0; jj < number; jj++)
                 {
                     sum += CurveToTrans[ii + jj].Y;
                 }
-                curve.Add(CurveToTrans[ii].X, (sum / nummber));
+                curve.Add(CurveToTrans[ii].X, (sum / number));
                 sum = 0;
             }
-            ii = Math.Max(0, CurveToTrans.Points.Count - nummber + 1);
+            ii = Math.Max(0, CurveToTrans.Points.Count - number + 1);
             for (; !(ii > CurveToTrans.Points.Count - 1); ii++) //Bilden des Mittelwerte der letztzen Werte.
             {
-                for (int jj = 0; jj < nummber; jj++)
+                for (int jj = 0; jj < number; jj++)
                 {
                     if (ii + jj < CurveToTrans.Points.Count)
                         sum += CurveToTrans[ii + jj].Y;
@@ -281,7 +281,7 @@ namespace CalraLin
         /// <summary>
         /// Transformation der Kurve, so dass diese im HMF-Format gespeichrt werden kann.
         /// </summary>
-        public static void TransformCurvForHMF(CurveItem p, ref double offset, ref double ampl)
+        public static void TransformCurveForHMF(CurveItem p, ref double offset, ref double ampl)
         {
             double max = 0.0;
             double min = 0.0;

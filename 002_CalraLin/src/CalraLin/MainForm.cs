@@ -166,11 +166,11 @@ namespace CalraLin
 
         #region Formatierung
         /// <summary>
-        /// Fonts handed to the pane in CreateChart; DefaulFonts rebuilds them just before that, so
+        /// Fonts handed to the pane in CreateChart; DefaultFonts rebuilds them just before that, so
         /// these initial sizes are replaced at startup.
         /// </summary>
-        public FontSpec XNummericsFont = new FontSpec("Arial", 12f, Color.Black, false, false, false);
-        public FontSpec YNummericsFont = new FontSpec("Arial", 12f, Color.Black, false, false, false);
+        public FontSpec XNumericsFont = new FontSpec("Arial", 12f, Color.Black, false, false, false);
+        public FontSpec YNumericsFont = new FontSpec("Arial", 12f, Color.Black, false, false, false);
         public FontSpec XAxisFont = new FontSpec("Arial", 13f, Color.Black, false, false, false);
         public FontSpec YAxisFont = new FontSpec("Arial", 13f, Color.Black, false, false, false);
         public FontSpec LegendFont = new FontSpec("Arial", 14f, Color.Black, false, false, false);
@@ -241,7 +241,7 @@ namespace CalraLin
         /// Backing field for the display mode. The initializer bypasses the setter, so at startup
         /// the checked button comes from the designer, where the interpolated button is checked.
         /// </summary>
-        private SellaTraControlSpace.InterpolationType _interpolatiosArt = SellaTraControlSpace.InterpolationType.Curve;
+        private SellaTraControlSpace.InterpolationType _interpolationArt = SellaTraControlSpace.InterpolationType.Curve;
         /// <summary>
         /// Display mode as an integer; the toolbar handlers use 0 for Real, 1 for interpolated and
         /// 2 for points. Setting it re-checks the matching button and redraws, so it must not be
@@ -249,11 +249,11 @@ namespace CalraLin
         /// </summary>
         public int InterpolationArt
         {
-            get { return (int)_interpolatiosArt; }
+            get { return (int)_interpolationArt; }
             set
             {
-                _interpolatiosArt = (SellaTraControlSpace.InterpolationType)value;
-                SetInterpolation(_interpolatiosArt);
+                _interpolationArt = (SellaTraControlSpace.InterpolationType)value;
+                SetInterpolation(_interpolationArt);
             }
         }  
 
@@ -852,10 +852,10 @@ namespace CalraLin
         /// 18-point legend, all without border or fill. The Y-axis title gets an angle of 180
         /// degrees and the Y scale numbers an angle of 90 degrees.
         /// </summary>
-        public void DefaulFonts()
+        public void DefaultFonts()
         {
-            XNummericsFont = new FontSpec("Arial", 14f, Color.Black, false, false, false);
-            YNummericsFont = new FontSpec("Arial", 14f, Color.Black, false, false, false);
+            XNumericsFont = new FontSpec("Arial", 14f, Color.Black, false, false, false);
+            YNumericsFont = new FontSpec("Arial", 14f, Color.Black, false, false, false);
             XAxisFont = new FontSpec("Arial", 16f, Color.Black, true, false, false);
             YAxisFont = new FontSpec("Arial", 16f, Color.Black, true, false, false);
             LegendFont = new FontSpec("Arial", 18f, Color.Black, false, false, false);
@@ -865,20 +865,20 @@ namespace CalraLin
             XAxisFont.Fill.IsVisible = false;
             XAxisFont.FontColor = Numerics;
 
-            XNummericsFont.Angle = 0f;
-            XNummericsFont.Border = new Border(false, Color.Black, 1f);
-            XNummericsFont.Fill.IsVisible = false;
-            XNummericsFont.FontColor = Numerics;
+            XNumericsFont.Angle = 0f;
+            XNumericsFont.Border = new Border(false, Color.Black, 1f);
+            XNumericsFont.Fill.IsVisible = false;
+            XNumericsFont.FontColor = Numerics;
 
             YAxisFont.Angle = 180f;
             YAxisFont.Border = new Border(false, Color.Black, 1f);
             YAxisFont.Fill.IsVisible = false;
-            XNummericsFont.FontColor = Numerics;
+            XNumericsFont.FontColor = Numerics;
 
-            YNummericsFont.Angle = 90f;
-            YNummericsFont.Border = new Border(false, Color.Black, 1f);
-            YNummericsFont.Fill.IsVisible = false;
-            YNummericsFont.FontColor = Numerics;
+            YNumericsFont.Angle = 90f;
+            YNumericsFont.Border = new Border(false, Color.Black, 1f);
+            YNumericsFont.Fill.IsVisible = false;
+            YNumericsFont.FontColor = Numerics;
 
             LegendFont.Angle = 0f;
             LegendFont.Border = new Border(false, Color.Black, 1f);
@@ -1143,13 +1143,13 @@ namespace CalraLin
         /// </summary>
         public void CreateChart(ZedGraphControl zgc)
         {
-            DefaulFonts();
+            DefaultFonts();
             myPane = zgc.GraphPane;
 
             myPane.XAxis.Title.FontSpec = XAxisFont;
-            myPane.XAxis.Scale.FontSpec = XNummericsFont;
+            myPane.XAxis.Scale.FontSpec = XNumericsFont;
             myPane.YAxis.Title.FontSpec = YAxisFont;
-            myPane.YAxis.Scale.FontSpec = YNummericsFont;
+            myPane.YAxis.Scale.FontSpec = YNumericsFont;
             myPane.Legend.FontSpec = LegendFont;
             myPane.YAxis.Color = ColorGrid;
             myPane.YAxis.MajorGrid.Color = ColorGrid;
@@ -1218,7 +1218,7 @@ namespace CalraLin
             DirectoryInfo dir = new DirectoryInfo(PlugIn);
             foreach (FileInfo file in dir.GetFiles("*.dll",SearchOption.TopDirectoryOnly))
             {               
-                 string[] Filters = GetFiltersFomrDLL(file.FullName);
+                 string[] Filters = GetFiltersFromDLL(file.FullName);
 
                 foreach (string Filter in Filters)
                 {
@@ -1276,7 +1276,7 @@ namespace CalraLin
         /// names the class the menu creates, e.g. 'HMFPlugin;Form;Test:Create curve for HMF;HMF'
         /// becomes '...;HMF;HMFilters.HMFPlugin'.
         /// </summary>
-        private string[] GetFiltersFomrDLL(string path)
+        private string[] GetFiltersFromDLL(string path)
         {
             List<string> filters = new List<string>();
             Assembly MyAssembly = Assembly.LoadFile(path);

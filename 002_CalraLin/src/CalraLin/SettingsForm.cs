@@ -10,7 +10,7 @@ namespace CalraLin
     {
         MainForm main = null;
 
-        Color sColor1, sColor2, sColor3, sColor4, sColorFill1, sColorFill2, sColorGrid, sMainBack1, sMainBack2, sNummerics;
+        Color sColor1, sColor2, sColor3, sColor4, sColorFill1, sColorFill2, sColorGrid, sMainBack1, sMainBack2, sNumerics;
 
         System.Resources.ResourceManager rm = null;
         public SettingsForm(MainForm mainform,ResourceManager r)
@@ -34,7 +34,7 @@ namespace CalraLin
                 case "ru-RU": cLanguage.SelectedIndex = cLanguage.Items.IndexOf("Русский"); break;
             }
             LoadLanguage();
-            RefreColorsOnButtons();
+            RefreshColorsOnButtons();
             SaveActualColors();
         }
 
@@ -77,7 +77,7 @@ namespace CalraLin
             sColorGrid = main.ColorGrid;
             sMainBack1=main.MainBack1;
             sMainBack2 = main.MainBack2;
-            sNummerics = main.Numerics;
+            sNumerics = main.Numerics;
         }
 
         private void RestoreActualColor()
@@ -91,10 +91,10 @@ namespace CalraLin
             main.ColorGrid=sColorGrid;
             main.MainBack1=sMainBack1;
             main.MainBack2=sMainBack2;
-            main.Numerics = sNummerics;
+            main.Numerics = sNumerics;
         }
 
-        private void RefreColorsOnButtons()
+        private void RefreshColorsOnButtons()
         {
             bMainBackColor1.BackColor = main.MainBack1;
             bMainBackColor2.BackColor = main.MainBack2;
@@ -147,7 +147,7 @@ namespace CalraLin
         private void bResetColor_Click(object sender, EventArgs e)
         {
             main.DefaultColors();
-            RefreColorsOnButtons();
+            RefreshColorsOnButtons();
         }
 
         private void bNumerics_Click(object sender, EventArgs e)

@@ -47,7 +47,7 @@ namespace HMCurveSpace
         /// <summary>
         /// track state of separators
         /// </summary>
-        bool autoSeperators;
+        bool autoSeparators;
         
         /// <summary>
         /// Use this to access the data of this object
@@ -72,7 +72,7 @@ namespace HMCurveSpace
         /// <summary>
         /// Detect the separators automatically
         /// </summary>
-        public bool AutoSeparator { get => autoSeperators; set => autoSeperators = value; }
+        public bool AutoSeparator { get => autoSeparators; set => autoSeparators = value; }
 
         /// <summary>
         /// Constructor
@@ -84,7 +84,7 @@ namespace HMCurveSpace
             it = new HMCurveItem[0];
             // With auto detection on by default, the ';' and ',' values below only take effect
             // once AutoSeparator is set to false.
-            autoSeperators = true;
+            autoSeparators = true;
             col_sep = ";";
             dec_sep = ",";
             
