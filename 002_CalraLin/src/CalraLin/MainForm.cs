@@ -1222,11 +1222,11 @@ namespace CalraLin
 
                 foreach (string Filter in Filters)
                 {
-                    string[] s0 = Filter.Split(';');
-                    string[] s1 = new string[1] { s0[2] };
-                    if (s0[2].Contains(":"))
+                    string[] fields = Filter.Split(';');
+                    string[] menuPath = new string[1] { fields[2] };
+                    if (fields[2].Contains(":"))
                     {
-                        s1 = s0[2].Split(':');
+                        menuPath = fields[2].Split(':');
 
 
                         // An existing top-level item with the same text is reused, so several DLLs
@@ -1235,7 +1235,7 @@ namespace CalraLin
                         ToolStripMenuItem tsmi = new ToolStripMenuItem();
                         foreach (ToolStripMenuItem item in this.bPlugIn.DropDownItems)
                         {
-                            if (item.Text == s1[0])
+                            if (item.Text == menuPath[0])
                             {
                                 found = true;
                                 tsmi = item;
@@ -1244,23 +1244,23 @@ namespace CalraLin
                         }
                         if (!found)
                         {
-                            tsmi = new ToolStripMenuItem(s1[0]);
+                            tsmi = new ToolStripMenuItem(menuPath[0]);
 
                             this.bPlugIn.DropDownItems.Add(tsmi);
-                            if (s1.Length > 1)
+                            if (menuPath.Length > 1)
                             {
-                                ToolStripMenuItem tsmi2 = new ToolStripMenuItem(s1[1]);
-                                tsmi2.Tag = new string[] { s0[s0.Length - 1], s0[0], file.FullName, s0[1] };
+                                ToolStripMenuItem tsmi2 = new ToolStripMenuItem(menuPath[1]);
+                                tsmi2.Tag = new string[] { fields[fields.Length - 1], fields[0], file.FullName, fields[1] };
                                 tsmi2.Click += new EventHandler(this.Filter_Click);
                                 tsmi.DropDownItems.Add(tsmi2);
                             }
                         }
                         else
                         {
-                            if (s1.Length > 1)
+                            if (menuPath.Length > 1)
                             {
-                                ToolStripMenuItem tsmi2 = new ToolStripMenuItem(s1[1]);
-                                tsmi2.Tag = new string[] { s0[s0.Length - 1], s0[0], file.FullName, s0[1] };
+                                ToolStripMenuItem tsmi2 = new ToolStripMenuItem(menuPath[1]);
+                                tsmi2.Tag = new string[] { fields[fields.Length - 1], fields[0], file.FullName, fields[1] };
                                 tsmi2.Click += new EventHandler(this.Filter_Click);
                                 tsmi.DropDownItems.Add(tsmi2);
                             }
@@ -1472,12 +1472,12 @@ namespace CalraLin
 
         /// <summary>
         /// Reads oscilloscope traces into curves after the oscilloscope's own settings dialog
-        /// returns OK. With multi false the first channel goes into curve 'second'; with multi true
+        /// returns OK. With multi false the first channel goes into curve 'curveNr'; with multi true
         /// each configured channel fills the next curve from index 0, stopping after four curves.
         /// When no oscilloscope is bound or an edit mode is on, the device menu opens instead.
         /// Always returns true.
         /// </summary>
-        private bool DownloadCurve(byte second, bool multi)
+        private bool DownloadCurve(byte curveNr, bool multi)
         {
             System.Drawing.PointF[] pointsOfTrace = new System.Drawing.PointF[0];
             PleaseWaitForm Wait = new PleaseWaitForm();
@@ -1501,7 +1501,7 @@ namespace CalraLin
                         if (!multi)
                         {
                             len = 1;
-                            j = second;
+                            j = curveNr;
                         }
                         else
                         {
@@ -1528,7 +1528,7 @@ namespace CalraLin
                                 }
                                 if (pointsOfTrace.Length > 0)
                                 {
-                                    switch (second)
+                                    switch (curveNr)
                                     {
                                         case 0: myPane.CurveList[j].Clear(); break;
                                         case 1: myPane.CurveList[j].Clear(); break;
@@ -1560,7 +1560,7 @@ namespace CalraLin
                 }
                 // The device stays open only for the transfer; the view is then redrawn in the
                 // current mode and the normal cursor restored.
-                ChangeWindowName(second);
+                ChangeWindowName(curveNr);
                 TStripButton_Device.Text = device.Name;                
                 device.Close();
                 Draw(null);
@@ -1576,13 +1576,13 @@ namespace CalraLin
 
         #region loadOsci
         /// <summary>
-        /// Loads a CSV, WAV or .hmpc file into curves starting at 'second'; each item in the file
+        /// Loads a CSV, WAV or .hmpc file into curves starting at 'firstCurve'; each item in the file
         /// goes to the next curve, wrapping from the fourth back to the first. A curve that already
         /// has points is replaced only after the user confirms, and either answer moves on. For
         /// example a three-item file loaded at index 2 fills indices 2, 3 and 0, named file_1,
         /// file_2 and file_3. Always returns true.
         /// </summary>
-        private bool OpenCSV(byte second)
+        private bool OpenCSV(byte firstCurve)
         {
             OpenFileDialog DlgLoadOsci = new OpenFileDialog();
             DlgLoadOsci.Filter = "CSV Files (*.csv)|*.csv|Wave Files (*.wav)|*.wav|HMP Curve (*.hmpc)|*.hmpc";
@@ -1598,7 +1598,7 @@ namespace CalraLin
                 HMCurve curve = new HMCurve();
                 curve.Open(DlgLoadOsci.FileName);
 
-                byte nr = second;
+                byte nr = firstCurve;
                 byte num = 1;
                 foreach (HMCurveItem item in curve.Item)
                 {
@@ -1665,7 +1665,7 @@ namespace CalraLin
 
 
                 FileInfo DatafileOsci = new FileInfo(DlgLoadOsci.FileName);
-                ChangeWindowName(second);
+                ChangeWindowName(firstCurve);
                 ZGraph.RestoreScale(myPane);
             }
             return true;
@@ -1944,9 +1944,9 @@ namespace CalraLin
         /// Removes all points of the curve and repaints; the curve's name, color and place in the
         /// list stay.
         /// </summary>
-        private void ClearCurve(byte second)
+        private void ClearCurve(byte curveNr)
         {
-            if (second <= 4 && second >= 0) myPane.CurveList[second].Clear();
+            if (curveNr <= 4 && curveNr >= 0) myPane.CurveList[curveNr].Clear();
             ZGraph.Refresh();
         }
 
@@ -2697,14 +2697,14 @@ namespace CalraLin
             int max=e.Data.GetFormats().Length-1;
             for(int i=0;i<=max;i++)
             {
-                string s2 = e.Data.GetFormats()[i];
-                if (s2.Equals("Mivomex_IO_Functions.MivomexIO_Serialport") || s2.Equals("Mivomex_IO_Functions.MivomexIO_Demo") || s2.Equals("Mivomex_IO_Functions.MivomexIO_Ethernet") || s2.Equals("Mivomex_IO_Functions.MivomexIO_GPIB") || s2.Equals("Mivomex_IO_Functions.MivomexIO_USB"))
+                string format = e.Data.GetFormats()[i];
+                if (format.Equals("Mivomex_IO_Functions.MivomexIO_Serialport") || format.Equals("Mivomex_IO_Functions.MivomexIO_Demo") || format.Equals("Mivomex_IO_Functions.MivomexIO_Ethernet") || format.Equals("Mivomex_IO_Functions.MivomexIO_GPIB") || format.Equals("Mivomex_IO_Functions.MivomexIO_USB"))
                 {
-                    MivomexIO test = (MivomexIO)e.Data.GetData(s2);
-                    DeviceType ty = DeviceToEnum.ConvertStringToEnum(test.Name);
+                    MivomexIO io = (MivomexIO)e.Data.GetData(format);
+                    DeviceType deviceType = DeviceToEnum.ConvertStringToEnum(io.Name);
                     foreach (DeviceType t in SuppDevices)
                     {
-                        if (t == ty && !test.IsBusy)
+                        if (t == deviceType && !io.IsBusy)
                         {
                             e.Effect = DragDropEffects.Move;
                         }
@@ -2722,12 +2722,12 @@ namespace CalraLin
             int max = e.Data.GetFormats().Length - 1;
             for (int i = 0; i <= max; i++)
             {
-                string s2 = e.Data.GetFormats()[i];
-                if (s2.Equals("Mivomex_IO_Functions.MivomexIO_Serialport") || s2.Equals("Mivomex_IO_Functions.MivomexIO_Demo") || s2.Equals("Mivomex_IO_Functions.MivomexIO_Ethernet") || s2.Equals("Mivomex_IO_Functions.MivomexIO_GPIB") || s2.Equals("Mivomex_IO_Functions.MivomexIO_USB"))
+                string format = e.Data.GetFormats()[i];
+                if (format.Equals("Mivomex_IO_Functions.MivomexIO_Serialport") || format.Equals("Mivomex_IO_Functions.MivomexIO_Demo") || format.Equals("Mivomex_IO_Functions.MivomexIO_Ethernet") || format.Equals("Mivomex_IO_Functions.MivomexIO_GPIB") || format.Equals("Mivomex_IO_Functions.MivomexIO_USB"))
                 {
                     if (device != null) device.IsBusy = false;
-                    MivomexIO test = (MivomexIO)e.Data.GetData(s2);
-                    device.ChooseDevice(test);
+                    MivomexIO io = (MivomexIO)e.Data.GetData(format);
+                    device.ChooseDevice(io);
                     RefreshDevice();
                     this.Activate();
                 }
@@ -2840,15 +2840,15 @@ namespace CalraLin
             {
                 object[] InitParameters = new object[3];
                 ConstructorInfo[] CInfos = MyType.GetConstructors();
-                ParameterInfo[] diceParameters = CInfos[0].GetParameters();
-                InitParameters = new object[diceParameters.Length];
-                InitParameters = GetParametersForFilter(diceParameters,points);
+                ParameterInfo[] ctorParameters = CInfos[0].GetParameters();
+                InitParameters = new object[ctorParameters.Length];
+                InitParameters = GetParametersForFilter(ctorParameters,points);
                 if (InitParameters != null)
                 {
-                    Form dieObject = Activator.CreateInstance(MyType, InitParameters) as Form;
-                    dieObject.FormClosing += new FormClosingEventHandler(FormPlugIn_FormClosing);
-                    this.PluginForms.Add(dieObject);
-                    dieObject.Show();
+                    Form pluginForm = Activator.CreateInstance(MyType, InitParameters) as Form;
+                    pluginForm.FormClosing += new FormClosingEventHandler(FormPlugIn_FormClosing);
+                    this.PluginForms.Add(pluginForm);
+                    pluginForm.Show();
                 }            
             }
         }
@@ -2869,28 +2869,28 @@ namespace CalraLin
             {
                 object[] InitParameters = new object[3];
                 ConstructorInfo[] CInfos = MyType.GetConstructors();
-                ParameterInfo[] diceParameters = CInfos[0].GetParameters();
-                InitParameters = new object[diceParameters.Length];
-                InitParameters = GetParametersForFilter(diceParameters, points);
+                ParameterInfo[] ctorParameters = CInfos[0].GetParameters();
+                InitParameters = new object[ctorParameters.Length];
+                InitParameters = GetParametersForFilter(ctorParameters, points);
                 if (InitParameters != null)
                 {
-                    UserControl dieObject = Activator.CreateInstance(MyType, InitParameters) as UserControl;
-                    dieObject.Dock = DockStyle.Fill;
-                    dieObject.VisibleChanged += new EventHandler(pluginControl_VisibleChanged);
-                    if (dieObject.MinimumSize.Width != 0)
+                    UserControl pluginControl = Activator.CreateInstance(MyType, InitParameters) as UserControl;
+                    pluginControl.Dock = DockStyle.Fill;
+                    pluginControl.VisibleChanged += new EventHandler(pluginControl_VisibleChanged);
+                    if (pluginControl.MinimumSize.Width != 0)
                     {
                         // Sizes the side panel to the control's minimum width plus one, e.g. a
                         // 1020-pixel container and a 299-pixel minimum give Panel2MinSize 300 and
                         // a splitter at 720. Panel1MinSize is set to the matching width first and
                         // relaxed to 100 afterwards.
-                        this.splitContainer1.Panel1MinSize = this.splitContainer1.Width - (dieObject.MinimumSize.Width+1);
-                        this.splitContainer1.Panel2MinSize = dieObject.MinimumSize.Width+1;
+                        this.splitContainer1.Panel1MinSize = this.splitContainer1.Width - (pluginControl.MinimumSize.Width+1);
+                        this.splitContainer1.Panel2MinSize = pluginControl.MinimumSize.Width+1;
                         this.splitContainer1.SplitterDistance = this.splitContainer1.Width - this.splitContainer1.Panel2MinSize;
                         this.splitContainer1.Panel1MinSize = 100;
                     }
                     splitContainer1.Panel2Collapsed = false;
                     splitContainer1.Panel2.Controls.Clear();
-                    splitContainer1.Panel2.Controls.Add(dieObject);
+                    splitContainer1.Panel2.Controls.Add(pluginControl);
                 }
             }
         }

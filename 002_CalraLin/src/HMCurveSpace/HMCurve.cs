@@ -26,7 +26,7 @@ namespace HMCurveSpace
         /// <summary>
         /// The Data of this curve
         /// </summary>
-        HMCurveItem[] it;
+        HMCurveItem[] curveItems;
         /// <summary>
         /// Format of this object - where did it comes from on disk?
         /// </summary>
@@ -52,7 +52,7 @@ namespace HMCurveSpace
         /// <summary>
         /// Use this to access the data of this object
         /// </summary>
-        public HMCurveItem[] Item { get => it; set => it = value; }
+        public HMCurveItem[] Item { get => curveItems; set => curveItems = value; }
         /// <summary>
         /// Format of the file the curve was read from
         /// </summary>
@@ -81,7 +81,7 @@ namespace HMCurveSpace
         {
             // Starting with an empty array rather than null lets Open's final loop run even when
             // the extension matches no reader and Item is left untouched.
-            it = new HMCurveItem[0];
+            curveItems = new HMCurveItem[0];
             // With auto detection on by default, the ';' and ',' values below only take effect
             // once AutoSeparator is set to false.
             autoSeparators = true;
@@ -240,9 +240,9 @@ namespace HMCurveSpace
                 items[i] = new HMCurveItem();
             }
 
-            for (int size = 0; size < frameCount; size++)
+            for (int frame = 0; frame < frameCount; frame++)
             {
-                for (int numChans = 0; numChans < items.Length; numChans++)
+                for (int channel = 0; channel < items.Length; channel++)
                 {
                     // Bytes per sample is the frame size divided by the channel count, using
                     // integer division. BlockAlign 4 with two channels gives 2 and reads Int16;
@@ -251,18 +251,18 @@ namespace HMCurveSpace
                     {
                         case 2:
                             // Samples are stored as raw integers, with no scaling to a range.
-                            items[numChans].Y.Add(fs.ReadInt16());
+                            items[channel].Y.Add(fs.ReadInt16());
                             break;
                         case 4:
-                            items[numChans].Y.Add(fs.ReadInt32());
+                            items[channel].Y.Add(fs.ReadInt32());
                             break;
                         default:
-                            items[numChans].Y.Add(double.NaN);
+                            items[channel].Y.Add(double.NaN);
                             break;
                     }
                     // All channels share the frame index as X because each frame holds one
                     // interleaved sample per channel.
-                    items[numChans].X.Add(size);
+                    items[channel].X.Add(frame);
                 }
             }
 
