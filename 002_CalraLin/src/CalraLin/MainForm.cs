@@ -241,7 +241,7 @@ namespace CalraLin
         /// Backing field for the display mode. The initializer bypasses the setter, so at startup
         /// the checked button comes from the designer, where the interpolated button is checked.
         /// </summary>
-        private SellaTraControlSpace.InterpolationType _interpolationArt = SellaTraControlSpace.InterpolationType.Curve;
+        private InterpolationType _interpolationArt = InterpolationType.Curve;
         /// <summary>
         /// Display mode as an integer; the toolbar handlers use 0 for Real, 1 for interpolated and
         /// 2 for points. Setting it re-checks the matching button and redraws, so it must not be
@@ -252,7 +252,7 @@ namespace CalraLin
             get { return (int)_interpolationArt; }
             set
             {
-                _interpolationArt = (SellaTraControlSpace.InterpolationType)value;
+                _interpolationArt = (InterpolationType)value;
                 SetInterpolation(_interpolationArt);
             }
         }  
@@ -446,10 +446,10 @@ namespace CalraLin
                 {
                     // Five strings in fixed order: screenshots folder, arbitrary-curve XML folder,
                     // curve folder, oscilloscope XML folder, language.
-                    System.IO.Stream stream = File.OpenRead(SettingsPathGlobal + "Global.set");
+                    Stream stream = File.OpenRead(SettingsPathGlobal + "Global.set");
                     if (stream != null)
                     {
-                        System.Runtime.Serialization.Formatters.Binary.BinaryFormatter ser = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        BinaryFormatter ser = new BinaryFormatter();
                         
                         Screenshots = (string)ser.Deserialize(stream);
                         string XmlFilesArb = (string)ser.Deserialize(stream);
@@ -508,7 +508,7 @@ namespace CalraLin
                             Point loc = (Point)ser.Deserialize(stream);
                             if (Obj != null)
                             {
-                                Obj.Location = new Point(loc.X, loc.Y);
+                                Obj.Location = loc;
                                 this.toolStripContainer1.BottomToolStripPanel.Controls.Add(Obj);
                             }
 
@@ -523,7 +523,7 @@ namespace CalraLin
                             Point loc = (Point)ser.Deserialize(stream);
                             if (Obj != null)
                             {
-                                Obj.Location = new Point(loc.X, loc.Y);
+                                Obj.Location = loc;
                                 this.toolStripContainer1.TopToolStripPanel.Controls.Add(Obj);
                             }
                         }
@@ -802,8 +802,7 @@ namespace CalraLin
         /// </summary>
         private void MainForm_Load(object sender, EventArgs e)
         {
-            System.Drawing.Icon icon = System.Drawing.Icon.FromHandle(Resources.MainIcon32.GetHicon());
-            Icon = icon;
+            Icon = System.Drawing.Icon.FromHandle(Resources.MainIcon32.GetHicon());
             RefreshColor();
         }
         /// <summary>
@@ -1343,21 +1342,21 @@ namespace CalraLin
         /// Makes the three view buttons behave as a radio group and then redraws; Draw reads the
         /// Checked states set here.
         /// </summary>
-        public void SetInterpolation(SellaTraControlSpace.InterpolationType t)
+        public void SetInterpolation(InterpolationType t)
         {
             switch (t)
             {
-                case SellaTraControlSpace.InterpolationType.Real:
+                case InterpolationType.Real:
                     TStripButton_Inter.Checked = false;
                     TStripButton_Punkte.Checked = false;
                     TStripButton_Real.Checked = true;
                     break;
-                case SellaTraControlSpace.InterpolationType.Poins:
+                case InterpolationType.Poins:
                     TStripButton_Real.Checked = false;
                     TStripButton_Inter.Checked = false;
                     TStripButton_Punkte.Checked = true;
                     break;
-                case SellaTraControlSpace.InterpolationType.Curve:
+                case InterpolationType.Curve:
                     TStripButton_Real.Checked = false;
                     TStripButton_Punkte.Checked = false;
                     TStripButton_Inter.Checked = true;
@@ -1655,7 +1654,7 @@ namespace CalraLin
                             if (curve.Item.Length > 1) SetNameCurve(curve.FileName + "_" + num, nr);
                             else SetNameCurve(curve.FileName, nr);
                             // Curves loaded from .hmpc are tagged 1 afterwards.
-                            if (curve.Format == HMCurve.FileFormat.HMPC) myPane.CurveList[nr].Tag = (object)1;//Voltage
+                            if (curve.Format == HMCurve.FileFormat.HMPC) myPane.CurveList[nr].Tag = 1;//Voltage
                             nr++; num++;
                             break;
                         case DialogResult.No: nr++; num++; break;
@@ -1664,7 +1663,6 @@ namespace CalraLin
 
 
 
-                FileInfo DatafileOsci = new FileInfo(DlgLoadOsci.FileName);
                 ChangeWindowName(firstCurve);
                 ZGraph.RestoreScale(myPane);
             }
@@ -1681,8 +1679,7 @@ namespace CalraLin
         private string Point2Comma( string s)
         {
             string str = "";
-            string n = s;
-            foreach(char c in n)
+            foreach(char c in s)
             {
                 if (c == '.') str += ',';
                 else str += c;
@@ -1696,8 +1693,7 @@ namespace CalraLin
         private string Comma2Point(string s)
         {
             string str = "";
-            string n = s;
-            foreach (char c in n)
+            foreach (char c in s)
             {
                 if (c == ',') str += '.';
                 else str += c;
@@ -2115,15 +2111,12 @@ namespace CalraLin
                 if (AddPointMode && me.Button == MouseButtons.Left)
                 {
                     double x, y;
-                    int toolStripContainer = 0;
 
                     // The mouse position is taken in form client coordinates and shifted up by the
                     // top tool strip panel's height, because the graph sits directly below that
                     // panel.
                     System.Drawing.Point ptMouseClient = PointToClient(Control.MousePosition);
-                    ptMouseClient.X = ptMouseClient.X;
-                    toolStripContainer = toolStripContainer1.TopToolStripPanel.Height;
-                    ptMouseClient.Y = ptMouseClient.Y - toolStripContainer;
+                    ptMouseClient.Y = ptMouseClient.Y - toolStripContainer1.TopToolStripPanel.Height;
 
                     // Converts pixels to axis values; the new point is appended and is sorted into
                     // place when add mode ends.
@@ -2414,7 +2407,7 @@ namespace CalraLin
                         if (curve4State) nr = 3;
             
             SetNameCurve(TextCurveName.Text, nr);
-            ChangeWindowName((byte)nr);
+            ChangeWindowName(nr);
         }
 
         /// <summary>
@@ -2766,8 +2759,7 @@ namespace CalraLin
                 }
             }
 
-            Exception e = new Exception("method/class not found");
-            throw e;
+            throw new Exception("method/class not found");
 
         }
         /// <summary>
@@ -2817,7 +2809,7 @@ namespace CalraLin
                     object[] parameters = GetParametersForFilter(plist,points);
                     if (parameters != null)
                     {
-                        object result = MyMethod.Invoke(null, parameters);
+                        MyMethod.Invoke(null, parameters);
                         this.ZGraph.RestoreScale(myPane);
                     }
                 }
@@ -2838,11 +2830,9 @@ namespace CalraLin
 
             if (MyType != null)
             {
-                object[] InitParameters = new object[3];
                 ConstructorInfo[] CInfos = MyType.GetConstructors();
                 ParameterInfo[] ctorParameters = CInfos[0].GetParameters();
-                InitParameters = new object[ctorParameters.Length];
-                InitParameters = GetParametersForFilter(ctorParameters,points);
+                object[] InitParameters = GetParametersForFilter(ctorParameters,points);
                 if (InitParameters != null)
                 {
                     Form pluginForm = Activator.CreateInstance(MyType, InitParameters) as Form;
@@ -2867,11 +2857,9 @@ namespace CalraLin
 
             if (MyType != null)
             {
-                object[] InitParameters = new object[3];
                 ConstructorInfo[] CInfos = MyType.GetConstructors();
                 ParameterInfo[] ctorParameters = CInfos[0].GetParameters();
-                InitParameters = new object[ctorParameters.Length];
-                InitParameters = GetParametersForFilter(ctorParameters, points);
+                object[] InitParameters = GetParametersForFilter(ctorParameters, points);
                 if (InitParameters != null)
                 {
                     UserControl pluginControl = Activator.CreateInstance(MyType, InitParameters) as UserControl;

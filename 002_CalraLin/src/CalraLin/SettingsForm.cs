@@ -12,7 +12,7 @@ namespace CalraLin
 
         Color sColor1, sColor2, sColor3, sColor4, sColorFill1, sColorFill2, sColorGrid, sMainBack1, sMainBack2, sNumerics;
 
-        System.Resources.ResourceManager rm = null;
+        ResourceManager rm = null;
         public SettingsForm(MainForm mainform,ResourceManager r)
         {
             InitializeComponent();

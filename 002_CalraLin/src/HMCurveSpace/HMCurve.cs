@@ -124,7 +124,7 @@ namespace HMCurveSpace
                 {
                     // Reading stops at the first line lacking the separator, such as a blank line,
                     // and anything after it is ignored.
-                    if(!line.Contains(sep.ToString()))
+                    if(!line.Contains(sep))
                     {
                         break;
                     }
@@ -299,7 +299,7 @@ namespace HMCurveSpace
             {
                 while ((line = fs.ReadLine()) != null)
                 {
-                    if(!line.Contains(sep.ToString()))
+                    if(!line.Contains(sep))
                     {
                         break;
                     }
@@ -355,7 +355,6 @@ namespace HMCurveSpace
         {
             // The result is false only for a missing file. Every other path, including an unknown
             // extension, returns true.
-            bool return_value = true;
             if (!File.Exists(file))
                 return false;
 
@@ -396,7 +395,7 @@ namespace HMCurveSpace
 
 
 
-            return return_value;
+            return true;
         }
 
         /// <summary>
