@@ -2736,15 +2736,15 @@ namespace CalraLin
         /// calls the method with no arguments. The result is cast to string[], and a missing class
         /// or method throws.
         /// </summary>
-        private string[] LoadDllMethod(string title_class, string title_void, string path, object[] parameters)
+        private string[] LoadDllMethod(string className, string methodName, string path, object[] parameters)
         {
             Assembly MyAssembly = Assembly.LoadFile(path);
-            Type MyType = MyAssembly.GetType(title_class);
+            Type MyType = MyAssembly.GetType(className);
 
             if (MyType != null)
             {
 
-                MethodInfo MyMethod = MyType.GetMethod(title_void);
+                MethodInfo MyMethod = MyType.GetMethod(methodName);
 
                 if (MyMethod != null)
                 {
@@ -2767,13 +2767,13 @@ namespace CalraLin
         /// it is non-empty; otherwise, or when the class or method is missing, an empty array is
         /// returned.
         /// </summary>
-        private string[] LoadDllMethod(string title_class, string title_void, Assembly MyAssembly, string parameters)
+        private string[] LoadDllMethod(string className, string methodName, Assembly MyAssembly, string parameters)
         {
-             Type MyType = MyAssembly.GetType(title_class);
+             Type MyType = MyAssembly.GetType(className);
 
             if (MyType != null)
             {
-                MethodInfo MyMethod = MyType.GetMethod(title_void);
+                MethodInfo MyMethod = MyType.GetMethod(methodName);
 
                 if (MyMethod != null)
                 {
@@ -2794,14 +2794,14 @@ namespace CalraLin
         /// return value is ignored and the scale is reset afterwards. If any parameter type is
         /// unknown, nothing runs.
         /// </summary>
-        private void LoadDllFilterMethod(string title_class, string title_void, string path, IPointList points)
+        private void LoadDllFilterMethod(string className, string methodName, string path, IPointList points)
         {
             Assembly MyAssembly = Assembly.LoadFile(path);
-            Type MyType = MyAssembly.GetType(title_class);
+            Type MyType = MyAssembly.GetType(className);
 
             if (MyType != null)
             {
-                MethodInfo MyMethod = MyType.GetMethod(title_void);
+                MethodInfo MyMethod = MyType.GetMethod(methodName);
 
                 if (MyMethod != null)
                 {
@@ -2823,10 +2823,10 @@ namespace CalraLin
         /// GetParametersForFilter, and tracks it in PluginForms until it closes. Unknown parameter
         /// types mean no form is created.
         /// </summary>
-        private void LoadDllFilterForm(string title_class, string title_void, string path, IPointList points)
+        private void LoadDllFilterForm(string className, string methodName, string path, IPointList points)
         {
             Assembly MyAssembly = Assembly.LoadFile(path);
-            Type MyType = MyAssembly.GetType(title_class);
+            Type MyType = MyAssembly.GetType(className);
 
             if (MyType != null)
             {
@@ -2850,10 +2850,10 @@ namespace CalraLin
         /// Creates a plug-in control the same way and docks it in the right-hand split panel,
         /// replacing any control already there.
         /// </summary>
-        private void LoadDllFilterUserControl(string title_class, string title_void, string path, IPointList points)
+        private void LoadDllFilterUserControl(string className, string methodName, string path, IPointList points)
         {
             Assembly MyAssembly = Assembly.LoadFile(path);
-            Type MyType = MyAssembly.GetType(title_class);
+            Type MyType = MyAssembly.GetType(className);
 
             if (MyType != null)
             {
