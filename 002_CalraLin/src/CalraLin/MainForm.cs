@@ -166,11 +166,11 @@ namespace CalraLin
 
         #region Formatierung
         /// <summary>
-        /// Fonts handed to the pane in CreateChart; DefaulFonts rebuilds them just before that, so
+        /// Fonts handed to the pane in CreateChart; DefaultFonts rebuilds them just before that, so
         /// these initial sizes are replaced at startup.
         /// </summary>
-        public FontSpec XNummericsFont = new FontSpec("Arial", 12f, Color.Black, false, false, false);
-        public FontSpec YNummericsFont = new FontSpec("Arial", 12f, Color.Black, false, false, false);
+        public FontSpec XNumericsFont = new FontSpec("Arial", 12f, Color.Black, false, false, false);
+        public FontSpec YNumericsFont = new FontSpec("Arial", 12f, Color.Black, false, false, false);
         public FontSpec XAxisFont = new FontSpec("Arial", 13f, Color.Black, false, false, false);
         public FontSpec YAxisFont = new FontSpec("Arial", 13f, Color.Black, false, false, false);
         public FontSpec LegendFont = new FontSpec("Arial", 14f, Color.Black, false, false, false);
@@ -241,7 +241,7 @@ namespace CalraLin
         /// Backing field for the display mode. The initializer bypasses the setter, so at startup
         /// the checked button comes from the designer, where the interpolated button is checked.
         /// </summary>
-        private SellaTraControlSpace.InterpolationType _interpolatiosArt = SellaTraControlSpace.InterpolationType.Curve;
+        private InterpolationType _interpolationArt = InterpolationType.Curve;
         /// <summary>
         /// Display mode as an integer; the toolbar handlers use 0 for Real, 1 for interpolated and
         /// 2 for points. Setting it re-checks the matching button and redraws, so it must not be
@@ -249,11 +249,11 @@ namespace CalraLin
         /// </summary>
         public int InterpolationArt
         {
-            get { return (int)_interpolatiosArt; }
+            get { return (int)_interpolationArt; }
             set
             {
-                _interpolatiosArt = (SellaTraControlSpace.InterpolationType)value;
-                SetInterpolation(_interpolatiosArt);
+                _interpolationArt = (InterpolationType)value;
+                SetInterpolation(_interpolationArt);
             }
         }  
 
@@ -446,10 +446,10 @@ namespace CalraLin
                 {
                     // Five strings in fixed order: screenshots folder, arbitrary-curve XML folder,
                     // curve folder, oscilloscope XML folder, language.
-                    System.IO.Stream stream = File.OpenRead(SettingsPathGlobal + "Global.set");
+                    Stream stream = File.OpenRead(SettingsPathGlobal + "Global.set");
                     if (stream != null)
                     {
-                        System.Runtime.Serialization.Formatters.Binary.BinaryFormatter ser = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        BinaryFormatter ser = new BinaryFormatter();
                         
                         Screenshots = (string)ser.Deserialize(stream);
                         string XmlFilesArb = (string)ser.Deserialize(stream);
@@ -508,7 +508,7 @@ namespace CalraLin
                             Point loc = (Point)ser.Deserialize(stream);
                             if (Obj != null)
                             {
-                                Obj.Location = new Point(loc.X, loc.Y);
+                                Obj.Location = loc;
                                 this.toolStripContainer1.BottomToolStripPanel.Controls.Add(Obj);
                             }
 
@@ -523,7 +523,7 @@ namespace CalraLin
                             Point loc = (Point)ser.Deserialize(stream);
                             if (Obj != null)
                             {
-                                Obj.Location = new Point(loc.X, loc.Y);
+                                Obj.Location = loc;
                                 this.toolStripContainer1.TopToolStripPanel.Controls.Add(Obj);
                             }
                         }
@@ -802,8 +802,7 @@ namespace CalraLin
         /// </summary>
         private void MainForm_Load(object sender, EventArgs e)
         {
-            System.Drawing.Icon icon = System.Drawing.Icon.FromHandle(Resources.MainIcon32.GetHicon());
-            Icon = icon;
+            Icon = System.Drawing.Icon.FromHandle(Resources.MainIcon32.GetHicon());
             RefreshColor();
         }
         /// <summary>
@@ -852,10 +851,10 @@ namespace CalraLin
         /// 18-point legend, all without border or fill. The Y-axis title gets an angle of 180
         /// degrees and the Y scale numbers an angle of 90 degrees.
         /// </summary>
-        public void DefaulFonts()
+        public void DefaultFonts()
         {
-            XNummericsFont = new FontSpec("Arial", 14f, Color.Black, false, false, false);
-            YNummericsFont = new FontSpec("Arial", 14f, Color.Black, false, false, false);
+            XNumericsFont = new FontSpec("Arial", 14f, Color.Black, false, false, false);
+            YNumericsFont = new FontSpec("Arial", 14f, Color.Black, false, false, false);
             XAxisFont = new FontSpec("Arial", 16f, Color.Black, true, false, false);
             YAxisFont = new FontSpec("Arial", 16f, Color.Black, true, false, false);
             LegendFont = new FontSpec("Arial", 18f, Color.Black, false, false, false);
@@ -865,20 +864,20 @@ namespace CalraLin
             XAxisFont.Fill.IsVisible = false;
             XAxisFont.FontColor = Numerics;
 
-            XNummericsFont.Angle = 0f;
-            XNummericsFont.Border = new Border(false, Color.Black, 1f);
-            XNummericsFont.Fill.IsVisible = false;
-            XNummericsFont.FontColor = Numerics;
+            XNumericsFont.Angle = 0f;
+            XNumericsFont.Border = new Border(false, Color.Black, 1f);
+            XNumericsFont.Fill.IsVisible = false;
+            XNumericsFont.FontColor = Numerics;
 
             YAxisFont.Angle = 180f;
             YAxisFont.Border = new Border(false, Color.Black, 1f);
             YAxisFont.Fill.IsVisible = false;
-            XNummericsFont.FontColor = Numerics;
+            XNumericsFont.FontColor = Numerics;
 
-            YNummericsFont.Angle = 90f;
-            YNummericsFont.Border = new Border(false, Color.Black, 1f);
-            YNummericsFont.Fill.IsVisible = false;
-            YNummericsFont.FontColor = Numerics;
+            YNumericsFont.Angle = 90f;
+            YNumericsFont.Border = new Border(false, Color.Black, 1f);
+            YNumericsFont.Fill.IsVisible = false;
+            YNumericsFont.FontColor = Numerics;
 
             LegendFont.Angle = 0f;
             LegendFont.Border = new Border(false, Color.Black, 1f);
@@ -1143,13 +1142,13 @@ namespace CalraLin
         /// </summary>
         public void CreateChart(ZedGraphControl zgc)
         {
-            DefaulFonts();
+            DefaultFonts();
             myPane = zgc.GraphPane;
 
             myPane.XAxis.Title.FontSpec = XAxisFont;
-            myPane.XAxis.Scale.FontSpec = XNummericsFont;
+            myPane.XAxis.Scale.FontSpec = XNumericsFont;
             myPane.YAxis.Title.FontSpec = YAxisFont;
-            myPane.YAxis.Scale.FontSpec = YNummericsFont;
+            myPane.YAxis.Scale.FontSpec = YNumericsFont;
             myPane.Legend.FontSpec = LegendFont;
             myPane.YAxis.Color = ColorGrid;
             myPane.YAxis.MajorGrid.Color = ColorGrid;
@@ -1218,15 +1217,15 @@ namespace CalraLin
             DirectoryInfo dir = new DirectoryInfo(PlugIn);
             foreach (FileInfo file in dir.GetFiles("*.dll",SearchOption.TopDirectoryOnly))
             {               
-                 string[] Filters = GetFiltersFomrDLL(file.FullName);
+                 string[] Filters = GetFiltersFromDLL(file.FullName);
 
                 foreach (string Filter in Filters)
                 {
-                    string[] s0 = Filter.Split(';');
-                    string[] s1 = new string[1] { s0[2] };
-                    if (s0[2].Contains(":"))
+                    string[] fields = Filter.Split(';');
+                    string[] menuPath = new string[1] { fields[2] };
+                    if (fields[2].Contains(":"))
                     {
-                        s1 = s0[2].Split(':');
+                        menuPath = fields[2].Split(':');
 
 
                         // An existing top-level item with the same text is reused, so several DLLs
@@ -1235,7 +1234,7 @@ namespace CalraLin
                         ToolStripMenuItem tsmi = new ToolStripMenuItem();
                         foreach (ToolStripMenuItem item in this.bPlugIn.DropDownItems)
                         {
-                            if (item.Text == s1[0])
+                            if (item.Text == menuPath[0])
                             {
                                 found = true;
                                 tsmi = item;
@@ -1244,23 +1243,23 @@ namespace CalraLin
                         }
                         if (!found)
                         {
-                            tsmi = new ToolStripMenuItem(s1[0]);
+                            tsmi = new ToolStripMenuItem(menuPath[0]);
 
                             this.bPlugIn.DropDownItems.Add(tsmi);
-                            if (s1.Length > 1)
+                            if (menuPath.Length > 1)
                             {
-                                ToolStripMenuItem tsmi2 = new ToolStripMenuItem(s1[1]);
-                                tsmi2.Tag = new string[] { s0[s0.Length - 1], s0[0], file.FullName, s0[1] };
+                                ToolStripMenuItem tsmi2 = new ToolStripMenuItem(menuPath[1]);
+                                tsmi2.Tag = new string[] { fields[fields.Length - 1], fields[0], file.FullName, fields[1] };
                                 tsmi2.Click += new EventHandler(this.Filter_Click);
                                 tsmi.DropDownItems.Add(tsmi2);
                             }
                         }
                         else
                         {
-                            if (s1.Length > 1)
+                            if (menuPath.Length > 1)
                             {
-                                ToolStripMenuItem tsmi2 = new ToolStripMenuItem(s1[1]);
-                                tsmi2.Tag = new string[] { s0[s0.Length - 1], s0[0], file.FullName, s0[1] };
+                                ToolStripMenuItem tsmi2 = new ToolStripMenuItem(menuPath[1]);
+                                tsmi2.Tag = new string[] { fields[fields.Length - 1], fields[0], file.FullName, fields[1] };
                                 tsmi2.Click += new EventHandler(this.Filter_Click);
                                 tsmi.DropDownItems.Add(tsmi2);
                             }
@@ -1276,7 +1275,7 @@ namespace CalraLin
         /// names the class the menu creates, e.g. 'HMFPlugin;Form;Test:Create curve for HMF;HMF'
         /// becomes '...;HMF;HMFilters.HMFPlugin'.
         /// </summary>
-        private string[] GetFiltersFomrDLL(string path)
+        private string[] GetFiltersFromDLL(string path)
         {
             List<string> filters = new List<string>();
             Assembly MyAssembly = Assembly.LoadFile(path);
@@ -1343,21 +1342,21 @@ namespace CalraLin
         /// Makes the three view buttons behave as a radio group and then redraws; Draw reads the
         /// Checked states set here.
         /// </summary>
-        public void SetInterpolation(SellaTraControlSpace.InterpolationType t)
+        public void SetInterpolation(InterpolationType t)
         {
             switch (t)
             {
-                case SellaTraControlSpace.InterpolationType.Real:
+                case InterpolationType.Real:
                     TStripButton_Inter.Checked = false;
                     TStripButton_Punkte.Checked = false;
                     TStripButton_Real.Checked = true;
                     break;
-                case SellaTraControlSpace.InterpolationType.Poins:
+                case InterpolationType.Poins:
                     TStripButton_Real.Checked = false;
                     TStripButton_Inter.Checked = false;
                     TStripButton_Punkte.Checked = true;
                     break;
-                case SellaTraControlSpace.InterpolationType.Curve:
+                case InterpolationType.Curve:
                     TStripButton_Real.Checked = false;
                     TStripButton_Punkte.Checked = false;
                     TStripButton_Inter.Checked = true;
@@ -1406,7 +1405,7 @@ namespace CalraLin
         /// <summary>
         /// Keeps vertical point dragging in the graph in step with the Y menu check.
         /// </summary>
-        private void Context_YAchse_Click_1(object sender, EventArgs e)
+        private void Context_YAchse_Click(object sender, EventArgs e)
         {
             ZGraph.IsEnableVEdit = Context_YAchse.Checked;
         }
@@ -1415,7 +1414,7 @@ namespace CalraLin
         /// Horizontal point dragging follows the X check; while it is on, ZGraph_PointEditEvent
         /// re-sorts the curve after each drag.
         /// </summary>
-        private void Context_XAchse_Click_1(object sender, EventArgs e)
+        private void Context_XAchse_Click(object sender, EventArgs e)
         {
             ZGraph.IsEnableHEdit = Context_XAchse.Checked;
         }
@@ -1472,12 +1471,12 @@ namespace CalraLin
 
         /// <summary>
         /// Reads oscilloscope traces into curves after the oscilloscope's own settings dialog
-        /// returns OK. With multi false the first channel goes into curve 'second'; with multi true
+        /// returns OK. With multi false the first channel goes into curve 'curveNr'; with multi true
         /// each configured channel fills the next curve from index 0, stopping after four curves.
         /// When no oscilloscope is bound or an edit mode is on, the device menu opens instead.
         /// Always returns true.
         /// </summary>
-        private bool DownloadCurve(byte second, bool multi)
+        private bool DownloadCurve(byte curveNr, bool multi)
         {
             System.Drawing.PointF[] pointsOfTrace = new System.Drawing.PointF[0];
             PleaseWaitForm Wait = new PleaseWaitForm();
@@ -1501,7 +1500,7 @@ namespace CalraLin
                         if (!multi)
                         {
                             len = 1;
-                            j = second;
+                            j = curveNr;
                         }
                         else
                         {
@@ -1528,7 +1527,7 @@ namespace CalraLin
                                 }
                                 if (pointsOfTrace.Length > 0)
                                 {
-                                    switch (second)
+                                    switch (curveNr)
                                     {
                                         case 0: myPane.CurveList[j].Clear(); break;
                                         case 1: myPane.CurveList[j].Clear(); break;
@@ -1560,7 +1559,7 @@ namespace CalraLin
                 }
                 // The device stays open only for the transfer; the view is then redrawn in the
                 // current mode and the normal cursor restored.
-                ChangeWindowName(second);
+                ChangeWindowName(curveNr);
                 TStripButton_Device.Text = device.Name;                
                 device.Close();
                 Draw(null);
@@ -1576,13 +1575,13 @@ namespace CalraLin
 
         #region loadOsci
         /// <summary>
-        /// Loads a CSV, WAV or .hmpc file into curves starting at 'second'; each item in the file
+        /// Loads a CSV, WAV or .hmpc file into curves starting at 'firstCurve'; each item in the file
         /// goes to the next curve, wrapping from the fourth back to the first. A curve that already
         /// has points is replaced only after the user confirms, and either answer moves on. For
         /// example a three-item file loaded at index 2 fills indices 2, 3 and 0, named file_1,
         /// file_2 and file_3. Always returns true.
         /// </summary>
-        private bool OpenCSV(byte second)
+        private bool OpenCSV(byte firstCurve)
         {
             OpenFileDialog DlgLoadOsci = new OpenFileDialog();
             DlgLoadOsci.Filter = "CSV Files (*.csv)|*.csv|Wave Files (*.wav)|*.wav|HMP Curve (*.hmpc)|*.hmpc";
@@ -1598,7 +1597,7 @@ namespace CalraLin
                 HMCurve curve = new HMCurve();
                 curve.Open(DlgLoadOsci.FileName);
 
-                byte nr = second;
+                byte nr = firstCurve;
                 byte num = 1;
                 foreach (HMCurveItem item in curve.Item)
                 {
@@ -1655,7 +1654,7 @@ namespace CalraLin
                             if (curve.Item.Length > 1) SetNameCurve(curve.FileName + "_" + num, nr);
                             else SetNameCurve(curve.FileName, nr);
                             // Curves loaded from .hmpc are tagged 1 afterwards.
-                            if (curve.Format == HMCurve.FileFormat.HMPC) myPane.CurveList[nr].Tag = (object)1;//Voltage
+                            if (curve.Format == HMCurve.FileFormat.HMPC) myPane.CurveList[nr].Tag = 1;//Voltage
                             nr++; num++;
                             break;
                         case DialogResult.No: nr++; num++; break;
@@ -1664,8 +1663,7 @@ namespace CalraLin
 
 
 
-                FileInfo DatafileOsci = new FileInfo(DlgLoadOsci.FileName);
-                ChangeWindowName(second);
+                ChangeWindowName(firstCurve);
                 ZGraph.RestoreScale(myPane);
             }
             return true;
@@ -1681,8 +1679,7 @@ namespace CalraLin
         private string Point2Comma( string s)
         {
             string str = "";
-            string n = s;
-            foreach(char c in n)
+            foreach(char c in s)
             {
                 if (c == '.') str += ',';
                 else str += c;
@@ -1696,8 +1693,7 @@ namespace CalraLin
         private string Comma2Point(string s)
         {
             string str = "";
-            string n = s;
-            foreach (char c in n)
+            foreach (char c in s)
             {
                 if (c == ',') str += '.';
                 else str += c;
@@ -1929,7 +1925,7 @@ namespace CalraLin
         /// <summary>
         /// Clears the selected curve.
         /// </summary>
-        private void clearToolStripMenuItem_Click(object sender, EventArgs e)
+        private void bClearCurve_Click(object sender, EventArgs e)
         {
             if (curve1State) ClearCurve(0);
             else
@@ -1944,9 +1940,9 @@ namespace CalraLin
         /// Removes all points of the curve and repaints; the curve's name, color and place in the
         /// list stay.
         /// </summary>
-        private void ClearCurve(byte second)
+        private void ClearCurve(byte curveNr)
         {
-            if (second <= 4 && second >= 0) myPane.CurveList[second].Clear();
+            if (curveNr <= 4 && curveNr >= 0) myPane.CurveList[curveNr].Clear();
             ZGraph.Refresh();
         }
 
@@ -2115,15 +2111,12 @@ namespace CalraLin
                 if (AddPointMode && me.Button == MouseButtons.Left)
                 {
                     double x, y;
-                    int toolStripContainer = 0;
 
                     // The mouse position is taken in form client coordinates and shifted up by the
                     // top tool strip panel's height, because the graph sits directly below that
                     // panel.
                     System.Drawing.Point ptMouseClient = PointToClient(Control.MousePosition);
-                    ptMouseClient.X = ptMouseClient.X;
-                    toolStripContainer = toolStripContainer1.TopToolStripPanel.Height;
-                    ptMouseClient.Y = ptMouseClient.Y - toolStripContainer;
+                    ptMouseClient.Y = ptMouseClient.Y - toolStripContainer1.TopToolStripPanel.Height;
 
                     // Converts pixels to axis values; the new point is appended and is sorted into
                     // place when add mode ends.
@@ -2270,22 +2263,22 @@ namespace CalraLin
         /// <summary>
         /// The drop-down items import into a fixed curve, whatever curve is selected.
         /// </summary>
-        private void curve1ToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void curve1CSVImport_Click(object sender, EventArgs e)
         {
             OpenCSV(0);
         }
 
-        private void curve2ToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void curve2CSVImport_Click(object sender, EventArgs e)
         {
             OpenCSV(1);
         }
 
-        private void curve3ToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void curve3CSVImport_Click(object sender, EventArgs e)
         {
             OpenCSV(2);
         }
 
-        private void curve4ToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void curve4CSVImport_Click(object sender, EventArgs e)
         {
             OpenCSV(3);
         }
@@ -2414,13 +2407,13 @@ namespace CalraLin
                         if (curve4State) nr = 3;
             
             SetNameCurve(TextCurveName.Text, nr);
-            ChangeWindowName((byte)nr);
+            ChangeWindowName(nr);
         }
 
         /// <summary>
         /// Shows or hides the selected curve according to the menu check.
         /// </summary>
-        private void showToolStripMenuItem_Click(object sender, EventArgs e)
+        private void bShowCurve_Click(object sender, EventArgs e)
         {
             byte nr = 0;
             if (curve1State) nr = 0;
@@ -2460,22 +2453,22 @@ namespace CalraLin
 
 
 
-        private void curve1ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void curve1Upload_Click(object sender, EventArgs e)
         {
             UploadCurve(0, true);
         }
 
-        private void curve2ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void curve2Upload_Click(object sender, EventArgs e)
         {
             UploadCurve(1, true);
         }
 
-        private void curve3ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void curve3Upload_Click(object sender, EventArgs e)
         {
             UploadCurve(2, true);
         }
 
-        private void curve4ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void curve4Upload_Click(object sender, EventArgs e)
         {
             UploadCurve(3, true);
         }
@@ -2619,7 +2612,7 @@ namespace CalraLin
         /// Opens the point editor on the selected curve at point 0, closing any editor that is
         /// already open.
         /// </summary>
-        private void toolStripButton_PointEditor_Click(object sender, EventArgs e)
+        private void TStripButton_PointEditor_Click(object sender, EventArgs e)
         {
             if (PointEditor != null) PointEditor.Close();
             if (curve1State)
@@ -2697,14 +2690,14 @@ namespace CalraLin
             int max=e.Data.GetFormats().Length-1;
             for(int i=0;i<=max;i++)
             {
-                string s2 = e.Data.GetFormats()[i];
-                if (s2.Equals("Mivomex_IO_Functions.MivomexIO_Serialport") || s2.Equals("Mivomex_IO_Functions.MivomexIO_Demo") || s2.Equals("Mivomex_IO_Functions.MivomexIO_Ethernet") || s2.Equals("Mivomex_IO_Functions.MivomexIO_GPIB") || s2.Equals("Mivomex_IO_Functions.MivomexIO_USB"))
+                string format = e.Data.GetFormats()[i];
+                if (format.Equals("Mivomex_IO_Functions.MivomexIO_Serialport") || format.Equals("Mivomex_IO_Functions.MivomexIO_Demo") || format.Equals("Mivomex_IO_Functions.MivomexIO_Ethernet") || format.Equals("Mivomex_IO_Functions.MivomexIO_GPIB") || format.Equals("Mivomex_IO_Functions.MivomexIO_USB"))
                 {
-                    MivomexIO test = (MivomexIO)e.Data.GetData(s2);
-                    DeviceType ty = DeviceToEnum.ConvertStringToEnum(test.Name);
+                    MivomexIO io = (MivomexIO)e.Data.GetData(format);
+                    DeviceType deviceType = DeviceToEnum.ConvertStringToEnum(io.Name);
                     foreach (DeviceType t in SuppDevices)
                     {
-                        if (t == ty && !test.IsBusy)
+                        if (t == deviceType && !io.IsBusy)
                         {
                             e.Effect = DragDropEffects.Move;
                         }
@@ -2722,12 +2715,12 @@ namespace CalraLin
             int max = e.Data.GetFormats().Length - 1;
             for (int i = 0; i <= max; i++)
             {
-                string s2 = e.Data.GetFormats()[i];
-                if (s2.Equals("Mivomex_IO_Functions.MivomexIO_Serialport") || s2.Equals("Mivomex_IO_Functions.MivomexIO_Demo") || s2.Equals("Mivomex_IO_Functions.MivomexIO_Ethernet") || s2.Equals("Mivomex_IO_Functions.MivomexIO_GPIB") || s2.Equals("Mivomex_IO_Functions.MivomexIO_USB"))
+                string format = e.Data.GetFormats()[i];
+                if (format.Equals("Mivomex_IO_Functions.MivomexIO_Serialport") || format.Equals("Mivomex_IO_Functions.MivomexIO_Demo") || format.Equals("Mivomex_IO_Functions.MivomexIO_Ethernet") || format.Equals("Mivomex_IO_Functions.MivomexIO_GPIB") || format.Equals("Mivomex_IO_Functions.MivomexIO_USB"))
                 {
                     if (device != null) device.IsBusy = false;
-                    MivomexIO test = (MivomexIO)e.Data.GetData(s2);
-                    device.ChooseDevice(test);
+                    MivomexIO io = (MivomexIO)e.Data.GetData(format);
+                    device.ChooseDevice(io);
                     RefreshDevice();
                     this.Activate();
                 }
@@ -2743,15 +2736,15 @@ namespace CalraLin
         /// calls the method with no arguments. The result is cast to string[], and a missing class
         /// or method throws.
         /// </summary>
-        private string[] LoadDllMethod(string title_class, string title_void, string path, object[] parameters)
+        private string[] LoadDllMethod(string className, string methodName, string path, object[] parameters)
         {
             Assembly MyAssembly = Assembly.LoadFile(path);
-            Type MyType = MyAssembly.GetType(title_class);
+            Type MyType = MyAssembly.GetType(className);
 
             if (MyType != null)
             {
 
-                MethodInfo MyMethod = MyType.GetMethod(title_void);
+                MethodInfo MyMethod = MyType.GetMethod(methodName);
 
                 if (MyMethod != null)
                 {
@@ -2766,8 +2759,7 @@ namespace CalraLin
                 }
             }
 
-            Exception e = new Exception("method/class not found");
-            throw e;
+            throw new Exception("method/class not found");
 
         }
         /// <summary>
@@ -2775,13 +2767,13 @@ namespace CalraLin
         /// it is non-empty; otherwise, or when the class or method is missing, an empty array is
         /// returned.
         /// </summary>
-        private string[] LoadDllMethod(string title_class, string title_void, Assembly MyAssembly, string parameters)
+        private string[] LoadDllMethod(string className, string methodName, Assembly MyAssembly, string parameters)
         {
-             Type MyType = MyAssembly.GetType(title_class);
+             Type MyType = MyAssembly.GetType(className);
 
             if (MyType != null)
             {
-                MethodInfo MyMethod = MyType.GetMethod(title_void);
+                MethodInfo MyMethod = MyType.GetMethod(methodName);
 
                 if (MyMethod != null)
                 {
@@ -2802,14 +2794,14 @@ namespace CalraLin
         /// return value is ignored and the scale is reset afterwards. If any parameter type is
         /// unknown, nothing runs.
         /// </summary>
-        private void LoadDllFilterMethod(string title_class, string title_void, string path, IPointList points)
+        private void LoadDllFilterMethod(string className, string methodName, string path, IPointList points)
         {
             Assembly MyAssembly = Assembly.LoadFile(path);
-            Type MyType = MyAssembly.GetType(title_class);
+            Type MyType = MyAssembly.GetType(className);
 
             if (MyType != null)
             {
-                MethodInfo MyMethod = MyType.GetMethod(title_void);
+                MethodInfo MyMethod = MyType.GetMethod(methodName);
 
                 if (MyMethod != null)
                 {
@@ -2817,7 +2809,7 @@ namespace CalraLin
                     object[] parameters = GetParametersForFilter(plist,points);
                     if (parameters != null)
                     {
-                        object result = MyMethod.Invoke(null, parameters);
+                        MyMethod.Invoke(null, parameters);
                         this.ZGraph.RestoreScale(myPane);
                     }
                 }
@@ -2831,24 +2823,22 @@ namespace CalraLin
         /// GetParametersForFilter, and tracks it in PluginForms until it closes. Unknown parameter
         /// types mean no form is created.
         /// </summary>
-        private void LoadDllFilterForm(string title_class, string title_void, string path, IPointList points)
+        private void LoadDllFilterForm(string className, string methodName, string path, IPointList points)
         {
             Assembly MyAssembly = Assembly.LoadFile(path);
-            Type MyType = MyAssembly.GetType(title_class);
+            Type MyType = MyAssembly.GetType(className);
 
             if (MyType != null)
             {
-                object[] InitParameters = new object[3];
                 ConstructorInfo[] CInfos = MyType.GetConstructors();
-                ParameterInfo[] diceParameters = CInfos[0].GetParameters();
-                InitParameters = new object[diceParameters.Length];
-                InitParameters = GetParametersForFilter(diceParameters,points);
+                ParameterInfo[] ctorParameters = CInfos[0].GetParameters();
+                object[] InitParameters = GetParametersForFilter(ctorParameters,points);
                 if (InitParameters != null)
                 {
-                    Form dieObject = Activator.CreateInstance(MyType, InitParameters) as Form;
-                    dieObject.FormClosing += new FormClosingEventHandler(FormPlugIn_FormClosing);
-                    this.PluginForms.Add(dieObject);
-                    dieObject.Show();
+                    Form pluginForm = Activator.CreateInstance(MyType, InitParameters) as Form;
+                    pluginForm.FormClosing += new FormClosingEventHandler(FormPlugIn_FormClosing);
+                    this.PluginForms.Add(pluginForm);
+                    pluginForm.Show();
                 }            
             }
         }
@@ -2860,37 +2850,35 @@ namespace CalraLin
         /// Creates a plug-in control the same way and docks it in the right-hand split panel,
         /// replacing any control already there.
         /// </summary>
-        private void LoadDllFilterUserControl(string title_class, string title_void, string path, IPointList points)
+        private void LoadDllFilterUserControl(string className, string methodName, string path, IPointList points)
         {
             Assembly MyAssembly = Assembly.LoadFile(path);
-            Type MyType = MyAssembly.GetType(title_class);
+            Type MyType = MyAssembly.GetType(className);
 
             if (MyType != null)
             {
-                object[] InitParameters = new object[3];
                 ConstructorInfo[] CInfos = MyType.GetConstructors();
-                ParameterInfo[] diceParameters = CInfos[0].GetParameters();
-                InitParameters = new object[diceParameters.Length];
-                InitParameters = GetParametersForFilter(diceParameters, points);
+                ParameterInfo[] ctorParameters = CInfos[0].GetParameters();
+                object[] InitParameters = GetParametersForFilter(ctorParameters, points);
                 if (InitParameters != null)
                 {
-                    UserControl dieObject = Activator.CreateInstance(MyType, InitParameters) as UserControl;
-                    dieObject.Dock = DockStyle.Fill;
-                    dieObject.VisibleChanged += new EventHandler(form_VisibleChanged);
-                    if (dieObject.MinimumSize.Width != 0)
+                    UserControl pluginControl = Activator.CreateInstance(MyType, InitParameters) as UserControl;
+                    pluginControl.Dock = DockStyle.Fill;
+                    pluginControl.VisibleChanged += new EventHandler(pluginControl_VisibleChanged);
+                    if (pluginControl.MinimumSize.Width != 0)
                     {
                         // Sizes the side panel to the control's minimum width plus one, e.g. a
                         // 1020-pixel container and a 299-pixel minimum give Panel2MinSize 300 and
                         // a splitter at 720. Panel1MinSize is set to the matching width first and
                         // relaxed to 100 afterwards.
-                        this.splitContainer1.Panel1MinSize = this.splitContainer1.Width - (dieObject.MinimumSize.Width+1);
-                        this.splitContainer1.Panel2MinSize = dieObject.MinimumSize.Width+1;
+                        this.splitContainer1.Panel1MinSize = this.splitContainer1.Width - (pluginControl.MinimumSize.Width+1);
+                        this.splitContainer1.Panel2MinSize = pluginControl.MinimumSize.Width+1;
                         this.splitContainer1.SplitterDistance = this.splitContainer1.Width - this.splitContainer1.Panel2MinSize;
                         this.splitContainer1.Panel1MinSize = 100;
                     }
                     splitContainer1.Panel2Collapsed = false;
                     splitContainer1.Panel2.Controls.Clear();
-                    splitContainer1.Panel2.Controls.Add(dieObject);
+                    splitContainer1.Panel2.Controls.Add(pluginControl);
                 }
             }
         }
@@ -2898,7 +2886,7 @@ namespace CalraLin
         /// When the plug-in control's visibility changes, the side panel collapses and every
         /// control in it is disposed and removed.
         /// </summary>
-        void form_VisibleChanged(object sender, EventArgs e)
+        void pluginControl_VisibleChanged(object sender, EventArgs e)
         {
             splitContainer1.Panel2Collapsed = true;
             foreach (Control c in splitContainer1.Panel2.Controls)

@@ -10,9 +10,9 @@ namespace CalraLin
     {
         MainForm main = null;
 
-        Color sColor1, sColor2, sColor3, sColor4, sColorFill1, sColorFill2, sColorGrid, sMainBack1, sMainBack2, sNummerics;
+        Color sColor1, sColor2, sColor3, sColor4, sColorFill1, sColorFill2, sColorGrid, sMainBack1, sMainBack2, sNumerics;
 
-        System.Resources.ResourceManager rm = null;
+        ResourceManager rm = null;
         public SettingsForm(MainForm mainform,ResourceManager r)
         {
             InitializeComponent();
@@ -34,7 +34,7 @@ namespace CalraLin
                 case "ru-RU": cLanguage.SelectedIndex = cLanguage.Items.IndexOf("Русский"); break;
             }
             LoadLanguage();
-            RefreColorsOnButtons();
+            RefreshColorsOnButtons();
             SaveActualColors();
         }
 
@@ -77,7 +77,7 @@ namespace CalraLin
             sColorGrid = main.ColorGrid;
             sMainBack1=main.MainBack1;
             sMainBack2 = main.MainBack2;
-            sNummerics = main.Numerics;
+            sNumerics = main.Numerics;
         }
 
         private void RestoreActualColor()
@@ -91,10 +91,10 @@ namespace CalraLin
             main.ColorGrid=sColorGrid;
             main.MainBack1=sMainBack1;
             main.MainBack2=sMainBack2;
-            main.Numerics = sNummerics;
+            main.Numerics = sNumerics;
         }
 
-        private void RefreColorsOnButtons()
+        private void RefreshColorsOnButtons()
         {
             bMainBackColor1.BackColor = main.MainBack1;
             bMainBackColor2.BackColor = main.MainBack2;
@@ -108,13 +108,13 @@ namespace CalraLin
             bCurve4.BackColor = main.Color4;
         }
 
-        private void bMainColor1_Click(object sender, EventArgs e)
+        private void bMainBackColor1_Click(object sender, EventArgs e)
         {
             if (colorDialog1.ShowDialog() == DialogResult.OK) main.MainBack1 = colorDialog1.Color;
             bMainBackColor1.BackColor = main.MainBack1; 
         }
 
-        private void bMainColor2_Click(object sender, EventArgs e)
+        private void bMainBackColor2_Click(object sender, EventArgs e)
         {
             if (colorDialog1.ShowDialog() == DialogResult.OK) main.MainBack2 = colorDialog1.Color;
             bMainBackColor2.BackColor = main.MainBack2; 
@@ -126,13 +126,13 @@ namespace CalraLin
             Close();
         }
 
-        private void bMainColor1_Click_1(object sender, EventArgs e)
+        private void bMainColor1_Click(object sender, EventArgs e)
         {
             if (colorDialog1.ShowDialog() == DialogResult.OK) main.ColorFill1 = colorDialog1.Color;
             bMainColor1.BackColor = main.ColorFill1;
         }
 
-        private void bMainColor2_Click_1(object sender, EventArgs e)
+        private void bMainColor2_Click(object sender, EventArgs e)
         {
             if (colorDialog1.ShowDialog() == DialogResult.OK) main.ColorFill2 = colorDialog1.Color;
             bMainColor2.BackColor = main.ColorFill2; 
@@ -147,7 +147,7 @@ namespace CalraLin
         private void bResetColor_Click(object sender, EventArgs e)
         {
             main.DefaultColors();
-            RefreColorsOnButtons();
+            RefreshColorsOnButtons();
         }
 
         private void bNumerics_Click(object sender, EventArgs e)
@@ -156,7 +156,7 @@ namespace CalraLin
             bNumerics.BackColor = main.Numerics; 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void bPreview_Click(object sender, EventArgs e)
         {
             main.RefreshColor();
         }
@@ -191,7 +191,7 @@ namespace CalraLin
             bCurve2.BackColor = main.Color2;
         }
 
-        private void lCurve3_Click(object sender, EventArgs e)
+        private void bCurve3_Click(object sender, EventArgs e)
         {
             if ((colorDialog1.ShowDialog() == DialogResult.OK) 
                 && (main.Color1 != colorDialog1.Color) 
@@ -200,7 +200,7 @@ namespace CalraLin
                 bCurve3.BackColor = main.Color3;
         }
 
-        private void lCurve4_Click(object sender, EventArgs e)
+        private void bCurve4_Click(object sender, EventArgs e)
         {
             if ((colorDialog1.ShowDialog() == DialogResult.OK) 
                 && (main.Color1 != colorDialog1.Color) 
