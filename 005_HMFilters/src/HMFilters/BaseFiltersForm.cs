@@ -46,28 +46,28 @@ namespace HMFilters
         }
 
         /// <summary>
-        /// Point i keeps its X and takes the mean of nummber Y values starting at i, or of the values
-        /// left at the tail. For example, 5 points with nummber 3 give three full windows (i = 0..2)
+        /// Point i keeps its X and takes the mean of number Y values starting at i, or of the values
+        /// left at the tail. For example, 5 points with number 3 give three full windows (i = 0..2)
         /// and two tail points (i = 3, 4) averaging the last 2 and 1 values, so the count stays 5.
-        /// With nummber 1 the first loop copies every Y and the tail loop is empty; with nummber larger
+        /// With number 1 the first loop copies every Y and the tail loop is empty; with number larger
         /// than the count there is no full window and every point is a tail point.
         /// </summary>
-        public void AverageCurve(PointPairList Point, int nummber)
+        public void AverageCurve(PointPairList Point, int number)
         {
             double summe = 0;
             PointPairList P = new PointPairList();
-            for (int i = 0; i <= Point.Count - nummber; i++)
+            for (int i = 0; i <= Point.Count - number; i++)
             {
-                for (int a = 0; a < nummber; a++)
+                for (int a = 0; a < number; a++)
                 {
                     summe += Point[i + a].Y;
                 }
-                P.Add(Point[i].X, summe / nummber);
+                P.Add(Point[i].X, summe / number);
                 summe = 0;
             }
-            for (int i = Math.Max(0, Point.Count - nummber + 1); i <= Point.Count - 1; i++)
+            for (int i = Math.Max(0, Point.Count - number + 1); i <= Point.Count - 1; i++)
             {
-                for (int a = 0; a < nummber; a++)
+                for (int a = 0; a < number; a++)
                 {
                     if (i + a < Point.Count)
                     {
@@ -87,7 +87,7 @@ namespace HMFilters
         /// (0,0),(1,2) with deltaX 0.4 yields (0,0),(0.4,0.8),(0.8,1.6),(1,2). A deltaX of 0 or
         /// less copies the points unchanged.
         /// </summary>
-        public void Inerpolieren(PointPairList Point, double deltaX)
+        public void Interpolieren(PointPairList Point, double deltaX)
         {
             PointPairList P = new PointPairList();
             for (int i = 0; i < Point.Count - 1; i++)
@@ -163,10 +163,10 @@ namespace HMFilters
 
         private void bLinearInterpolieren_Click(object sender, EventArgs e)
         {
-            // The Count check matters because Inerpolieren always reads the last point.
+            // The Count check matters because Interpolieren always reads the last point.
             if (p.Count > 0)
             {
-                Inerpolieren(p, (double)nStep.Value);
+                Interpolieren(p, (double)nStep.Value);
             }
         }
 
