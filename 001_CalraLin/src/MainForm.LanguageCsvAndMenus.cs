@@ -34,22 +34,22 @@ namespace CalraLin
         {
 
             foreach (ToolStripMenuItem TSMenu in toolStripMenuItem_Language.DropDownItems) TSMenu.Checked = false;
-            if (Langauge.Contains("de"))
+            if (Language.Contains("de"))
             {
                 toolStripMenuItem_Language_German.Checked = true;
                 resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_de", typeof(MainForm).Assembly);
             }
-            else if (Langauge.Contains("en"))
+            else if (Language.Contains("en"))
             {
                 toolStripMenuItem_Language_English.Checked = true;
                 resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_en", typeof(MainForm).Assembly);
             }
-            else if (Langauge.Contains("es"))
+            else if (Language.Contains("es"))
             {
                 toolStripMenuItem_Language_Spanish.Checked = true;
                 resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_es", typeof(MainForm).Assembly);
             }
-            else if (Langauge.Contains("fr"))
+            else if (Language.Contains("fr"))
             {
                 toolStripMenuItem_Language_France.Checked = true;
                 resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_fr", typeof(MainForm).Assembly);

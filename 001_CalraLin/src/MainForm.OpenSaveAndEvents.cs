@@ -437,7 +437,7 @@ namespace CalraLin
         //  Hilfe anzeigen
         private void ShowHelp()
         {
-            if (Langauge == "de-DE")
+            if (Language == "de-DE")
             {
                 Help.ShowHelp(this, "german.chm");
             }

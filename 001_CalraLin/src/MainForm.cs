@@ -36,7 +36,7 @@ namespace CalraLin
 
         public ResourceManager resourcemanager;
         private String Message_SaveChanges;
-        public string Langauge;
+        public string Language;
 
         public List<string> PathsForOpenSaveDialog;
 
@@ -331,18 +331,18 @@ namespace CalraLin
 
             FormClosing += new FormClosingEventHandler(MainForm_FormClosing);
 
-            Langauge = Thread.CurrentThread.CurrentUICulture.ToString();
-            switch (Langauge)
+            Language = Thread.CurrentThread.CurrentUICulture.ToString();
+            switch (Language)
             {
                 case "de-DE": break;
                 case "en-US": break;
                 case "es-ES": break;
                 case "fr-FR": break;
                 default:
-                    Langauge = "en-US";
+                    Language = "en-US";
                     break;
             }
-            SetLanguage(Langauge);
+            SetLanguage(Language);
 
 
             // TOOLBARTEXT
@@ -467,9 +467,9 @@ namespace CalraLin
 
                     if (ToolsMarker == ToolsPeakdetektor) splitContainerVertLower.SplitterDistance = (splitContainerVertLower.Width / 2);
 
-                    Langauge                                = cf.getValue_String("0", "lang");
-                    if (Array.IndexOf(new[] { "de-DE", "en-US", "es-ES", "fr-FR" }, Langauge) < 0) Langauge = "en-US";
-                    SetLanguage(Langauge);
+                    Language                                = cf.getValue_String("0", "lang");
+                    if (Array.IndexOf(new[] { "de-DE", "en-US", "es-ES", "fr-FR" }, Language) < 0) Language = "en-US";
+                    SetLanguage(Language);
 
                     if (cf.getValue_String("0", "full_screen") == "Maximized")
                     {
@@ -531,18 +531,18 @@ namespace CalraLin
                             UserDataPathDatasets = path3 + "Datasets";
                         }
 
-                        Langauge = (String)b.Deserialize(file);
-                        switch (Langauge)
+                        Language = (String)b.Deserialize(file);
+                        switch (Language)
                         {
                             case "de-DE": break;
                             case "en-US": break;
                             case "es-ES": break;
                             case "fr-FR": break;
                             default:
-                                Langauge = "en-US";
+                                Language = "en-US";
                                 break;
                         }
-                        SetLanguage(Langauge);
+                        SetLanguage(Language);
 
                         file.Close();
                         Invalidate();
@@ -580,7 +580,7 @@ namespace CalraLin
             {
                 CfgFile cf = new CfgFile(ProgDataUserPath + SettingsFileName);
 
-                cf.setValue("0", "lang", Langauge);
+                cf.setValue("0", "lang", Language);
 
                 cf.setValue("0", "log", toolStripMainButton_PlotterLinLog.Checked.ToString());
                 cf.setValue("0", "points", toolStripMainButton_PlotterDotsLine.Checked.ToString());
@@ -610,30 +610,30 @@ namespace CalraLin
         {
             ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
             tsmi.Checked = true;
-            Langauge = "de-DE";
-            SetLanguage(Langauge);
+            Language = "de-DE";
+            SetLanguage(Language);
         }
         private void toolStripMenuItem_Language_English_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
             tsmi.Checked = true;
-            Langauge = "en-US";
-            SetLanguage(Langauge);
+            Language = "en-US";
+            SetLanguage(Language);
         }
         private void toolStripMenuItem_Language_Spanish_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
             tsmi.Checked = true;
-            Langauge = "es-ES";
-            SetLanguage(Langauge);
+            Language = "es-ES";
+            SetLanguage(Language);
         }
 
         private void toolStripMenuItem_Language_France_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
             tsmi.Checked = true;
-            Langauge = "fr-FR";
-            SetLanguage(Langauge);
+            Language = "fr-FR";
+            SetLanguage(Language);
         }
 
         #endregion Language Events

@@ -525,7 +525,7 @@ namespace CalraLin
                         bool czech = device.Spectrumanalyzer.GetEmcOption();
                         if (!czech)
                         {
-                            MessageBox.Show(resourcemanager.GetString("EmcOption"), GetInfoForExplorer(Langauge)[0], MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(resourcemanager.GetString("EmcOption"), GetInfoForExplorer(Language)[0], MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
                         } else {
                             if (Convert.ToInt64(measurement.StopFreq) > 1600000000)
@@ -533,7 +533,7 @@ namespace CalraLin
 
                                 if (!device.Spectrumanalyzer.Get3GOption())
                                 {
-                                    MessageBox.Show(resourcemanager.GetString("Option3G"), GetInfoForExplorer(Langauge)[0], MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show(resourcemanager.GetString("Option3G"), GetInfoForExplorer(Language)[0], MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     return;
                                 }
                             }

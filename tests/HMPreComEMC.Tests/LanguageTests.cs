@@ -90,7 +90,7 @@ namespace CalraLin.Tests
             foreach (var e in expected)
             {
                 Item(form, e.Item).PerformClick();
-                Assert.Equal(e.Lang, form.Langauge);
+                Assert.Equal(e.Lang, form.Language);
                 Assert.Equal(new[] { e.Item }, Item(form, "toolStripMenuItem_Language").DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Checked).Select(i => i.Name));
                 Assert.Equal(e.Data, Item(form, "toolStripMenuItem_Data").Text);
                 Assert.Equal(e.Yes, MessageBoxManager.Yes);
@@ -128,7 +128,7 @@ namespace CalraLin.Tests
             Assert.Equal("es-ES", new CfgFile(Settings(form)).getValue_String("0", "lang"));
 
             form = Start();
-            Assert.Equal("es-ES", form.Langauge);
+            Assert.Equal("es-ES", form.Language);
             Assert.True(Item(form, "toolStripMenuItem_Language_Spanish").Checked);
             Assert.Equal("Datos", Item(form, "toolStripMenuItem_Data").Text);
             form.Close();
