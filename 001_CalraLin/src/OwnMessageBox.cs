@@ -5,7 +5,7 @@ namespace CalraLin
     /// Sie ist als eigene Klasse überflüssig, wird aber spaeter für andere
     /// Formulare gebraucht.
     /// </summary>
-    class MassageBox
+    class OwnMessageBox
     {
         /// <summary>
         /// Blendet eine Masegebox ein
