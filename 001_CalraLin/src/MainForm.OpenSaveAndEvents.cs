@@ -67,7 +67,7 @@ namespace CalraLin
             {
                 string new_dllpath = ProgDataUserPath + "temp";
                 System.IO.Directory.CreateDirectory(new_dllpath);
-                string[] files = DateienKominierer.DivideFiles(filename, new_dllpath, false);
+                string[] files = DateienKombinierer.DivideFiles(filename, new_dllpath, false);
 
 
                 string name_of_plotdata = filename.Remove(0, filename.LastIndexOf(@"\") + 1).ToLower();
@@ -372,7 +372,7 @@ namespace CalraLin
                     // working with byte for .mes file
                     string[] filenames = { d.FileName.Replace(".mes", ".f"), d.FileName.Replace(".mes", ".b"), d.FileName.Replace(".mes", ".set") };
                     System.IO.File.Delete(d.FileName);
-                    DateienKominierer.MergeFiles(filenames, d.FileName);
+                    DateienKombinierer.MergeFiles(filenames, d.FileName);
                     System.IO.File.Delete(d.FileName.Replace(".mes", ".f"));
                     System.IO.File.Delete(d.FileName.Replace(".mes", ".b"));
                     System.IO.File.Delete(d.FileName.Replace(".mes", ".set"));

@@ -354,7 +354,7 @@ namespace CalraLin.Tests
             File.WriteAllText(parts[0], "150000; 30");
             File.WriteAllText(parts[1], "[Misc]");
             string file = Path.Combine(dir, "上海 Messung.mes");
-            Type merge = typeof(MainForm).Assembly.GetType("Merge.DateienKominierer");
+            Type merge = typeof(MainForm).Assembly.GetType("Merge.DateienKombinierer");
             merge.GetMethod("MergeFiles").Invoke(null, new object[] { parts, file });
             string[] names = (string[])merge.GetMethod("DivideFiles", new[] { typeof(string), typeof(string), typeof(bool) }).Invoke(null, new object[] { file, into, false });
             Assert.Equal(new[] { "上海 Messung.f", "Měření.set" }, names);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Merge
 {
-    class DateienKominierer
+    class DateienKombinierer
     {
         public static void MergeFiles(string[] Filenames, string TargetFilename)
         {
