@@ -554,7 +554,7 @@ namespace CalraLin
             Save();
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void toolStripHelp_Click(object sender, EventArgs e)
         {
             Help.ShowHelp(this, "german.chm");
         }

@@ -506,7 +506,7 @@ namespace CalraLin
             // 
             this.toolStripMenuItem_Peak_Copy.Name = "toolStripMenuItem_Peak_Copy";
             this.toolStripMenuItem_Peak_Copy.Text = "Copy Peaklist to clipboard";
-            this.toolStripMenuItem_Peak_Copy.Click += new System.EventHandler(this.copyToolStripMenuItem_Click);
+            this.toolStripMenuItem_Peak_Copy.Click += new System.EventHandler(this.CopyPeaks_Click);
             // 
             // toolStripMenuItem_Marker
             // 
@@ -562,7 +562,7 @@ namespace CalraLin
             // 
             this.toolStripMenuItem_Marker_Copy.Name = "toolStripMenuItem_Marker_Copy";
             this.toolStripMenuItem_Marker_Copy.Text = "Copy Markerlist to clipboard";
-            this.toolStripMenuItem_Marker_Copy.Click += new System.EventHandler(this.copyToolStripMenuItem2_Click);
+            this.toolStripMenuItem_Marker_Copy.Click += new System.EventHandler(this.toolStripMenuItem_Marker_Copy_Click);
             // 
             // ansichtToolStripMenuItem
             // 
@@ -837,7 +837,7 @@ namespace CalraLin
             this.toolStripButton_Scale.Enabled = false;
             this.toolStripButton_Scale.Name = "toolStripButton_Scale";
             this.toolStripButton_Scale.Text = "Scale to full size";
-            this.toolStripButton_Scale.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.toolStripButton_Scale.Click += new System.EventHandler(this.toolStripButton_Scale_Click);
             // 
             // toolStripSeparator7
             // 
@@ -848,7 +848,7 @@ namespace CalraLin
             this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.toolStripButton1.Name = "toolStripButton1";
             this.toolStripButton1.Text = "CSV Editor";
-            this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.toolStripButton1.Click += new System.EventHandler(this.CSVEditor_toolStripButton_Click);
             // 
             // toolStripMainButton_Help
             // 
@@ -1392,7 +1392,7 @@ namespace CalraLin
             // 
             this.copyToolStripMenuItem.Name = "copyToolStripMenuItem";
             this.copyToolStripMenuItem.Text = "Copy";
-            this.copyToolStripMenuItem.Click += new System.EventHandler(this.copyToolStripMenuItem_Click);
+            this.copyToolStripMenuItem.Click += new System.EventHandler(this.CopyPeaks_Click);
             // 
             // MarkertoolStrip
             // 
@@ -1571,7 +1571,7 @@ namespace CalraLin
             // 
             this.copyToolStripMenuItem1.Name = "copyToolStripMenuItem1";
             this.copyToolStripMenuItem1.Text = "Copy";
-            this.copyToolStripMenuItem1.Click += new System.EventHandler(this.copyToolStripMenuItem1_Click);
+            this.copyToolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem_MarkerContext_Copy_Click);
             // 
             // LowerMainpanel
             // 
@@ -1610,7 +1610,7 @@ namespace CalraLin
             this.Shown += new System.EventHandler(this.MainForm_Shown);
             this.DragEnter += new System.Windows.Forms.DragEventHandler(this.MainForm_DragEnter);
             this.DragDrop += new System.Windows.Forms.DragEventHandler(this.MainForm_DragDrop);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing_1);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing_ReleaseScaleAndDevice);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
             this.contextMenuStrip_Marker.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewMarker)).EndInit();

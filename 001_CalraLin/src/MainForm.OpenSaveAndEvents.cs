@@ -539,27 +539,27 @@ namespace CalraLin
         /// <summary>
         /// CSVEDITOR
         /// </summary>
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void CSVEditor_toolStripButton_Click(object sender, EventArgs e)
         {
             CSVEditor csveditor = new CSVEditor(CSVType.LimitLine, resourcemanager, UserDataPath);
             csveditor.Show();
         }
 
-        private void copyToolStripMenuItem_Click(object sender, EventArgs e)
+        private void CopyPeaks_Click(object sender, EventArgs e)
         {
             if (dataGridViewPeaks.GetClipboardContent() != null)
                 Clipboard.SetDataObject(dataGridViewPeaks.GetClipboardContent());
         }
 
-        private void CopyPeak()
+        private void CopyMarkers()
         {
             if (dataGridViewMarker.GetClipboardContent() != null)
                 Clipboard.SetDataObject(dataGridViewMarker.GetClipboardContent());
         }
 
-        private void copyToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_MarkerContext_Copy_Click(object sender, EventArgs e)
         {
-            CopyPeak();
+            CopyMarkers();
         }
 
         private void toolStripMenuItem_Data_Save_Measurement_Click(object sender, EventArgs e)
@@ -572,9 +572,9 @@ namespace CalraLin
 
         }
 
-        private void copyToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_Marker_Copy_Click(object sender, EventArgs e)
         {
-            CopyPeak();
+            CopyMarkers();
         }
 
         private void toolStripMenuItem_Help_Click(object sender, EventArgs e)
@@ -582,7 +582,7 @@ namespace CalraLin
 
         }
 
-        private void MainForm_FormClosing_1(object sender, FormClosingEventArgs e)
+        private void MainForm_FormClosing_ReleaseScaleAndDevice(object sender, FormClosingEventArgs e)
         {
             gr.Close();
             if (device != null)
@@ -644,7 +644,7 @@ namespace CalraLin
             return img;
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void toolStripButton_Scale_Click(object sender, EventArgs e)
         {
             if (gr != null && !gr.IsDisposed)
             {

@@ -503,7 +503,7 @@ namespace CalraLin
             this.Wizard_New_Tr.TabIndex = 2;
             this.Wizard_New_Tr.Text = "New";
             this.Wizard_New_Tr.UseVisualStyleBackColor = true;
-            this.Wizard_New_Tr.Click += new System.EventHandler(this.button4_Click);
+            this.Wizard_New_Tr.Click += new System.EventHandler(this.Wizard_New_Tr_Click);
             // 
             // groupBox2
             // 
@@ -563,7 +563,7 @@ namespace CalraLin
             this.Wizard_New_LG.TabIndex = 27;
             this.Wizard_New_LG.Text = "New";
             this.Wizard_New_LG.UseVisualStyleBackColor = true;
-            this.Wizard_New_LG.Click += new System.EventHandler(this.button3_Click);
+            this.Wizard_New_LG.Click += new System.EventHandler(this.Wizard_New_LG_Click);
             // 
             // groupBox3
             // 
@@ -612,7 +612,7 @@ namespace CalraLin
             this.Wizard_New_LM.TabIndex = 10;
             this.Wizard_New_LM.Text = "New";
             this.Wizard_New_LM.UseVisualStyleBackColor = true;
-            this.Wizard_New_LM.Click += new System.EventHandler(this.button5_Click);
+            this.Wizard_New_LM.Click += new System.EventHandler(this.Wizard_New_LM_Click);
             // 
             // groupBox4
             // 
@@ -705,7 +705,7 @@ namespace CalraLin
             this.Wizard_Next.TabIndex = 33;
             this.Wizard_Next.Text = "Next";
             this.Wizard_Next.UseVisualStyleBackColor = true;
-            this.Wizard_Next.Click += new System.EventHandler(this.button1_Click);
+            this.Wizard_Next.Click += new System.EventHandler(this.Wizard_Next_Click);
             // 
             // Wizard_Back
             // 
@@ -715,7 +715,7 @@ namespace CalraLin
             this.Wizard_Back.TabIndex = 34;
             this.Wizard_Back.Text = "Back";
             this.Wizard_Back.UseVisualStyleBackColor = true;
-            this.Wizard_Back.Click += new System.EventHandler(this.button2_Click);
+            this.Wizard_Back.Click += new System.EventHandler(this.Wizard_Back_Click);
             // 
             // pictureBox1
             // 
@@ -1881,7 +1881,7 @@ namespace CalraLin
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void Wizard_Next_Click(object sender, EventArgs e)
         {
             if (groupBox1.Visible)
             {
@@ -1925,7 +1925,7 @@ namespace CalraLin
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void Wizard_Back_Click(object sender, EventArgs e)
         {
             if (groupBox1.Visible)
             {
@@ -1963,7 +1963,7 @@ namespace CalraLin
             }
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void Wizard_New_LG_Click(object sender, EventArgs e)
         {
             CSVEditor editor = new CSVEditor(CSVType.LossGain, mainform.resourcemanager, mainform.UserDataPath); 
             editor.ShowDialog();
@@ -2039,14 +2039,14 @@ namespace CalraLin
             ChangeValueStop = true;
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void Wizard_New_Tr_Click(object sender, EventArgs e)
         {
             CSVEditor editor = new CSVEditor(CSVType.Transducer, mainform.resourcemanager, mainform.UserDataPath);
             editor.ShowDialog();
             RefreshLists();
         }
 
-        private void button5_Click(object sender, EventArgs e)
+        private void Wizard_New_LM_Click(object sender, EventArgs e)
         {
             CSVEditor editor = new CSVEditor(CSVType.LimitLine, mainform.resourcemanager, mainform.UserDataPath);
             editor.ShowDialog();
