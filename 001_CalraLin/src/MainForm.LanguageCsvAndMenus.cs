@@ -68,7 +68,7 @@ namespace CalraLin
 
             ActualizeLanguage();
 
-            if (DemoMode) this.Text = this.Text = this.Text + Message_DemoMode;
+            if (DemoMode) this.Text = this.Text + Message_DemoMode;
             if (measurement != null) measurement.ActualizeLanguage(resourcemanager, true);
             SetProgress(Message_Ready, 100);
 
@@ -97,12 +97,12 @@ namespace CalraLin
         private void ActualizeLanguage()
         {
             Debug.WriteLine("aktualisiere Sprache");
-            List<string> MissingNAmes = new List<string>();
+            List<string> MissingNames = new List<string>();
 
             foreach (ToolStripMenuItem MItem in MainmenuStrip.Items)
             {
                 try { MItem.Text = resourcemanager.GetString(MItem.Name); }
-                catch { MissingNAmes.Add(MItem.Name); }
+                catch { MissingNames.Add(MItem.Name); }
 
                 foreach (object Item in MItem.DropDownItems)
                 {
@@ -110,12 +110,12 @@ namespace CalraLin
                     {
                         ToolStripMenuItem SubMenu = (ToolStripMenuItem)Item;
                         try { SubMenu.Text = resourcemanager.GetString(SubMenu.Name); }
-                        catch { MissingNAmes.Add(SubMenu.Name); }
+                        catch { MissingNames.Add(SubMenu.Name); }
 
                         foreach (ToolStripMenuItem MenuItem in SubMenu.DropDownItems)
                         {
                             try { MenuItem.Text = resourcemanager.GetString(MenuItem.Name); }
-                            catch { MissingNAmes.Add(MenuItem.Name); }
+                            catch { MissingNames.Add(MenuItem.Name); }
 
                         }
 
@@ -243,11 +243,11 @@ namespace CalraLin
             peakSearchToolStripMenuItem.Text = Calraro.Common.GetString("toolStripMenuItem_Peak_Search", resourcemanager);
 
 
-            if (MissingNAmes.Count > 0)
+            if (MissingNames.Count > 0)
             {
                 Debug.WriteLine("----------------------------------");
                 Debug.WriteLine("Sprache muss aktualisiert werden");
-                foreach (string MissingItem in MissingNAmes)
+                foreach (string MissingItem in MissingNames)
                 {
                     Debug.WriteLine(MissingItem);
                 }

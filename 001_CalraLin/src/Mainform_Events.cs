@@ -34,7 +34,7 @@ namespace CalraLin
                     }
                 }
 
-                this.Text = this.Text = this.Text + Message_DemoMode;
+                this.Text = this.Text + Message_DemoMode;
 
                 measurement.DetachEvents();
                 measurement = new Measurement(this);
