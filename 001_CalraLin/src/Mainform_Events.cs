@@ -72,7 +72,7 @@ namespace CalraLin
         private void toolStripMenuItem_Help_About_Click(object sender, EventArgs e)
         {
             MessageBox.Show("Mivomex Instruments GmbH"
-                            + "\n" + "Version: " + "2.02"
+                            + "\n" + "Version: " + Version
                             + "\n" + "Build date: " + Calraro.Common.GetBuildDate()
                             + "\n", "About", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
