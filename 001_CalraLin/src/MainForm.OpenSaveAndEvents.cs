@@ -29,7 +29,7 @@ namespace CalraLin
             // Wenn Daten vorhanden, diese sichern oder verwerfen
             if (measurement != null && measurement.freqPool != null && measurement.freqPool.Count > 0 && !Saved)
             {
-                gr = new GraphSettings(zedPlotter, resourcemanager);
+                graphSettings = new GraphSettings(zedPlotter, resourcemanager);
                 switch (MessageBox.Show(Message_SaveChanges, NameOfThisSoftware, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
                 {
                     case DialogResult.Cancel: return;
@@ -584,7 +584,7 @@ namespace CalraLin
 
         private void MainForm_FormClosing_ReleaseScaleAndDevice(object sender, FormClosingEventArgs e)
         {
-            gr.Close();
+            graphSettings.Close();
             if (device != null)
                 device.IsBusy = false;
         }
@@ -646,17 +646,17 @@ namespace CalraLin
 
         private void toolStripButton_Scale_Click(object sender, EventArgs e)
         {
-            if (gr != null && !gr.IsDisposed)
+            if (graphSettings != null && !graphSettings.IsDisposed)
             {
-                if (!gr.Visible)
-                    gr.Show();
+                if (!graphSettings.Visible)
+                    graphSettings.Show();
                 else
-                    gr.Hide();
+                    graphSettings.Hide();
             }
             else
             {
-                gr = new GraphSettings(zedPlotter, resourcemanager);
-                gr.Show();
+                graphSettings = new GraphSettings(zedPlotter, resourcemanager);
+                graphSettings.Show();
             }
         }
 

@@ -60,7 +60,7 @@ namespace CalraLin
 
         private Mivomex_IO_Functions.MivomexIOCollection          HCollection                 = new Mivomex_IO_Functions.MivomexIOCollection();
 
-        private GraphSettings gr;
+        private GraphSettings graphSettings;
 
         private bool PressedAlt = false;
         private IContainer components = null;
@@ -355,7 +355,7 @@ namespace CalraLin
             Text = NameOfThisSoftware + "  " + Version;
 
 
-            gr = new GraphSettings(zedPlotter, resourcemanager);
+            graphSettings = new GraphSettings(zedPlotter, resourcemanager);
 
             if (Version.ToLower().Contains("b"))
             {

@@ -26,7 +26,7 @@ namespace CalraLin.Tests
             form.Saved = true;
             form.markerlist.blMarker.Clear();
             form.Dispose();
-            F<GraphSettings>("gr").Dispose();
+            F<GraphSettings>("graphSettings").Dispose();
             Ui.DisposeAnswered();
             Directory.Delete(dir, true);
         }
@@ -293,7 +293,7 @@ namespace CalraLin.Tests
             form.Close();
             Assert.True(form.Visible);
             Click("toolStripButton_Scale");
-            GraphSettings gr = F<GraphSettings>("gr");
+            GraphSettings gr = F<GraphSettings>("graphSettings");
             Assert.True(gr.Visible);
             Ui.Field<TextBox>(gr, "textBox_FreqMin").Text = "1000000";
             Ui.Field<TextBox>(gr, "textBox_FreqMax").Text = "5000000";
@@ -307,7 +307,7 @@ namespace CalraLin.Tests
             Assert.False(gr.Visible);
             Assert.False(gr.IsDisposed);
             Click("toolStripButton_Scale");
-            Assert.Same(gr, F<GraphSettings>("gr"));
+            Assert.Same(gr, F<GraphSettings>("graphSettings"));
             Assert.True(gr.Visible);
             Assert.Equal("5000000", Ui.Field<TextBox>(gr, "textBox_FreqMax").Text);
         }
