@@ -361,7 +361,7 @@ namespace CalraLin
                     Measurement.LimitLine newLL = new Measurement.LimitLine(openFileDialog.FileName);
                     string errors = "";
                     if (newLL.Name == null) errors += "-'Name'\n";
-                    if (newLL.Type == Measurement.IntepolationType.None) errors += "-'Interpolation'\n";
+                    if (newLL.Type == Measurement.InterpolationType.None) errors += "-'Interpolation'\n";
                     if (errors.Length > 0) // missing data
                     {
                         MessageBox.Show(Message_ItemInFileNotFound+"\n\n" + errors + '\n' + openFileDialog.FileName, mainform.NameOfThisSoftware, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -393,7 +393,7 @@ namespace CalraLin
                     Measurement.LimitLine newLL = new Measurement.LimitLine(openFileDialog.FileName);
                     string errors = "";
                     if (newLL.Name == null) errors += "-'Name'\n";
-                    if (newLL.Type == Measurement.IntepolationType.None) errors += "-'Interpolation'\n";
+                    if (newLL.Type == Measurement.InterpolationType.None) errors += "-'Interpolation'\n";
                     if (errors.Length > 0) // missing data
                     {
                         MessageBox.Show(Message_ItemInFileNotFound+"\n\n" + errors + '\n' + openFileDialog.FileName, mainform.NameOfThisSoftware, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -1118,7 +1118,7 @@ namespace CalraLin
                     Measurement.LimitLine temp = new Measurement.LimitLine(ofd.FileName);
                     string s = "";
                     if (temp.Name == null) s += "-'Name'\n";
-                    if (temp.Type == Measurement.IntepolationType.None) s += "-'Interpolation'\n";
+                    if (temp.Type == Measurement.InterpolationType.None) s += "-'Interpolation'\n";
                     if (s.Length > 0)
                     {
                         MessageBox.Show(Message_ItemInFileNotFound + "\n\n" + s + "\n" + ofd.FileName, mainform.NameOfThisSoftware, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1145,7 +1145,7 @@ namespace CalraLin
                     Measurement.LimitLine temp = new Measurement.LimitLine(ofd.FileName);
                     string s = "";
                     if (temp.Name == null) s += "-'Name'\n";
-                    if (temp.Type == Measurement.IntepolationType.None) s += "-'Interpolation'\n";
+                    if (temp.Type == Measurement.InterpolationType.None) s += "-'Interpolation'\n";
                     if (s.Length > 0)
                     {
                         MessageBox.Show(Message_ItemInFileNotFound + "\n\n" + s + "\n" + ofd.FileName, mainform.NameOfThisSoftware, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -113,7 +113,7 @@ namespace CalraLin
             foreach (string file in SortedFiles(folder, "*.hlim"))
             {
                 LimitLine ll = new LimitLine(file);
-                if (ll.Name != null && ll.Type != IntepolationType.None) LimitLines.Add(ll);
+                if (ll.Name != null && ll.Type != InterpolationType.None) LimitLines.Add(ll);
             }
             foreach (string file in SortedFiles(folder, "*.hlga"))
             {
@@ -216,7 +216,7 @@ namespace CalraLin
         }
 
         #region Nested types
-        public enum IntepolationType { None, Lin, Log }
+        public enum InterpolationType { None, Lin, Log }
 
         /// <summary>
         /// BindingSource über einer der Listen, merkt sich den für die Messung gewählten Eintrag
@@ -262,7 +262,7 @@ namespace CalraLin
             public string Filename { get; set; }
             public bool FromFile { get; set; }
             public bool IsDummy { get; set; }
-            public IntepolationType Type { get; set; }
+            public InterpolationType Type { get; set; }
             public List<double> Frequencies = new List<double>();
             public List<double> Values = new List<double>();
             protected string unit;
@@ -295,8 +295,8 @@ namespace CalraLin
                                 case "Name": Name = value; break;
                                 case "Unit": unit = value; break;
                                 case "Interpolation":
-                                    if (value.ToLower().StartsWith("log")) Type = IntepolationType.Log;
-                                    else if (value.ToLower().StartsWith("lin")) Type = IntepolationType.Lin;
+                                    if (value.ToLower().StartsWith("log")) Type = InterpolationType.Log;
+                                    else if (value.ToLower().StartsWith("lin")) Type = InterpolationType.Lin;
                                     break;
                             }
                             continue;
@@ -334,7 +334,7 @@ namespace CalraLin
                     if (f > f1) continue;
                     if (f1 == f0) return Values[i];
                     double x = (f - f0) / (f1 - f0);
-                    if (Type == IntepolationType.Log && f0 > 0) x = Math.Log10(f / f0) / Math.Log10(f1 / f0);
+                    if (Type == InterpolationType.Log && f0 > 0) x = Math.Log10(f / f0) / Math.Log10(f1 / f0);
                     return Values[i] + x * (Values[i + 1] - Values[i]);
                 }
                 return Values[n - 1];

@@ -581,7 +581,7 @@ namespace CalraLin.Tests
             Assert.Equal(-1111, log.GetLevelAtFreq(149e3));
             Assert.Equal(-1111, log.GetLevelAtFreq(31e6));
             Measurement.LimitLine lin = new Measurement.LimitLine(Write("Lin.hlim", "Name=Lin", "Interpolation=Lin", "100;10", "300;30"));
-            Assert.Equal(Measurement.IntepolationType.Lin, lin.Type);
+            Assert.Equal(Measurement.InterpolationType.Lin, lin.Type);
             Assert.Equal(15, lin.GetLevelAtFreq(150));
             Assert.Equal(-1111, form.measurement.LimitLines[0].GetLevelAtFreq(1e6));
         }
@@ -624,7 +624,7 @@ namespace CalraLin.Tests
             Measurement.LimitLine ll = new Measurement.LimitLine(Write("x.hlim", "Interpolation=Log", "100;1", "oops", "200;2"));
             Assert.Null(ll.Name);
             Assert.Equal(2, ll.Frequencies.Count);
-            Assert.Equal(Measurement.IntepolationType.None, new Measurement.LimitLine(Write("y.hlim", "Name=y", "100;1")).Type);
+            Assert.Equal(Measurement.InterpolationType.None, new Measurement.LimitLine(Write("y.hlim", "Name=y", "100;1")).Type);
             Assert.Null(new Measurement.Transducer(Write("z.htrs", "Name=z", "Interpolation=Lin", "100;1")).Unit);
             Assert.Null(new Measurement.LossGain(Path.Combine(data, "none.hlga")).Name);
             Measurement m = new Measurement(form);
