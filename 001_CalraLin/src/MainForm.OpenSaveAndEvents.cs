@@ -73,16 +73,16 @@ namespace CalraLin
                 string name_of_plotdata = filename.Remove(0, filename.LastIndexOf(@"\") + 1).ToLower();
                 string path = null;
                 CfgFile setfile;
-                string test;
-                int test_count;
-                int test3;
+                string entry;
+                int count;
+                int source;
                 string cut_str;
                 List<Markerlist.Marker> temp_markerlist;
                 int index;
                 double frequency;
                 double level;
                 bool is_ref;
-                int test_i;
+                int pos;
                 double levelf;
                 bool is_FinalMeasure;
                 int i, j;
@@ -96,13 +96,13 @@ namespace CalraLin
 
                 setfile = new CfgFile(path);
                 //Messdaten lesen
-                test = setfile.getValue_String("Limits", "LLBS1");
-                for (i = 0; i < measurement.LimitLines.Count; i++) { if (measurement.LimitLines[i].Name == test) measurement.LLBS1.Selected = i; }
-                test = setfile.getValue_String("Limits", "LLBS2");
-                for (i = 0; i < measurement.LimitLines.Count; i++) { if (measurement.LimitLines[i].Name == test) measurement.LLBS2.Selected = i; }
-                test = setfile.getValue_String("Transducer", "TransBS");
+                entry = setfile.getValue_String("Limits", "LLBS1");
+                for (i = 0; i < measurement.LimitLines.Count; i++) { if (measurement.LimitLines[i].Name == entry) measurement.LLBS1.Selected = i; }
+                entry = setfile.getValue_String("Limits", "LLBS2");
+                for (i = 0; i < measurement.LimitLines.Count; i++) { if (measurement.LimitLines[i].Name == entry) measurement.LLBS2.Selected = i; }
+                entry = setfile.getValue_String("Transducer", "TransBS");
                 for (i = 0; i < measurement.Transducers.Count; i++) { 
-                    if (measurement.Transducers[i].Name == test) {
+                    if (measurement.Transducers[i].Name == entry) {
                         measurement.TransBS.Selected = i;
                     } 
                 }
@@ -115,9 +115,9 @@ namespace CalraLin
                 measurement.RBW = setfile.getValue_String("measuresettings", "RBW");
                 try
                 {
-                    test = setfile.getValue_String("measuresettings", "RBW2");
-                    if (Enum.IsDefined(typeof(RBW), test))
-                        measurement.RBW2 = (RBW)Enum.Parse(typeof(RBW), test);
+                    entry = setfile.getValue_String("measuresettings", "RBW2");
+                    if (Enum.IsDefined(typeof(RBW), entry))
+                        measurement.RBW2 = (RBW)Enum.Parse(typeof(RBW), entry);
                 }
                 catch (Exception)
                 {
@@ -143,73 +143,73 @@ namespace CalraLin
 
                 // Marker
                 temp_markerlist = new List<Markerlist.Marker>();
-                test_count = setfile.getValue_INT32("Markers", "MarksCount");
-                test = "";
-                for (i = 0; i < test_count; i++)
+                count = setfile.getValue_INT32("Markers", "MarksCount");
+                entry = "";
+                for (i = 0; i < count; i++)
                 {
-                    test = setfile.getValue_String("Markers", "Marks_" + i.ToString());
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
+                    entry = setfile.getValue_String("Markers", "Marks_" + i.ToString());
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
                     index = System.Convert.ToInt32(cut_str);
 
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
                     frequency = System.Convert.ToDouble(Point2Comma(cut_str));
 
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
                     level = System.Convert.ToDouble(Point2Comma(cut_str));
 
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
                     is_ref = System.Convert.ToBoolean(cut_str);
 
-                    cut_str = test.Substring(0, test.Length);
+                    cut_str = entry.Substring(0, entry.Length);
                     if (is_ref) markerlist.ReferenceMarker = index;
                     temp_markerlist.Add(new Markerlist.Marker(index, frequency, level, 0, 0, is_ref, cut_str));
                 }
-                test_i = 0;
+                pos = 0;
                 while (markerlist.blMarker.Count < temp_markerlist.Count)
                 {
-                    if (test_i >= temp_markerlist.Count) test_i = 0;
-                    if ((temp_markerlist[test_i].Index - 1) == markerlist.blMarker.Count)
-                        markerlist.blMarker.Add(temp_markerlist[test_i]);
-                    test_i++;
+                    if (pos >= temp_markerlist.Count) pos = 0;
+                    if ((temp_markerlist[pos].Index - 1) == markerlist.blMarker.Count)
+                        markerlist.blMarker.Add(temp_markerlist[pos]);
+                    pos++;
                 }
 
                 // Peaks
-                test_count = setfile.getValue_INT32("Peaks", "PeaksCount");
-                test = "";
-                for (i = 0; i < test_count; i++)
+                count = setfile.getValue_INT32("Peaks", "PeaksCount");
+                entry = "";
+                for (i = 0; i < count; i++)
                 {
-                    test = setfile.getValue_String("Peaks", "Peaks_" + i.ToString());
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
-                    test3 = System.Convert.ToInt32(cut_str);
+                    entry = setfile.getValue_String("Peaks", "Peaks_" + i.ToString());
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
+                    source = System.Convert.ToInt32(cut_str);
 
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
                     frequency = System.Convert.ToDouble(Point2Comma(cut_str));
 
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
                     level = System.Convert.ToDouble(Point2Comma(cut_str));
 
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
                     levelf = System.Convert.ToDouble(Point2Comma(cut_str));
 
                     is_FinalMeasure = true;
                     try
                     {
-                        cut_str = test.Substring(0, test.IndexOf(';'));
-                        test = test.Remove(0, test.IndexOf(';') + 1);
+                        cut_str = entry.Substring(0, entry.IndexOf(';'));
+                        entry = entry.Remove(0, entry.IndexOf(';') + 1);
                         is_FinalMeasure = System.Convert.ToBoolean(cut_str);
                     }
                     catch { }
 
-                    cut_str = test.Substring(0, test.Length);
-                    peaklist.blPeaks.Add(new Peaklist.Peak(test3, frequency, level, levelf, 0, cut_str, peaklist.blPeaks.Count));
+                    cut_str = entry.Substring(0, entry.Length);
+                    peaklist.blPeaks.Add(new Peaklist.Peak(source, frequency, level, levelf, 0, cut_str, peaklist.blPeaks.Count));
                     peaklist.blPeaks[peaklist.blPeaks.Count - 1].FinalMeasure = is_FinalMeasure;
                 }
                 peaklist.SetReadonly();
@@ -222,13 +222,13 @@ namespace CalraLin
                     measurement.SetUnit(measurement.spectrum.Unit);
 
                 // Lossgains laden
-                test_count = setfile.getValue_INT32("lossgaincomps", "LossGainsCount");
-                for (i = 0; i < test_count; i++)
+                count = setfile.getValue_INT32("lossgaincomps", "LossGainsCount");
+                for (i = 0; i < count; i++)
                 {
-                    test = setfile.getValue_String("lossgaincomps", "lossgains_" + i.ToString());
+                    entry = setfile.getValue_String("lossgaincomps", "lossgains_" + i.ToString());
                     for (j = 0; j < measurement.LossGains.Count; j++)
                     {
-                        if (measurement.LossGains[j].Name == test)
+                        if (measurement.LossGains[j].Name == entry)
                             measurement.spectrum.AddLossGain(measurement.LossGains[j]);
                     }
                 }
@@ -481,8 +481,8 @@ namespace CalraLin
         /// </summary>
         private void dataGridViewMarker_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            string test = dataGridViewMarker.Columns[e.ColumnIndex].Name;
-            if (test == "dataGridviewMarker_column_IsRef" && e.RowIndex >= 0)
+            string columnName = dataGridViewMarker.Columns[e.ColumnIndex].Name;
+            if (columnName == "dataGridviewMarker_column_IsRef" && e.RowIndex >= 0)
             {
                 string s = dataGridViewMarker.Rows[e.RowIndex].Cells[0].Value.ToString();
                 // Aktuellen RefMarker löschen falls angehakt und die SetRefFunktion aufrufen
@@ -494,8 +494,8 @@ namespace CalraLin
         /// </summary>
         private void dataGridViewPeaks_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            string test = dataGridViewPeaks.Columns[e.ColumnIndex].Name;
-            if (test == "dataGridviewPeaks_column_FinalMeasure" && !peaklist.SettingFinal && e.RowIndex >= 0)
+            string columnName = dataGridViewPeaks.Columns[e.ColumnIndex].Name;
+            if (columnName == "dataGridviewPeaks_column_FinalMeasure" && !peaklist.SettingFinal && e.RowIndex >= 0)
             {
                 bool b =  peaklist.blPeaks[e.RowIndex].FinalMeasure;
                 peaklist.blPeaks[e.RowIndex].FinalMeasure = !b;
