@@ -191,7 +191,7 @@ namespace CalraLin
             this.ComboBox_CSVType.Name = "ComboBox_CSVType";
             this.ComboBox_CSVType.Size = new System.Drawing.Size(121, 21);
             this.ComboBox_CSVType.TabIndex = 9;
-            this.ComboBox_CSVType.SelectedIndexChanged += new System.EventHandler(this.ComboBox_CSVType_SelectedIndexChanged1);
+            this.ComboBox_CSVType.SelectedIndexChanged += new System.EventHandler(this.ComboBox_CSVType_SelectedIndexChanged);
             // 
             // toolStrip1
             // 

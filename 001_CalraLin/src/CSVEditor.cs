@@ -442,7 +442,7 @@ namespace CalraLin
             Save();
         }
 
-        private void ComboBox_CSVType_SelectedIndexChanged1(object sender, EventArgs e)
+        private void ComboBox_CSVType_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (ComboBox_CSVType.SelectedIndex == 0)
             {

@@ -129,7 +129,7 @@ namespace CalraLin
 		}
 
 		//Sets a given marker to reference marker. The other REF-Marker is unset in the datagridview
-		public void SetRefMarker(int index, int indexDataDrid)
+		public void SetRefMarker(int index, int indexDataGrid)
 		{
 			// Set the old reference marker back to normal
 			plotter.ChangeColorMarkerALL(Color.Red);
@@ -144,8 +144,8 @@ namespace CalraLin
 			}
 
 			// Set the new one
-			ReferenceMarker = blMarker[indexDataDrid].Index;
-			blMarker[indexDataDrid].IsRef = true;
+			ReferenceMarker = blMarker[indexDataGrid].Index;
+			blMarker[indexDataGrid].IsRef = true;
 			plotter.ChangeColorMarker(index, Color.GreenYellow);
 
 			CalcDeltaRefs();

@@ -809,16 +809,16 @@ namespace CalraLin
         //
         void OKbutton_Click(object sender, EventArgs e)
         {
-            NewMeasurment();
+            NewMeasurement();
         }
 
 
         //
         // Create a new measurement
         //
-        void NewMeasurment()
+        void NewMeasurement()
         {
-            string measDeviceMissingInCustumer = "";
+            string itemsNotDefinedForRange = "";
             if (CheckSettings() && !SettingCorrected && Warnings())
             {
                 if (New)
@@ -882,16 +882,16 @@ namespace CalraLin
                                                                     Convert.ToDouble(Point2Comma(measurement.StopFreq)),
                                                                     Convert.ToDouble(Point2Comma(measurement.StepSize)));
                 measurement.spectrum.SetFreqpool(measurement.freqPool);
-                if (New) if (!measurement.spectrum.SetTransducer(measurement.Transducers[measurement.TransBS.Selected])) measDeviceMissingInCustumer += measurement.Transducers[measurement.TransBS.Selected].Name + '\n';
+                if (New) if (!measurement.spectrum.SetTransducer(measurement.Transducers[measurement.TransBS.Selected])) itemsNotDefinedForRange += measurement.Transducers[measurement.TransBS.Selected].Name + '\n';
                 if (New) measurement.spectrum.LossGains.Clear();
                 if (New) //just set the L/G elements for new measurments
                 {
-                    foreach (Measurement.LossGain LG in LGElems) if(!measurement.spectrum.AddLossGain(LG)) measDeviceMissingInCustumer += LG.Name + '\n'; 
+                    foreach (Measurement.LossGain LG in LGElems) if(!measurement.spectrum.AddLossGain(LG)) itemsNotDefinedForRange += LG.Name + '\n'; 
                 }
                 //Warning for missing device settings
-                if (measDeviceMissingInCustumer.Length > 0)
+                if (itemsNotDefinedForRange.Length > 0)
                 {
-                    MessageBox.Show(this.Message_ItemNotDefinedForRange + '\n' + measDeviceMissingInCustumer, this.mainform.NameOfThisSoftware, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this.Message_ItemNotDefinedForRange + '\n' + itemsNotDefinedForRange, this.mainform.NameOfThisSoftware, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 // Set the new unit to the spectrogram
@@ -1200,7 +1200,7 @@ namespace CalraLin
 
         void MeasSetupForm_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyData == Keys.Enter) NewMeasurment();
+            if (e.KeyData == Keys.Enter) NewMeasurement();
         }
 
         protected override void Dispose(bool disposing)
