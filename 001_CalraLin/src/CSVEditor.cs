@@ -337,11 +337,11 @@ namespace CalraLin
             dataGridView1.Rows.Clear();
             string dim = "";
             string Unit = "";
-            StreamReader trader = null;
+            StreamReader reader = null;
             try
             {
-                trader = new StreamReader(filename);
-                string s = trader.ReadLine();
+                reader = new StreamReader(filename);
+                string s = reader.ReadLine();
 
                 #region Datensatztyp setzen
                 while (s.Contains("="))
@@ -379,7 +379,7 @@ namespace CalraLin
                             }
                             break;
                     }
-                    s = trader.ReadLine();
+                    s = reader.ReadLine();
                 }
                 if (Unit == "" && dim == "")
                     SetType(CSVType.LossGain);
@@ -393,40 +393,40 @@ namespace CalraLin
                 int c = 0;
                 if (s != "end" && s != "")
                 {
-                    string[] stringseperator = s.Split(';');
-                    for (int i = 0; i < stringseperator.Length; i++)
-                        if (stringseperator[i].Contains("\""))
-                            stringseperator[i] = stringseperator[i].Replace('"', ' ');
+                    string[] fields = s.Split(';');
+                    for (int i = 0; i < fields.Length; i++)
+                        if (fields[i].Contains("\""))
+                            fields[i] = fields[i].Replace('"', ' ');
                     
 
                     dataGridView1.Rows.Add();
-                    dataGridView1.Rows[c].Cells[0].Value = stringseperator[0];
-                    dataGridView1.Rows[c].Cells[1].Value = stringseperator[1];
+                    dataGridView1.Rows[c].Cells[0].Value = fields[0];
+                    dataGridView1.Rows[c].Cells[1].Value = fields[1];
                     c++;
-                    while (!trader.EndOfStream)
+                    while (!reader.EndOfStream)
                     {
-                        stringseperator = trader.ReadLine().Split(';');
-                        for (int i = 0; i < stringseperator.Length; i++)
-                            if (stringseperator[i].Contains("\""))
-                                stringseperator[i] = stringseperator[i].Replace('"', ' ');
+                        fields = reader.ReadLine().Split(';');
+                        for (int i = 0; i < fields.Length; i++)
+                            if (fields[i].Contains("\""))
+                                fields[i] = fields[i].Replace('"', ' ');
                         
-                        if (stringseperator[0].Contains("end"))
+                        if (fields[0].Contains("end"))
                         { break; }
                         else
                         {
                             dataGridView1.Rows.Add();
-                            dataGridView1.Rows[c].Cells[0].Value = stringseperator[0];
-                            dataGridView1.Rows[c].Cells[1].Value = stringseperator[1];
+                            dataGridView1.Rows[c].Cells[0].Value = fields[0];
+                            dataGridView1.Rows[c].Cells[1].Value = fields[1];
                             c++;
                         }
                     }
                 }
-                trader.Close();
+                reader.Close();
             }
 
             catch
             {
-                if (trader != null) trader.Close();
+                if (reader != null) reader.Close();
                 System.Windows.Forms.MessageBox.Show(CSVFormatErr);
             }
 
