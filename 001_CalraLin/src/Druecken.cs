@@ -79,35 +79,35 @@ namespace CalraLin
             if (CountForPage == 0)  // nur einmal
             {
                 CountPeaks = 0;
-                ZedGraph.MasterPane mypane1;
-                mypane1 = plotter.MasterPane;
-                bool[] IsPenWidthScaled = new bool[mypane1.PaneList.Count + 1];
-                bool[] IsFontsScaled = new bool[mypane1.PaneList.Count + 1];
-                IsPenWidthScaled[0] = mypane1.IsPenWidthScaled;
-                IsFontsScaled[0] = mypane1.IsFontsScaled;
-                for (int i = 0; i < mypane1.PaneList.Count; i++)
+                ZedGraph.MasterPane masterPane;
+                masterPane = plotter.MasterPane;
+                bool[] IsPenWidthScaled = new bool[masterPane.PaneList.Count + 1];
+                bool[] IsFontsScaled = new bool[masterPane.PaneList.Count + 1];
+                IsPenWidthScaled[0] = masterPane.IsPenWidthScaled;
+                IsFontsScaled[0] = masterPane.IsFontsScaled;
+                for (int i = 0; i < masterPane.PaneList.Count; i++)
                 {
-                    IsPenWidthScaled[i + 1] = mypane1[i].IsPenWidthScaled;
-                    IsFontsScaled[i + 1] = mypane1[i].IsFontsScaled;
-                    mypane1[i].IsPenWidthScaled = true;
-                    mypane1[i].IsFontsScaled = true;
+                    IsPenWidthScaled[i + 1] = masterPane[i].IsPenWidthScaled;
+                    IsFontsScaled[i + 1] = masterPane[i].IsFontsScaled;
+                    masterPane[i].IsPenWidthScaled = true;
+                    masterPane[i].IsFontsScaled = true;
                 }
-                System.Drawing.RectangleF rect1 = mypane1.Rect;
-                System.Drawing.SizeF size = mypane1.Rect.Size;
+                System.Drawing.RectangleF rect1 = masterPane.Rect;
+                System.Drawing.SizeF size = masterPane.Rect.Size;
                 size.Width = 700;
                 size.Height = 350;
-                mypane1.ReSize(e.Graphics, new System.Drawing.RectangleF(left, top, size.Width, size.Height));
-                mypane1.Draw(e.Graphics);
+                masterPane.ReSize(e.Graphics, new System.Drawing.RectangleF(left, top, size.Width, size.Height));
+                masterPane.Draw(e.Graphics);
                 using (System.Drawing.Graphics g = plotter.CreateGraphics())
                 {
-                    mypane1.ReSize(g, rect1);
+                    masterPane.ReSize(g, rect1);
                 }
-                mypane1.IsPenWidthScaled = IsPenWidthScaled[0];
-                mypane1.IsFontsScaled = IsFontsScaled[0];
-                for (int i = 0; i < mypane1.PaneList.Count; i++)
+                masterPane.IsPenWidthScaled = IsPenWidthScaled[0];
+                masterPane.IsFontsScaled = IsFontsScaled[0];
+                for (int i = 0; i < masterPane.PaneList.Count; i++)
                 {
-                    mypane1[i].IsPenWidthScaled = IsPenWidthScaled[i + 1];
-                    mypane1[i].IsFontsScaled = IsFontsScaled[i + 1];
+                    masterPane[i].IsPenWidthScaled = IsPenWidthScaled[i + 1];
+                    masterPane[i].IsFontsScaled = IsFontsScaled[i + 1];
                 }
                 top += (int)size.Height + 20;
 
@@ -350,9 +350,9 @@ namespace CalraLin
         /// </summary>
         public void Preview()
         {
-            PrintPreviewDialog dialog1 = new PrintPreviewDialog();
-            dialog1.ShowIcon = false;
-            dialog1.Document = doc;
+            PrintPreviewDialog previewDialog = new PrintPreviewDialog();
+            previewDialog.ShowIcon = false;
+            previewDialog.Document = doc;
             if (ChoosePrinter())
             {
                 print.Document = doc;
