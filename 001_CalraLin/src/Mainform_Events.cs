@@ -662,35 +662,35 @@ namespace CalraLin
 
             if (measurement != null)
             {
-                string t1 = measurement.MeasTime;
-                string t2 = measurement.RBW;
-                HMDeviceSpace.RBW t23 = measurement.RBW2;
-                string t3 = measurement.RefLevel;
-                string t4 = measurement.StartFreq;
-                string t5 = measurement.StopFreq;
-                string t6 = measurement.StepSize;
-                int t7 = measurement.TransBS.Selected;
-                int t8 = measurement.LLBS1.Selected;
-                int t9 = measurement.LLBS2.Selected;
-                bool t10 = measurement.Preamp;
-                int t12 = measurement.LGBS.Selected;
-                CalraLin.Measurement.LossGain[] t11 = measurement.spectrum.LossGains.ToArray();
+                string measTime = measurement.MeasTime;
+                string rbw = measurement.RBW;
+                HMDeviceSpace.RBW rbw2 = measurement.RBW2;
+                string refLevel = measurement.RefLevel;
+                string startFreq = measurement.StartFreq;
+                string stopFreq = measurement.StopFreq;
+                string stepSize = measurement.StepSize;
+                int transducerIndex = measurement.TransBS.Selected;
+                int limitLine1Index = measurement.LLBS1.Selected;
+                int limitLine2Index = measurement.LLBS2.Selected;
+                bool preamp = measurement.Preamp;
+                int lossGainIndex = measurement.LGBS.Selected;
+                CalraLin.Measurement.LossGain[] lossGains = measurement.spectrum.LossGains.ToArray();
 
                 measurement = new Measurement(this);
 
-                measurement.MeasTime = t1;
-                measurement.RBW = t2;
-                measurement.RefLevel = t3;
-                measurement.StartFreq = t4;
-                measurement.StopFreq = t5;
-                measurement.StepSize = t6;
-                measurement.TransBS.Selected = t7;
-                measurement.LLBS1.Selected = t8;
-                measurement.LLBS2.Selected = t9;
-                measurement.Preamp = t10;
-                measurement.RBW2 = t23;
-                measurement.LGBS.Selected = t12;
-                measurement.spectrum.LossGains.AddRange(t11);
+                measurement.MeasTime = measTime;
+                measurement.RBW = rbw;
+                measurement.RefLevel = refLevel;
+                measurement.StartFreq = startFreq;
+                measurement.StopFreq = stopFreq;
+                measurement.StepSize = stepSize;
+                measurement.TransBS.Selected = transducerIndex;
+                measurement.LLBS1.Selected = limitLine1Index;
+                measurement.LLBS2.Selected = limitLine2Index;
+                measurement.Preamp = preamp;
+                measurement.RBW2 = rbw2;
+                measurement.LGBS.Selected = lossGainIndex;
+                measurement.spectrum.LossGains.AddRange(lossGains);
             } else measurement = new Measurement(this);
 
             
