@@ -37,27 +37,27 @@ namespace CalraLin
             if (Language.Contains("de"))
             {
                 toolStripMenuItem_Language_German.Checked = true;
-                resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_de", typeof(MainForm).Assembly);
+                resourcemanager = new ResourceManager("CalraLin.Lang_de", typeof(MainForm).Assembly);
             }
             else if (Language.Contains("en"))
             {
                 toolStripMenuItem_Language_English.Checked = true;
-                resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_en", typeof(MainForm).Assembly);
+                resourcemanager = new ResourceManager("CalraLin.Lang_en", typeof(MainForm).Assembly);
             }
             else if (Language.Contains("es"))
             {
                 toolStripMenuItem_Language_Spanish.Checked = true;
-                resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_es", typeof(MainForm).Assembly);
+                resourcemanager = new ResourceManager("CalraLin.Lang_es", typeof(MainForm).Assembly);
             }
             else if (Language.Contains("fr"))
             {
                 toolStripMenuItem_Language_France.Checked = true;
-                resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_fr", typeof(MainForm).Assembly);
+                resourcemanager = new ResourceManager("CalraLin.Lang_fr", typeof(MainForm).Assembly);
             }
             else
             {
                 toolStripMenuItem_Language_English.Checked = true;
-                resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_en", typeof(MainForm).Assembly);
+                resourcemanager = new ResourceManager("CalraLin.Lang_en", typeof(MainForm).Assembly);
             }
 
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(Kennung);

@@ -150,19 +150,19 @@ namespace CalraLin
                     entry = setfile.getValue_String("Markers", "Marks_" + i.ToString());
                     cut_str = entry.Substring(0, entry.IndexOf(';'));
                     entry = entry.Remove(0, entry.IndexOf(';') + 1);
-                    index = System.Convert.ToInt32(cut_str);
+                    index = Convert.ToInt32(cut_str);
 
                     cut_str = entry.Substring(0, entry.IndexOf(';'));
                     entry = entry.Remove(0, entry.IndexOf(';') + 1);
-                    frequency = System.Convert.ToDouble(Point2Comma(cut_str));
+                    frequency = Convert.ToDouble(Point2Comma(cut_str));
 
                     cut_str = entry.Substring(0, entry.IndexOf(';'));
                     entry = entry.Remove(0, entry.IndexOf(';') + 1);
-                    level = System.Convert.ToDouble(Point2Comma(cut_str));
+                    level = Convert.ToDouble(Point2Comma(cut_str));
 
                     cut_str = entry.Substring(0, entry.IndexOf(';'));
                     entry = entry.Remove(0, entry.IndexOf(';') + 1);
-                    is_ref = System.Convert.ToBoolean(cut_str);
+                    is_ref = Convert.ToBoolean(cut_str);
 
                     cut_str = entry.Substring(0, entry.Length);
                     if (is_ref) markerlist.ReferenceMarker = index;
@@ -185,26 +185,26 @@ namespace CalraLin
                     entry = setfile.getValue_String("Peaks", "Peaks_" + i.ToString());
                     cut_str = entry.Substring(0, entry.IndexOf(';'));
                     entry = entry.Remove(0, entry.IndexOf(';') + 1);
-                    source = System.Convert.ToInt32(cut_str);
+                    source = Convert.ToInt32(cut_str);
 
                     cut_str = entry.Substring(0, entry.IndexOf(';'));
                     entry = entry.Remove(0, entry.IndexOf(';') + 1);
-                    frequency = System.Convert.ToDouble(Point2Comma(cut_str));
+                    frequency = Convert.ToDouble(Point2Comma(cut_str));
 
                     cut_str = entry.Substring(0, entry.IndexOf(';'));
                     entry = entry.Remove(0, entry.IndexOf(';') + 1);
-                    level = System.Convert.ToDouble(Point2Comma(cut_str));
+                    level = Convert.ToDouble(Point2Comma(cut_str));
 
                     cut_str = entry.Substring(0, entry.IndexOf(';'));
                     entry = entry.Remove(0, entry.IndexOf(';') + 1);
-                    levelf = System.Convert.ToDouble(Point2Comma(cut_str));
+                    levelf = Convert.ToDouble(Point2Comma(cut_str));
 
                     is_FinalMeasure = true;
                     try
                     {
                         cut_str = entry.Substring(0, entry.IndexOf(';'));
                         entry = entry.Remove(0, entry.IndexOf(';') + 1);
-                        is_FinalMeasure = System.Convert.ToBoolean(cut_str);
+                        is_FinalMeasure = Convert.ToBoolean(cut_str);
                     }
                     catch { }
 

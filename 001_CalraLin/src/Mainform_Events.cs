@@ -38,7 +38,7 @@ namespace CalraLin
 
                 measurement.DetachEvents();
                 measurement = new Measurement(this);
-                measurement.freqPool = new CalraLin.Measurement.FreqPool();
+                measurement.freqPool = new Measurement.FreqPool();
 
                 double freq = measurement.demo.start;
                 for (int i = 0; i < measurement.demo.Count; i++)
@@ -674,7 +674,7 @@ namespace CalraLin
                 int limitLine2Index = measurement.LLBS2.Selected;
                 bool preamp = measurement.Preamp;
                 int lossGainIndex = measurement.LGBS.Selected;
-                CalraLin.Measurement.LossGain[] lossGains = measurement.spectrum.LossGains.ToArray();
+                Measurement.LossGain[] lossGains = measurement.spectrum.LossGains.ToArray();
 
                 measurement = new Measurement(this);
 
