@@ -64,14 +64,14 @@ namespace Calraro
             }
         }
 
-        public int GetLatestMaiorVersionOf(String name)
+        public int GetLatestMajorVersionOf(String name)
         {
             name = name.ToLower();
 
             foreach (Software sw in software)
             {
                 if (sw.Name == name)
-                    return sw.Maior;
+                    return sw.Major;
             }
 
             return -1;
@@ -129,7 +129,7 @@ namespace Calraro
         {
             name = name.ToLower();
 
-            int v_maior;
+            int v_major;
             int v_minor;
             int v_revision = 0;
             String[] parts;
@@ -139,7 +139,7 @@ namespace Calraro
                 version = version.Replace("b", "");
                 parts = version.Split('.');
 
-                v_maior = int.Parse(parts[0]);
+                v_major = int.Parse(parts[0]);
                 v_minor = int.Parse(parts[1]);
                 // "Schmiere wegen b"
                 v_minor--;
@@ -148,7 +148,7 @@ namespace Calraro
             {
                 parts = version.Split('.');
 
-                v_maior = int.Parse(parts[0]);
+                v_major = int.Parse(parts[0]);
                 v_minor = int.Parse(parts[1]);
                 try
                 {
@@ -164,19 +164,19 @@ namespace Calraro
             {
                 if (sw.Name == name)
                 {
-                    if (sw.Maior > v_maior)
+                    if (sw.Major > v_major)
                     {
                         return true; ;
                     }
 
-                    if (sw.Maior == v_maior && sw.Minor > v_minor)
+                    if (sw.Major == v_major && sw.Minor > v_minor)
                     {
                         return true;
                     }
 
                     if (revision_pruefen)
                     {
-                        if (sw.Maior == v_maior && sw.Minor == v_minor && sw.Revision > v_revision)
+                        if (sw.Major == v_major && sw.Minor == v_minor && sw.Revision > v_revision)
                             return true;
                     }
                 }
@@ -189,14 +189,14 @@ namespace Calraro
     class Software
     {
         String name;
-        int maior;
+        int major;
         int minor;
         int revision;
         String hinweise;
         String url;
 
         public String Name { get { return name; } set { name = value; } }
-        public int Maior { get { return maior; } set { maior = value; } }
+        public int Major { get { return major; } set { major = value; } }
         public int Minor { get { return minor; } set { minor = value; } }
         public int Revision { get { return revision; } set { revision = value; } }
         public String Hinweise { get { return hinweise; } set { hinweise = value; } }
@@ -205,7 +205,7 @@ namespace Calraro
         public Software(String s)
         {
             Name = "";
-            Maior = 0;
+            Major = 0;
             Minor = 0;
             Revision = 0;
             Hinweise = "";
@@ -225,7 +225,7 @@ namespace Calraro
                 URL = s2[3];
 
                 String[] version = s2[1].Split('.');
-                Maior = Int32.Parse(version[0]);
+                Major = Int32.Parse(version[0]);
                 Minor = Int32.Parse(version[1]);
 
                 try
