@@ -191,7 +191,7 @@ namespace CalraLin
             this.ComboBox_CSVType.Name = "ComboBox_CSVType";
             this.ComboBox_CSVType.Size = new System.Drawing.Size(121, 21);
             this.ComboBox_CSVType.TabIndex = 9;
-            this.ComboBox_CSVType.SelectedIndexChanged += new System.EventHandler(this.ComboBox_CSVType_SelectedIndexChanged1);
+            this.ComboBox_CSVType.SelectedIndexChanged += new System.EventHandler(this.ComboBox_CSVType_SelectedIndexChanged);
             // 
             // toolStrip1
             // 
@@ -294,7 +294,7 @@ namespace CalraLin
             this.toolStripButton1.Name = "toolStripButton1";
             this.toolStripButton1.Size = new System.Drawing.Size(23, 22);
             this.toolStripButton1.Text = "?";
-            this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.toolStripButton1.Click += new System.EventHandler(this.toolStripHelp_Click);
             // 
             // CSVEditor_Label_Interpol
             // 

@@ -29,7 +29,7 @@ namespace CalraLin
             // Wenn Daten vorhanden, diese sichern oder verwerfen
             if (measurement != null && measurement.freqPool != null && measurement.freqPool.Count > 0 && !Saved)
             {
-                gr = new GraphSettings(zedPlotter, resourcemanager);
+                graphSettings = new GraphSettings(zedPlotter, resourcemanager);
                 switch (MessageBox.Show(Message_SaveChanges, NameOfThisSoftware, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
                 {
                     case DialogResult.Cancel: return;
@@ -67,22 +67,22 @@ namespace CalraLin
             {
                 string new_dllpath = ProgDataUserPath + "temp";
                 System.IO.Directory.CreateDirectory(new_dllpath);
-                string[] files = DateienKominierer.DivideFiles(filename, new_dllpath, false);
+                string[] files = DateienKombinierer.DivideFiles(filename, new_dllpath, false);
 
 
                 string name_of_plotdata = filename.Remove(0, filename.LastIndexOf(@"\") + 1).ToLower();
                 string path = null;
                 CfgFile setfile;
-                string test;
-                int test_count;
-                int test3;
+                string entry;
+                int count;
+                int source;
                 string cut_str;
                 List<Markerlist.Marker> temp_markerlist;
                 int index;
                 double frequency;
                 double level;
                 bool is_ref;
-                int test_i;
+                int pos;
                 double levelf;
                 bool is_FinalMeasure;
                 int i, j;
@@ -96,13 +96,13 @@ namespace CalraLin
 
                 setfile = new CfgFile(path);
                 //Messdaten lesen
-                test = setfile.getValue_String("Limits", "LLBS1");
-                for (i = 0; i < measurement.LimitLines.Count; i++) { if (measurement.LimitLines[i].Name == test) measurement.LLBS1.Selected = i; }
-                test = setfile.getValue_String("Limits", "LLBS2");
-                for (i = 0; i < measurement.LimitLines.Count; i++) { if (measurement.LimitLines[i].Name == test) measurement.LLBS2.Selected = i; }
-                test = setfile.getValue_String("Transducer", "TransBS");
+                entry = setfile.getValue_String("Limits", "LLBS1");
+                for (i = 0; i < measurement.LimitLines.Count; i++) { if (measurement.LimitLines[i].Name == entry) measurement.LLBS1.Selected = i; }
+                entry = setfile.getValue_String("Limits", "LLBS2");
+                for (i = 0; i < measurement.LimitLines.Count; i++) { if (measurement.LimitLines[i].Name == entry) measurement.LLBS2.Selected = i; }
+                entry = setfile.getValue_String("Transducer", "TransBS");
                 for (i = 0; i < measurement.Transducers.Count; i++) { 
-                    if (measurement.Transducers[i].Name == test) {
+                    if (measurement.Transducers[i].Name == entry) {
                         measurement.TransBS.Selected = i;
                     } 
                 }
@@ -115,9 +115,9 @@ namespace CalraLin
                 measurement.RBW = setfile.getValue_String("measuresettings", "RBW");
                 try
                 {
-                    test = setfile.getValue_String("measuresettings", "RBW2");
-                    if (Enum.IsDefined(typeof(RBW), test))
-                        measurement.RBW2 = (RBW)Enum.Parse(typeof(RBW), test);
+                    entry = setfile.getValue_String("measuresettings", "RBW2");
+                    if (Enum.IsDefined(typeof(RBW), entry))
+                        measurement.RBW2 = (RBW)Enum.Parse(typeof(RBW), entry);
                 }
                 catch (Exception)
                 {
@@ -143,73 +143,73 @@ namespace CalraLin
 
                 // Marker
                 temp_markerlist = new List<Markerlist.Marker>();
-                test_count = setfile.getValue_INT32("Markers", "MarksCount");
-                test = "";
-                for (i = 0; i < test_count; i++)
+                count = setfile.getValue_INT32("Markers", "MarksCount");
+                entry = "";
+                for (i = 0; i < count; i++)
                 {
-                    test = setfile.getValue_String("Markers", "Marks_" + i.ToString());
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
-                    index = System.Convert.ToInt32(cut_str);
+                    entry = setfile.getValue_String("Markers", "Marks_" + i.ToString());
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
+                    index = Convert.ToInt32(cut_str);
 
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
-                    frequency = System.Convert.ToDouble(Point2Comma(cut_str));
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
+                    frequency = Convert.ToDouble(Point2Comma(cut_str));
 
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
-                    level = System.Convert.ToDouble(Point2Comma(cut_str));
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
+                    level = Convert.ToDouble(Point2Comma(cut_str));
 
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
-                    is_ref = System.Convert.ToBoolean(cut_str);
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
+                    is_ref = Convert.ToBoolean(cut_str);
 
-                    cut_str = test.Substring(0, test.Length);
+                    cut_str = entry.Substring(0, entry.Length);
                     if (is_ref) markerlist.ReferenceMarker = index;
                     temp_markerlist.Add(new Markerlist.Marker(index, frequency, level, 0, 0, is_ref, cut_str));
                 }
-                test_i = 0;
+                pos = 0;
                 while (markerlist.blMarker.Count < temp_markerlist.Count)
                 {
-                    if (test_i >= temp_markerlist.Count) test_i = 0;
-                    if ((temp_markerlist[test_i].Index - 1) == markerlist.blMarker.Count)
-                        markerlist.blMarker.Add(temp_markerlist[test_i]);
-                    test_i++;
+                    if (pos >= temp_markerlist.Count) pos = 0;
+                    if ((temp_markerlist[pos].Index - 1) == markerlist.blMarker.Count)
+                        markerlist.blMarker.Add(temp_markerlist[pos]);
+                    pos++;
                 }
 
                 // Peaks
-                test_count = setfile.getValue_INT32("Peaks", "PeaksCount");
-                test = "";
-                for (i = 0; i < test_count; i++)
+                count = setfile.getValue_INT32("Peaks", "PeaksCount");
+                entry = "";
+                for (i = 0; i < count; i++)
                 {
-                    test = setfile.getValue_String("Peaks", "Peaks_" + i.ToString());
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
-                    test3 = System.Convert.ToInt32(cut_str);
+                    entry = setfile.getValue_String("Peaks", "Peaks_" + i.ToString());
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
+                    source = Convert.ToInt32(cut_str);
 
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
-                    frequency = System.Convert.ToDouble(Point2Comma(cut_str));
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
+                    frequency = Convert.ToDouble(Point2Comma(cut_str));
 
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
-                    level = System.Convert.ToDouble(Point2Comma(cut_str));
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
+                    level = Convert.ToDouble(Point2Comma(cut_str));
 
-                    cut_str = test.Substring(0, test.IndexOf(';'));
-                    test = test.Remove(0, test.IndexOf(';') + 1);
-                    levelf = System.Convert.ToDouble(Point2Comma(cut_str));
+                    cut_str = entry.Substring(0, entry.IndexOf(';'));
+                    entry = entry.Remove(0, entry.IndexOf(';') + 1);
+                    levelf = Convert.ToDouble(Point2Comma(cut_str));
 
                     is_FinalMeasure = true;
                     try
                     {
-                        cut_str = test.Substring(0, test.IndexOf(';'));
-                        test = test.Remove(0, test.IndexOf(';') + 1);
-                        is_FinalMeasure = System.Convert.ToBoolean(cut_str);
+                        cut_str = entry.Substring(0, entry.IndexOf(';'));
+                        entry = entry.Remove(0, entry.IndexOf(';') + 1);
+                        is_FinalMeasure = Convert.ToBoolean(cut_str);
                     }
                     catch { }
 
-                    cut_str = test.Substring(0, test.Length);
-                    peaklist.blPeaks.Add(new Peaklist.Peak(test3, frequency, level, levelf, 0, cut_str, peaklist.blPeaks.Count));
+                    cut_str = entry.Substring(0, entry.Length);
+                    peaklist.blPeaks.Add(new Peaklist.Peak(source, frequency, level, levelf, 0, cut_str, peaklist.blPeaks.Count));
                     peaklist.blPeaks[peaklist.blPeaks.Count - 1].FinalMeasure = is_FinalMeasure;
                 }
                 peaklist.SetReadonly();
@@ -222,13 +222,13 @@ namespace CalraLin
                     measurement.SetUnit(measurement.spectrum.Unit);
 
                 // Lossgains laden
-                test_count = setfile.getValue_INT32("lossgaincomps", "LossGainsCount");
-                for (i = 0; i < test_count; i++)
+                count = setfile.getValue_INT32("lossgaincomps", "LossGainsCount");
+                for (i = 0; i < count; i++)
                 {
-                    test = setfile.getValue_String("lossgaincomps", "lossgains_" + i.ToString());
+                    entry = setfile.getValue_String("lossgaincomps", "lossgains_" + i.ToString());
                     for (j = 0; j < measurement.LossGains.Count; j++)
                     {
-                        if (measurement.LossGains[j].Name == test)
+                        if (measurement.LossGains[j].Name == entry)
                             measurement.spectrum.AddLossGain(measurement.LossGains[j]);
                     }
                 }
@@ -372,7 +372,7 @@ namespace CalraLin
                     // working with byte for .mes file
                     string[] filenames = { d.FileName.Replace(".mes", ".f"), d.FileName.Replace(".mes", ".b"), d.FileName.Replace(".mes", ".set") };
                     System.IO.File.Delete(d.FileName);
-                    DateienKominierer.MergeFiles(filenames, d.FileName);
+                    DateienKombinierer.MergeFiles(filenames, d.FileName);
                     System.IO.File.Delete(d.FileName.Replace(".mes", ".f"));
                     System.IO.File.Delete(d.FileName.Replace(".mes", ".b"));
                     System.IO.File.Delete(d.FileName.Replace(".mes", ".set"));
@@ -437,7 +437,7 @@ namespace CalraLin
         //  Hilfe anzeigen
         private void ShowHelp()
         {
-            if (Langauge == "de-DE")
+            if (Language == "de-DE")
             {
                 Help.ShowHelp(this, "german.chm");
             }
@@ -481,8 +481,8 @@ namespace CalraLin
         /// </summary>
         private void dataGridViewMarker_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            string test = dataGridViewMarker.Columns[e.ColumnIndex].Name;
-            if (test == "dataGridviewMarker_column_IsRef" && e.RowIndex >= 0)
+            string columnName = dataGridViewMarker.Columns[e.ColumnIndex].Name;
+            if (columnName == "dataGridviewMarker_column_IsRef" && e.RowIndex >= 0)
             {
                 string s = dataGridViewMarker.Rows[e.RowIndex].Cells[0].Value.ToString();
                 // Aktuellen RefMarker löschen falls angehakt und die SetRefFunktion aufrufen
@@ -494,8 +494,8 @@ namespace CalraLin
         /// </summary>
         private void dataGridViewPeaks_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            string test = dataGridViewPeaks.Columns[e.ColumnIndex].Name;
-            if (test == "dataGridviewPeaks_column_FinalMeasure" && !peaklist.SettingFinal && e.RowIndex >= 0)
+            string columnName = dataGridViewPeaks.Columns[e.ColumnIndex].Name;
+            if (columnName == "dataGridviewPeaks_column_FinalMeasure" && !peaklist.SettingFinal && e.RowIndex >= 0)
             {
                 bool b =  peaklist.blPeaks[e.RowIndex].FinalMeasure;
                 peaklist.blPeaks[e.RowIndex].FinalMeasure = !b;
@@ -539,27 +539,27 @@ namespace CalraLin
         /// <summary>
         /// CSVEDITOR
         /// </summary>
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void CSVEditor_toolStripButton_Click(object sender, EventArgs e)
         {
             CSVEditor csveditor = new CSVEditor(CSVType.LimitLine, resourcemanager, UserDataPath);
             csveditor.Show();
         }
 
-        private void copyToolStripMenuItem_Click(object sender, EventArgs e)
+        private void CopyPeaks_Click(object sender, EventArgs e)
         {
             if (dataGridViewPeaks.GetClipboardContent() != null)
                 Clipboard.SetDataObject(dataGridViewPeaks.GetClipboardContent());
         }
 
-        private void CopyPeak()
+        private void CopyMarkers()
         {
             if (dataGridViewMarker.GetClipboardContent() != null)
                 Clipboard.SetDataObject(dataGridViewMarker.GetClipboardContent());
         }
 
-        private void copyToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_MarkerContext_Copy_Click(object sender, EventArgs e)
         {
-            CopyPeak();
+            CopyMarkers();
         }
 
         private void toolStripMenuItem_Data_Save_Measurement_Click(object sender, EventArgs e)
@@ -572,9 +572,9 @@ namespace CalraLin
 
         }
 
-        private void copyToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_Marker_Copy_Click(object sender, EventArgs e)
         {
-            CopyPeak();
+            CopyMarkers();
         }
 
         private void toolStripMenuItem_Help_Click(object sender, EventArgs e)
@@ -582,9 +582,9 @@ namespace CalraLin
 
         }
 
-        private void MainForm_FormClosing_1(object sender, FormClosingEventArgs e)
+        private void MainForm_FormClosing_ReleaseScaleAndDevice(object sender, FormClosingEventArgs e)
         {
-            gr.Close();
+            graphSettings.Close();
             if (device != null)
                 device.IsBusy = false;
         }
@@ -644,19 +644,19 @@ namespace CalraLin
             return img;
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void toolStripButton_Scale_Click(object sender, EventArgs e)
         {
-            if (gr != null && !gr.IsDisposed)
+            if (graphSettings != null && !graphSettings.IsDisposed)
             {
-                if (!gr.Visible)
-                    gr.Show();
+                if (!graphSettings.Visible)
+                    graphSettings.Show();
                 else
-                    gr.Hide();
+                    graphSettings.Hide();
             }
             else
             {
-                gr = new GraphSettings(zedPlotter, resourcemanager);
-                gr.Show();
+                graphSettings = new GraphSettings(zedPlotter, resourcemanager);
+                graphSettings.Show();
             }
         }
 

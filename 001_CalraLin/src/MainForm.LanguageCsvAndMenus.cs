@@ -34,30 +34,30 @@ namespace CalraLin
         {
 
             foreach (ToolStripMenuItem TSMenu in toolStripMenuItem_Language.DropDownItems) TSMenu.Checked = false;
-            if (Langauge.Contains("de"))
+            if (Language.Contains("de"))
             {
                 toolStripMenuItem_Language_German.Checked = true;
-                resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_de", typeof(MainForm).Assembly);
+                resourcemanager = new ResourceManager("CalraLin.Lang_de", typeof(MainForm).Assembly);
             }
-            else if (Langauge.Contains("en"))
+            else if (Language.Contains("en"))
             {
                 toolStripMenuItem_Language_English.Checked = true;
-                resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_en", typeof(MainForm).Assembly);
+                resourcemanager = new ResourceManager("CalraLin.Lang_en", typeof(MainForm).Assembly);
             }
-            else if (Langauge.Contains("es"))
+            else if (Language.Contains("es"))
             {
                 toolStripMenuItem_Language_Spanish.Checked = true;
-                resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_es", typeof(MainForm).Assembly);
+                resourcemanager = new ResourceManager("CalraLin.Lang_es", typeof(MainForm).Assembly);
             }
-            else if (Langauge.Contains("fr"))
+            else if (Language.Contains("fr"))
             {
                 toolStripMenuItem_Language_France.Checked = true;
-                resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_fr", typeof(MainForm).Assembly);
+                resourcemanager = new ResourceManager("CalraLin.Lang_fr", typeof(MainForm).Assembly);
             }
             else
             {
                 toolStripMenuItem_Language_English.Checked = true;
-                resourcemanager = new System.Resources.ResourceManager("CalraLin.Lang_en", typeof(MainForm).Assembly);
+                resourcemanager = new ResourceManager("CalraLin.Lang_en", typeof(MainForm).Assembly);
             }
 
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(Kennung);
@@ -68,7 +68,7 @@ namespace CalraLin
 
             ActualizeLanguage();
 
-            if (DemoMode) this.Text = this.Text = this.Text + Message_DemoMode;
+            if (DemoMode) this.Text = this.Text + Message_DemoMode;
             if (measurement != null) measurement.ActualizeLanguage(resourcemanager, true);
             SetProgress(Message_Ready, 100);
 
@@ -97,12 +97,12 @@ namespace CalraLin
         private void ActualizeLanguage()
         {
             Debug.WriteLine("aktualisiere Sprache");
-            List<string> MissingNAmes = new List<string>();
+            List<string> MissingNames = new List<string>();
 
             foreach (ToolStripMenuItem MItem in MainmenuStrip.Items)
             {
                 try { MItem.Text = resourcemanager.GetString(MItem.Name); }
-                catch { MissingNAmes.Add(MItem.Name); }
+                catch { MissingNames.Add(MItem.Name); }
 
                 foreach (object Item in MItem.DropDownItems)
                 {
@@ -110,12 +110,12 @@ namespace CalraLin
                     {
                         ToolStripMenuItem SubMenu = (ToolStripMenuItem)Item;
                         try { SubMenu.Text = resourcemanager.GetString(SubMenu.Name); }
-                        catch { MissingNAmes.Add(SubMenu.Name); }
+                        catch { MissingNames.Add(SubMenu.Name); }
 
                         foreach (ToolStripMenuItem MenuItem in SubMenu.DropDownItems)
                         {
                             try { MenuItem.Text = resourcemanager.GetString(MenuItem.Name); }
-                            catch { MissingNAmes.Add(MenuItem.Name); }
+                            catch { MissingNames.Add(MenuItem.Name); }
 
                         }
 
@@ -243,11 +243,11 @@ namespace CalraLin
             peakSearchToolStripMenuItem.Text = Calraro.Common.GetString("toolStripMenuItem_Peak_Search", resourcemanager);
 
 
-            if (MissingNAmes.Count > 0)
+            if (MissingNames.Count > 0)
             {
                 Debug.WriteLine("----------------------------------");
                 Debug.WriteLine("Sprache muss aktualisiert werden");
-                foreach (string MissingItem in MissingNAmes)
+                foreach (string MissingItem in MissingNames)
                 {
                     Debug.WriteLine(MissingItem);
                 }
