@@ -643,7 +643,7 @@ namespace CalraLin
             return output;
         }
 
-        private string FormatFreq(string freq)
+        internal static string FormatFreq(string freq)
         {
             string output = "";
             string digits = freq.Split('.', ',')[0];                                    // whole hertz choose the unit, all other digits are kept

@@ -1376,14 +1376,7 @@ namespace CalraLin
         // format frequency for textbox
         private string FormatFreq(string freq)
         {
-            string ret = "";
-            string digits = freq.Split('.', ',')[0];                                    // whole hertz choose the unit, all other digits are kept
-            string fraction = freq.Substring(digits.Length).Replace(".", "").Replace(",", "");
-            if (digits.Length < 4) ret = freq + " Hz";
-            if (digits.Length > 3 && digits.Length < 7) ret = digits.Substring(0, digits.Length - 3) + "," + (digits.Substring(digits.Length - 3) + fraction).TrimEnd('0').PadRight(2, '0') + " kHz";
-            if (digits.Length > 6 && digits.Length < 10) ret = digits.Substring(0, digits.Length - 6) + "," + (digits.Substring(digits.Length - 6) + fraction).TrimEnd('0').PadRight(2, '0') + " MHz";
-            if (digits.Length > 9) ret = digits.Substring(0, digits.Length - 9) + "," + (digits.Substring(digits.Length - 9) + fraction).TrimEnd('0').PadRight(2, '0') + " GHz";
-            return ret;
+            return MeasSetupForm.FormatFreq(freq);
         }
 
         private string FormatRBW(string freq)
